@@ -1,0 +1,37 @@
+using System;
+using System.Threading.Tasks;
+using RenlaVik.ConX.Infrastructure;
+using RenlaVik.ConX.Model;
+using MediaEngineLib;
+
+namespace RenlaVik.ConX.Activities
+{
+    /// <summary>
+    /// Turn on/off Speaker Highlighting from remote conferencece
+    /// If the parameter value is true then turn on
+    /// If the parameter value is false then turn off
+    /// </summary>
+    public class ConfrenceTurnSpeakerHighlightingActivity : ConversationActivityBase
+    {
+        public ConfrenceTurnSpeakerHighlightingActivity(WellKnownServices services, IAvConversation conversation, Action<Exception, object> onComplete = null)
+            : base(services, onComplete)
+        {
+            _conversation = conversation;
+        }
+        public override Task Execute(object param, Action<Exception, object> onComplete = null)
+        {
+            // Convert.ToBoolean throws synchronously for values it cannot convert; null yields
+            // false, which turns highlighting off.
+            var isOn = Convert.ToBoolean(param);
+            return Task.Run(() =>
+            {
+                // Highlighting only changes on a connected call; otherwise nothing happens and the
+                // returned task completes normally.
+                if (_conversation!=null && _conversation.State == ConversationState.Connected)
+                {
+                    _conversation.SetSpeakerHighlightSetting(isOn);
+                }
+            });
+        }
+    }
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using RenlaVik.ConX.Infrastructure;
+using RenlaVik.ConX.Infrastructure.Events;
+using RenlaVik.ConX.Infrastructure.Interfaces;
+using RenlaVik.ConX.Infrastructure.Services;
+using RenlaVik.ConX.Model;
+using RenlaVik.ConX.Model.Causes;
+using MediaEngineLib;
+
+namespace RenlaVik.ConX.Activities
+{
+    /// <summary>
+    /// Translates phone state changes into app events and keeps a registration tracker alive only
+    /// while the phone is Ready.
+    /// </summary>
+    public class PhoneStateTrackingActivity : ActivityBase
+    {
+        IRegistrationStateTrackingService _registrationStateTrackingService;
+        readonly IDictionary<PhoneState, Action<NewConversationAllowedReasonCode>> _phoneStateActions;
+
+        public PhoneStateTrackingActivity(WellKnownServices services) : base(services)
+        {
+            _phone = services.AvPhone;
+            _registrationStateTrackingService = services.RegistrationStateTrackingService;
+            // Resetting is mapped to a no-op so it is recognised but produces no event.
+            _phoneStateActions = new Dictionary<PhoneState, Action<NewConversationAllowedReasonCode>>
+            {
+                { PhoneState.NotReady, OnPhoneNotReady },
+                { PhoneState.Resetting, code => { return; } },
+                { PhoneState.Ready, OnPhoneReady }
+            };
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (!Disposed)
+            {
+                _phone.StateChangedEvent -= _phone_StateChangedEvent;
+                _phone = null;
+                base.Dispose(disposing);
+            }
+        }
+
+        public override System.Threading.Tasks.Task Execute(object param, Action<Exception, object> onComplete = null)
+        {
+            _phone.StateChangedEvent += _phone_StateChangedEvent;
+            // Returns null rather than a task; tracking continues through the subscription until
+            // Dispose.
+            return null;
+        }
+
+        void _phone_StateChangedEvent(object sender, EventArgs e)
+        {
+            PhoneStateChangedEventArgs args = e as PhoneStateChangedEventArgs;
+            if (_phoneStateActions.ContainsKey(args.State))
+            {
+                _phoneStateActions[args.State].Invoke(args.Code);
+            }
+        }
+
+        void OnPhoneNotReady(NewConversationAllowedReasonCode code)
+        {
+            PhoneNotReady.PublishEvent(code);
+            // The tracker is disposed but kept in the field, so a second NotReady disposes the
+            // same instance again.
+            _registrationStateTrackingService?.Dispose();
+        }
+
+        void OnPhoneReady(NewConversationAllowedReasonCode code)
+        {
+            PhoneReady.PublishEvent(null);
+            // A new tracker is created on every Ready without disposing the previous one.
+            _registrationStateTrackingService = new RegistrationStateTrackingService(_phone);
+        }
+    }
+}

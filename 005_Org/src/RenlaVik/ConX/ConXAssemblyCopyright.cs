@@ -1,0 +1,5 @@
+namespace RenlaVik.ConX {
+    internal static class ConXAssemblyCopyright {
+        internal const string StringValue = "© Copyright 2018-2021 Sydenix LLC. All rights reserved.";
+    }
+}

@@ -1,0 +1,11 @@
+namespace MediaEngineLib
+{
+	/// <summary>
+	/// Chooses the stream a custom layout pane shows.
+	/// </summary>
+	public enum DVCustomVideoLayoutVideoSource
+	{
+		DVCVLVS_MainVideo,
+		DVCVLVS_Presentation
+	}
+}

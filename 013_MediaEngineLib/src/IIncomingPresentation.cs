@@ -1,0 +1,14 @@
+namespace MediaEngineLib {
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    [Guid("DE00D4AD-FCDF-4CA2-964C-EA102312239B"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible), ComImport]
+    public interface IIncomingPresentation {
+        /// <summary>
+        /// Ends the presentation being received from the far end.
+        /// </summary>
+        [DispId(6), MethodImpl(MethodImplOptions.InternalCall)]
+        void StopPresentation();
+    }
+}

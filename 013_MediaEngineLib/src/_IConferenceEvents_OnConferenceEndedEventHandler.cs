@@ -1,0 +1,9 @@
+namespace MediaEngineLib {
+    
+    
+    /// <summary>
+    /// Handler for OnConferenceEnded; it takes only the conference.
+    /// </summary>
+    [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+    public delegate void _IConferenceEvents_OnConferenceEndedEventHandler([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] MediaEngineLib.Conference pConference);
+}
