@@ -4,13 +4,10 @@ using RenlaVik.ConX.Model;
 using RenlaVik.ConX.Model.Activities;
 using RenlaVik.ConX.Model.Causes;
 using RenlaVik.ConX.Model.DataSharing;
-using RenlaVik.ConX.Model.Navigation;
 using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using IDispatcher = RenlaVik.ConX.Model.IDispatcher;
-using IDispatcherOperation = RenlaVik.ConX.Model.IDispatcherOperation;
 
 namespace RenlaVik.ConX.Activities
 {

@@ -27,7 +27,7 @@ namespace RenlaVik.ConX.Activities
             {
                 // The setting is only applied while the call is connected; in any other state the
                 // call is silently skipped and the task still completes.
-                if (_conversation!=null && _conversation.State == ConversationState.Connected)
+                if (_conversation!=null && _conversation.State == ConversationState.Established)
                 {
                     _conversation.ParticipantTaggingSetting = isOn;
                 }

@@ -27,7 +27,7 @@ namespace RenlaVik.ConX.Activities
             {
                 // Highlighting only changes on a connected call; otherwise nothing happens and the
                 // returned task completes normally.
-                if (_conversation!=null && _conversation.State == ConversationState.Connected)
+                if (_conversation!=null && _conversation.State == ConversationState.Established)
                 {
                     _conversation.SetSpeakerHighlightSetting(isOn);
                 }

@@ -25,7 +25,7 @@ namespace RenlaVik.ConX.Activities
             _conversationStateActions = new Dictionary<ConversationState, Action<ConversationState, MediaEngineLib.DVCallReasonCode>>
             {
                 {ConversationState.Connecting, (s,r) => OnConversationConnecting(s,r) },
-                {ConversationState.Disconnected, (s,r) => OnConversationFinished(s,r) }
+                {ConversationState.Finished, (s,r) => OnConversationFinished(s,r) }
             };
         }
 

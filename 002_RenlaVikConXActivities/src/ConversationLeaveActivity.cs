@@ -47,9 +47,9 @@ namespace RenlaVik.ConX.Activities
                     {
                         // An absent or already disconnected call is completed at once by raising a
                         // synthetic Disconnected event, since no real one would come.
-                        if (_conversation == null || _conversation.State == ConversationState.Disconnected)
+                        if (_conversation == null || _conversation.State == ConversationState.Finished)
                         {
-                            _conversation_StateChangedEvent(this, new ConversationStateChangedEventArgs() { State = ConversationState.Disconnected });
+                            _conversation_StateChangedEvent(this, new ConversationStateChangedEventArgs() { State = ConversationState.Finished });
                         }
                         else
                         {
@@ -59,7 +59,7 @@ namespace RenlaVik.ConX.Activities
 
                             if (useReject == true)
                             {
-                                _conversation.Reject(ConversationStatusCode.DVStatusBusy);
+                                _conversation.Reject(ConversationStatusCode.BusyHere);
                             }
                             else
                             {
@@ -82,7 +82,7 @@ namespace RenlaVik.ConX.Activities
 
             // Every state other than Disconnected is ignored, keeping the subscription until the
             // call actually ends.
-            if (args.State == ConversationState.Disconnected)
+            if (args.State == ConversationState.Finished)
             {
                 if (_conversation != null)
                 {

@@ -120,7 +120,7 @@ namespace RenlaVik.ConX.Activities
             this._conversation.CallDurationChangedEvent += new EventHandler(this._conversation_CallDurationChangedEvent);
             // Resets the displayed duration before the first tick arrives.
             EventBase<ConversationDurationChanged, string>.PublishEvent("(00:00:00)");
-            if (this._conversation.StateEx == ConversationStateEx.Ended)
+            if (this._conversation.StateEx == ConversationStateEx.EndedEx)
             {
                 EventBase<ConversationStateExChanged, IAvConversation>.PublishEvent(this._conversation);
                 EventBase<InTextStateChanged, bool>.PublishEvent(this._conversation.HasInText);
@@ -303,7 +303,7 @@ namespace RenlaVik.ConX.Activities
             // code is NoConnection. Each dialog publishes ConversationFinishedState from its close
             // callback, so that event is sent exactly once on every branch.
             if ((int)e.Code != 0 && (!this._isSleepReason || e.Code != MediaEngineLib.DVCallReasonCode.DVCRC_NoConnection))
-                RequestBase<ShowDialog, IDialogOptionsEx>.PublishRequest((IDialogOptionsEx)new WarningDialogOptionsEx(CallReasonCodes.GetCause(e.Code, e.ResultCode, e.InviteWarningMessage, e.InviteWarningCode, PhoneMode.Softphone).Message, (Action)(() => EventBase<ConversationFinishedState, ICause>.PublishEvent((ICause)null)), true));
+                RequestBase<ShowDialog, IDialogOptionsEx>.PublishRequest((IDialogOptionsEx)new WarningDialogOptionsEx(CallReasonCodes.GetCause(e.Code, e.ResultCode, e.InviteWarningMessage, e.InviteWarningCode, PhoneMode.VideoAndShare).Message, (Action)(() => EventBase<ConversationFinishedState, ICause>.PublishEvent((ICause)null)), true));
             else if (this._isFeedbackDialogOn)
                 RequestBase<ShowDialog, IDialogOptionsEx>.PublishRequest((IDialogOptionsEx)new FeedbackDialogOptionsEx((Action)(() => EventBase<ConversationFinishedState, ICause>.PublishEvent((ICause)null))));
             else

@@ -22,7 +22,7 @@ namespace RenlaVik.ConX.Activities
             _startActions = new Dictionary<TargetType, Action<ITarget>>
             {
                 {TargetType.Monitor, OnStarMonitor},
-                {TargetType.Application, OnStarApp}
+                {TargetType.AppWindow, OnStarApp}
             };
         }
 
@@ -44,7 +44,7 @@ namespace RenlaVik.ConX.Activities
         }
         /// <summary>
         /// Subscribing happens on the caller's thread before the task starts and assumes
-        /// _conversation is not null. Either a paused-state event or a target-changed event
+        /// _conversation is not null. Either an active-state event or a target-changed event
         /// completes the wait.
         /// </summary>
         public override Task Execute(object param, Action<Exception, object> onComplete = null)
@@ -82,11 +82,11 @@ namespace RenlaVik.ConX.Activities
         }
 
         /// <summary>
-        /// When sharing is paused it resumes instead of starting a second share.
+        /// When sharing is already active it continues with the new target instead of starting a second share.
         /// </summary>
         private void OnStarMonitor(ITarget t)
         {
-            if (_conversation.OutgoingDataSharingState == DataSharingState.Paused)
+            if (_conversation.OutgoingDataSharingState == DataSharingState.Active)
             {
                 _conversation.ContinueMonitorDataSharing(t);
             }
@@ -97,7 +97,7 @@ namespace RenlaVik.ConX.Activities
         }
         private void OnStarApp(ITarget t)
         {
-            if (_conversation.OutgoingDataSharingState == DataSharingState.Paused)
+            if (_conversation.OutgoingDataSharingState == DataSharingState.Active)
             {
                 _conversation.ContinueApplicationDataSharing(t);
             }
@@ -111,15 +111,15 @@ namespace RenlaVik.ConX.Activities
         private void _conversation_OutgoingDataSharingStateChangedEvent(object sender, EventArgs e)
         {
             DataSharingStateChangedEventArgs args = e as DataSharingStateChangedEventArgs;
-            // A paused state carries the shared target as the result; an idle state with a reason
+            // An active state carries the shared target as the result; an inactive state with a reason
             // code becomes an error whose data is the mapped cause.
-            if (args.State == DataSharingState.Paused && !Disposed)
+            if (args.State == DataSharingState.Active && !Disposed)
             {
                 // NOTE: do not remove event subscription to keep the maximum number of parameters. remove subscriptoin is in the method DoComplitActivityOnConversationFinished
                 CompletionEventSetWithParams(DataSharingStartEventKey, null, args.Target);
 
             }
-            else if (!Disposed && args.State == DataSharingState.Idle && args.Code != Code.None)
+            else if (!Disposed && args.State == DataSharingState.Inactive && args.Code != Code.None)
             {
                 ICause cause = PresentationReasonCodes.GetCause(args.Code);
                 CompletionEventSetWithLogError(DataSharingStartEventKey, new Exception(cause.Message), cause);

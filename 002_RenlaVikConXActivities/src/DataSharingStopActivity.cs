@@ -50,7 +50,7 @@ namespace RenlaVik.ConX.Activities
                             ComplitActivityOnConversationFinished();
                         }
                         else if (_conversation.OutgoingDataSharingState == DataSharingState.Active ||
-                            _conversation.OutgoingDataSharingState == DataSharingState.Paused)
+                            _conversation.OutgoingDataSharingState == DataSharingState.Active)
                         {
                             _conversation.StopDataSharing();
                         }
@@ -72,7 +72,7 @@ namespace RenlaVik.ConX.Activities
         private void _conversation_DataSharingStateChangedEvent(object sender, EventArgs e)
         {
             var args = e as DataSharingStateChangedEventArgs;
-            if (args.State == DataSharingState.Idle)
+            if (args.State == DataSharingState.Inactive)
             {
                 (sender as IAvConversation).OutgoingDataSharingStateChangedEvent -= _conversation_DataSharingStateChangedEvent;
                 if (!Disposed) 

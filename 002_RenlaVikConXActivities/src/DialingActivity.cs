@@ -120,7 +120,7 @@ namespace RenlaVik.ConX.Activities
             var error = sender.FailedState;
             // Dialing counts as failed when the machine recorded an error or no connected
             // conversation is left; dialing is enabled again only then.
-            if ( ( error != null ) || ( _services.AvPhone.ActiveConversation == null ) || ( _services.AvPhone.ActiveConversation.State == ConversationState.Disconnected ) )
+            if ( ( error != null ) || ( _services.AvPhone.ActiveConversation == null ) || ( _services.AvPhone.ActiveConversation.State == ConversationState.Finished ) )
             {
                 PhoneDialingEnabled.PublishEvent(true);
                 if ( error == null )

@@ -15,7 +15,7 @@ namespace RenlaVik.ConX.Activities
     /// </summary>
     public class PhoneActivationActivity : ActivityBase
     {
-        public PhoneActivationActivity(WellKnownServices services, PhoneMode mode = PhoneMode.IP):
+        public PhoneActivationActivity(WellKnownServices services, PhoneMode mode = PhoneMode.VideoAndShare):
             base(services, null)
         {
             _fsm = new PhoneActivationFSM(services.Dispatcher, services.Logger, services.AvPhone, mode);

@@ -163,7 +163,7 @@ namespace RenlaVik.ConX.Activities
 
         private void OnPhoneReady(NewConversationAllowedReasonCode code)
         {
-            if (code == NewConversationAllowedReasonCode.NONE)
+            if (code == NewConversationAllowedReasonCode.Success)
             {
                 // With no settings, or with SIP registration turned off, the ready state alone
                 // finishes activation; otherwise it waits for OnRegistered.

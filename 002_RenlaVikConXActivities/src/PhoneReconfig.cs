@@ -200,7 +200,7 @@ namespace RenlaVik.ConX.Activities
             PhoneCallStartInProgress.PublishEvent(false);
             IAsyncState failed = sender.FailedState;
             // Either we have failed or the user has stopped dialing process before a call was established
-            if (failed != null || (_services.AvPhone?.ActiveConversation == null || _services.AvPhone.ActiveConversation.State == ConversationState.Idle))
+            if (failed != null || (_services.AvPhone?.ActiveConversation == null || _services.AvPhone.ActiveConversation.State == ConversationState.Finished))
             {
                 PhoneDialingEnabled.PublishEvent(true);
                 if (failed == null)

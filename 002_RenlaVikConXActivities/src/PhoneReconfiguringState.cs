@@ -118,7 +118,7 @@ namespace RenlaVik.ConX.Activities
 
         private void OnPhoneReady(NewConversationAllowedReasonCode code)
         {
-            if (code == NewConversationAllowedReasonCode.NONE)
+            if (code == NewConversationAllowedReasonCode.Success)
             {
                 // Unlike activation, PhoneSettings is read here without a null check.
                 if (_isRegistrationDisabled || !_phone.PhoneSettings.IsSIPRegistrationEnabled)
@@ -152,7 +152,7 @@ namespace RenlaVik.ConX.Activities
             // If the phone is already registered and ready there is nothing to wait for, so the
             // method returns early without blocking.
             if (!_isRegistrationDisabled && _phone.PhoneSettings.IsSIPRegistrationEnabled &&
-                _phone.RegistrationState == PhoneRegistrationState.SIP_REGISTERED && _phone.IsReady())
+                _phone.RegistrationState == PhoneRegistrationState.Registered && _phone.IsReady())
             {
                 _logger.Debug("PhoneReconfiguringState.Enter() - End");
                 return;

@@ -30,7 +30,7 @@ namespace RenlaVik.ConX.Activities
                 // The state skips waiting when registration is disabled, already done, or not
                 // configured; a null PhoneSettings counts as not configured.
                 if (_isRegistrationDisabled ||
-                    _phone.RegistrationState == PhoneRegistrationState.SIP_REGISTERED ||
+                    _phone.RegistrationState == PhoneRegistrationState.Registered ||
                     _phone.PhoneSettings == null || !_phone.PhoneSettings.IsSIPRegistrationEnabled)
                     return;
 

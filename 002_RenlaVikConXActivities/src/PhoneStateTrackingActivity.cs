@@ -23,11 +23,11 @@ namespace RenlaVik.ConX.Activities
         {
             _phone = services.AvPhone;
             _registrationStateTrackingService = services.RegistrationStateTrackingService;
-            // Resetting is mapped to a no-op so it is recognised but produces no event.
+            // Initializing is mapped to a no-op so it is recognised but produces no event.
             _phoneStateActions = new Dictionary<PhoneState, Action<NewConversationAllowedReasonCode>>
             {
                 { PhoneState.NotReady, OnPhoneNotReady },
-                { PhoneState.Resetting, code => { return; } },
+                { PhoneState.Initializing, code => { return; } },
                 { PhoneState.Ready, OnPhoneReady }
             };
         }

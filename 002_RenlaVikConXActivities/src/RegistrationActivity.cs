@@ -99,7 +99,7 @@ namespace RenlaVik.ConX.Activities
             EventHandler NetworkStateChanged = null;
             NetworkStateChanged = (sender, e) =>
             {
-                if ((e as NetworkingStateChangedEventArgs).State == PhoneNetworkingState.Active)
+                if ((e as NetworkingStateChangedEventArgs).State == DVNetworkingState.NetworkActive)
                 {
                     networkBecomeActive = true;
                     _services.AvPhone.NetworkingStateChangedEvent -= NetworkStateChanged;

@@ -40,7 +40,7 @@ namespace RenlaVik.ConX.Activities
                         var conversation = _services?.AvPhone?.ActiveConversation;
                         // A non-string or null parameter, no active call, or a terminated call
                         // sends nothing but still reports success.
-                        if (stringParam != null && conversation != null && conversation.State != ConversationState.Terminated)
+                        if (stringParam != null && conversation != null && conversation.State != ConversationState.Finished)
                         {
                             conversation.SendMsg(param as string);
                         }

@@ -42,7 +42,7 @@ namespace RenlaVik.ConX.Activities
                     {
                         // No call or a terminated call leaves the speaker unchanged but still
                         // reports completion.
-                        if (_conversation != null && _conversation.State != ConversationState.Terminated)
+                        if (_conversation != null && _conversation.State != ConversationState.Finished)
                         {
                             _conversation.SpeakerMute = mute;
                         }

@@ -50,7 +50,7 @@ namespace RenlaVik.ConX.Activities
                     lock (_syncRoot)
                     {
                         var conversation = _services?.AvPhone?.ActiveConversation;
-                        if (conversation == null || conversation.State == ConversationState.Terminated)
+                        if (conversation == null || conversation.State == ConversationState.Finished)
                         {
                             ComplitActivityOnConversationFinished();
                         }

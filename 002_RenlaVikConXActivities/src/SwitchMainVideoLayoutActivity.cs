@@ -211,16 +211,16 @@ namespace RenlaVik.ConX.Activities
 		#region FIELDS
 
 		/// <summary>
-		/// OnePlusSeven and OnePlusSix both map to "SINGLE".
+		/// OneParty and OnePartyWithPriview both map to "SINGLE".
 		/// </summary>
 		private static IDictionary<ConversationVideoLayouts, string> _layoutMap = new Dictionary<ConversationVideoLayouts, string>
 		{
-			{ ConversationVideoLayouts.Default, "AUTO" },
-			{ ConversationVideoLayouts.OnePlusSeven, "SINGLE" },
-			{ ConversationVideoLayouts.OnePlusSix, "SINGLE" },
-			{ ConversationVideoLayouts.TwoByTwo, "TWO_BY_TWO" },
-			{ ConversationVideoLayouts.OneWithThreeBelow, "ONE_WITH_THREE_BELOW" },
-			{ ConversationVideoLayouts.OnePlusFive, "ONE_PLUS_FIVE" },
+			{ ConversationVideoLayouts.Auto, "AUTO" },
+			{ ConversationVideoLayouts.OneParty, "SINGLE" },
+			{ ConversationVideoLayouts.OnePartyWithPriview, "SINGLE" },
+			{ ConversationVideoLayouts.FourParty, "TWO_BY_TWO" },
+			{ ConversationVideoLayouts.OnePartyWithThreeBelow, "ONE_WITH_THREE_BELOW" },
+			{ ConversationVideoLayouts.OnePartyPlusFive, "ONE_PLUS_FIVE" },
 			{ ConversationVideoLayouts.Grid, "GRID" },
 		};
 

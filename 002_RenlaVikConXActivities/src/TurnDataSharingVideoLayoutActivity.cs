@@ -55,7 +55,7 @@ namespace RenlaVik.ConX.Activities
                     RegistrCompletionEvent(TurnDataSharingVideoLayoutActivityEventKey, new ManualResetEvent(false));
                     SubscribeToCancellationEvents();
 
-                    if (_conversation == null || _conversation.State == ConversationState.Terminated)
+                    if (_conversation == null || _conversation.State == ConversationState.Finished)
                     {
                         ComplitActivityOnConversationFinished();
                     }

@@ -52,7 +52,7 @@ namespace RenlaVik.ConX.Activities
 
                     lock (_syncRoot)
                     {
-                        if (_conversation == null || _conversation.State == ConversationState.Terminated)
+                        if (_conversation == null || _conversation.State == ConversationState.Finished)
                         {
                             ComplitActivityOnConversationFinished();
                         }
@@ -99,8 +99,8 @@ namespace RenlaVik.ConX.Activities
             {
                 // An in-progress session is preferred; a session only created is stopped if none
                 // is running.
-                var sessionInProgress = recordingManager.QuerySessions(RecordingSessionState.InProgress).FirstOrDefault();
-                var sessionCreated = recordingManager.QuerySessions(RecordingSessionState.Created).FirstOrDefault();
+                var sessionInProgress = recordingManager.QuerySessions(RecordingSessionState.Recording).FirstOrDefault();
+                var sessionCreated = recordingManager.QuerySessions(RecordingSessionState.Idle).FirstOrDefault();
                 var result = sessionInProgress ?? sessionCreated;
                 if (subscription)
                 {

@@ -57,7 +57,7 @@ namespace RenlaVik.ConX.Activities
            lock (_syncRoot)
            {
              if (_conversation == null
-             || _conversation.State == ConversationState.Terminated
+             || _conversation.State == ConversationState.Finished
              || _conversation.State == ConversationState.Terminating)
              {
                _services?.Logger?.Trace($"TurnSelfViewActivity Execute() Invoke Run() before exec ComplitActivityOnConversationFinished()");               

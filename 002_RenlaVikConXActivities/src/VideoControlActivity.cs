@@ -47,7 +47,7 @@ namespace RenlaVik.ConX.Activities
                     {
                         // With no live conversation there is nothing to wait for, so the activity
                         // completes with video reported as off.
-                        if ( ( _conversation == null ) || ( _conversation.State == ConversationState.Disconnected ) )
+                        if ( ( _conversation == null ) || ( _conversation.State == ConversationState.Finished ) )
                         {
                             ComplitActivityOnConversationFinished();
                         }

@@ -175,7 +175,7 @@ namespace RenlaVik.ConX.Activities.Services
 
             switch (pnpEventArgs.Device.Type)
             {
-                case DeviceType.AudioIn:
+                case DeviceType.AudioInput:
                 {
                     // The list and the pair map must be updated before choosing an active device.
                     // GetPreferredDeviceIfAvailable searches the lists, and the pairing searches
@@ -188,7 +188,7 @@ namespace RenlaVik.ConX.Activities.Services
                     SetActiveAudioInputDevice();
                     break;
                 }
-                case DeviceType.AudioOut:
+                case DeviceType.AudioOutput:
                 {
                     addFunction(AudioOutputDevices, pnpEventArgs.Device);
                     ActiveAudioOutputDevice = WellKnownServices.AvPhone?.ActiveAudioOutputDevice;
@@ -197,7 +197,7 @@ namespace RenlaVik.ConX.Activities.Services
                     SetActiveAudioOutputDevice();
                     break;
                 }
-                case DeviceType.Video:
+                case DeviceType.VideoInput:
                 {
                     addFunction(VideoInputDevices, pnpEventArgs.Device);
                     ActiveVideoInputDevice = WellKnownServices.AvPhone?.ActiveVideoInputDevice;
@@ -237,13 +237,13 @@ namespace RenlaVik.ConX.Activities.Services
             {
                 switch (type)
                 {
-                    case DeviceType.Video:
+                    case DeviceType.VideoInput:
                         // First throws when the preferred device is no longer listed. The catch
                         // turns that into null, so callers keep the current active device.
                         return VideoInputDevices.First(e => e.Id == dev.Id);
-                    case DeviceType.AudioIn:
+                    case DeviceType.AudioInput:
                         return AudioInputDevices.First(e => e.Id == dev.Id);
-                    case DeviceType.AudioOut:
+                    case DeviceType.AudioOutput:
                         return AudioOutputDevices.First(e => e.Id == dev.Id);
                 }
             }
@@ -265,7 +265,7 @@ namespace RenlaVik.ConX.Activities.Services
             // Returns the opposite-direction device of the same headset, or null when the input is
             // null or its identifier has not been composed yet.
             return AudioIODevicesPairs[input.CompositeIdentifier].FirstOrDefault(o =>
-                o.Type == (input.Type == DeviceType.AudioIn ? DeviceType.AudioOut : DeviceType.AudioIn));
+                o.Type == (input.Type == DeviceType.AudioInput ? DeviceType.AudioOutput : DeviceType.AudioInput));
         }
 
         private IAvDevice FindNonCompositePair(IAvDevice input)
@@ -280,12 +280,12 @@ namespace RenlaVik.ConX.Activities.Services
             return AudioIODevicesPairs.Where(p => p.Key != input.CompositeIdentifier && p.Value.Count == 1)
                 .Select(p => p.Value.First())
                 .FirstOrDefault(o =>
-                    o.Type == (input.Type == DeviceType.AudioIn ? DeviceType.AudioOut : DeviceType.AudioIn));
+                    o.Type == (input.Type == DeviceType.AudioInput ? DeviceType.AudioOutput : DeviceType.AudioInput));
         }
 
         public void SetActiveVideoInputDevice()
         {
-            IAvDevice camDevice = GetPreferredDeviceIfAvailable(DeviceType.Video);
+            IAvDevice camDevice = GetPreferredDeviceIfAvailable(DeviceType.VideoInput);
 
             // No need to configure if the active device is the same
             if (camDevice == null || ActiveVideoInputDevice?.Id == camDevice.Id)
@@ -298,7 +298,7 @@ namespace RenlaVik.ConX.Activities.Services
 
         public void SetActiveAudioInputDevice()
         {
-            IAvDevice micDevice = GetPreferredDeviceIfAvailable(DeviceType.AudioIn);
+            IAvDevice micDevice = GetPreferredDeviceIfAvailable(DeviceType.AudioInput);
 
             // No need to configure if the active device is the same
             if (micDevice == null || ActiveAudioInputDevice?.Id == micDevice.Id)
@@ -334,7 +334,7 @@ namespace RenlaVik.ConX.Activities.Services
 
         public void SetActiveAudioOutputDevice()
         {
-            IAvDevice speakerDevice = GetPreferredDeviceIfAvailable(DeviceType.AudioOut);
+            IAvDevice speakerDevice = GetPreferredDeviceIfAvailable(DeviceType.AudioOutput);
 
             // No need to configure if the active device is the same
             if (speakerDevice == null || ActiveAudioOutputDevice?.Id == speakerDevice.Id)

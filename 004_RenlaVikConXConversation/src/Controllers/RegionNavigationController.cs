@@ -6,7 +6,6 @@ using RenlaVik.ConX.Model;
 using RenlaVik.ConX.Conversation.Utils;
 using RenlaVik.ConX.Conversation.ViewModels;
 using MediaEngineLib;
-using RenlaVik.ConX.Model.WinAPI;
 using static RenlaVik.ConX.Model.WinAPI.UnsafeNativeMethods;
 
 namespace RenlaVik.ConX.Conversation.Controllers
@@ -153,7 +152,7 @@ namespace RenlaVik.ConX.Conversation.Controllers
         {
             var view = "VideoSinkView";
 
-            if( _phone.Mode == Model.PhoneMode.Sharing )
+            if( _phone.Mode == Model.PhoneMode.ShareAndView )
                 view = "SharingStateSinkView";
             else if( _phone.ActiveConversation == null )
                 view = "DummyView";
@@ -168,14 +167,14 @@ namespace RenlaVik.ConX.Conversation.Controllers
 
         private string GetConversationToolbarView()
         {
-            if ( _phone.Mode != Model.PhoneMode.Sharing )
+            if ( _phone.Mode != Model.PhoneMode.ShareAndView )
                 return "VideoConversationToolbarView";
             return "ShareScreenConversationToolbarView";
         }
 
         private string GetLayoutControlView()
         {
-            if (_phone.Mode != Model.PhoneMode.Sharing)
+            if (_phone.Mode != Model.PhoneMode.ShareAndView)
                 return "VideoConversationLayoutControlView";
             return "ShareScreenConversationLayoutControlView";
         }
@@ -194,7 +193,7 @@ namespace RenlaVik.ConX.Conversation.Controllers
         // ------------------------------------------------------------
         private void OnRequest_DesktopPipShowVideo( System.Tuple<object,bool> param )
         {
-            if( _phone?.ActiveConversation == null || _phone.ActiveConversation.State == Model.ConversationState.Outgoing )
+            if( _phone?.ActiveConversation == null || _phone.ActiveConversation.State == Model.ConversationState.Connecting )
                 return; // prevent to show PiP window when call ringing 
             
             // Because of the PIP window on desktop is show/Hide by ConversationModule which does not know when the shell window is being dragged.
@@ -335,13 +334,13 @@ namespace RenlaVik.ConX.Conversation.Controllers
         {
             // Only the OnCall state passes this guard, so the OnHold branch below is never reached
             // from here.
-            if( c.StateEx != Model.ConversationStateEx.OnCall )
+            if( c.StateEx != Model.ConversationStateEx.EstablishedEx )
                 return; // we do not care other states in this method right now since this method is basically to respond what is video sink view.
                         
             // Forcing the video sink view to update after receiving state change to OnCall.
             RequestNavigateToVideoSinkRegion( Model.AvConversationExtension.HasIncomingDataSharing( c ) ? GetIncomingDataSharingSinkView() : GetVideoSinkView() );
 
-            if ( c.StateEx == Model.ConversationStateEx.OnHold )
+            if ( c.StateEx == Model.ConversationStateEx.EstablishedOnHoldEx )
             {
                 RequestNavigateToVideoSinkRegion( "HoldStateView" );
             }

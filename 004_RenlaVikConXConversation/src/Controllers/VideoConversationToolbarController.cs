@@ -100,7 +100,7 @@ namespace RenlaVik.ConX.Conversation.Controllers
             EnableMediaControl.PublishRequest(!isCallOnHold);
 
             // Video commands control state 
-            var hasConnectedState = stateEx == ConversationStateEx.Connected;
+            var hasConnectedState = stateEx == ConversationStateEx.EstablishedEx;
 
             EnableVideoControl.PublishRequest(hasConnectedState);
             EnableBackgroundManagement.PublishRequest(hasConnectedState);

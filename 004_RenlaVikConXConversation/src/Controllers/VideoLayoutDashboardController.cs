@@ -99,7 +99,7 @@ namespace RenlaVik.ConX.Conversation.Controllers
         private void OnEvent_ConversationStateExChanged(IAvConversation c)
         {
             // The general layout control is enabled only in the Connected extended state.
-            EnableLayoutControl.PublishRequest(c.StateEx == ConversationStateEx.Connected);
+            EnableLayoutControl.PublishRequest(c.StateEx == ConversationStateEx.EstablishedEx);
         }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Media;
-using RenlaVik.ConX.Model.WinAPI;
+using static RenlaVik.ConX.Model.WinAPI;
 
 namespace RenlaVik.ConX.Conversation.Utils
 {

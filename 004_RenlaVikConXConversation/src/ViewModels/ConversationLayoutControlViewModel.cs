@@ -33,7 +33,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels
 		/// Assumed true until conference layouts report otherwise.
 		/// </summary>
 		private bool _conversationHasGridLayout = true;
-		private ConversationVideoLayouts _latestVideoLayout = ConversationVideoLayouts.Invalid;
+		private ConversationVideoLayouts _latestVideoLayout = ConversationVideoLayouts.Unknown;
 
 		public ConversationLayoutControlViewModel()
 		{
@@ -219,9 +219,9 @@ namespace RenlaVik.ConX.Conversation.ViewModels
 
 			SubscribeSelf();
 
-			// Invalid means nothing has been published yet, so the first switch after activation
+			// Unknown means nothing has been published yet, so the first switch after activation
 			// is never suppressed.
-			_latestVideoLayout = ConversationVideoLayouts.Invalid;
+			_latestVideoLayout = ConversationVideoLayouts.Unknown;
 
 			IsConversationHasDualVideo = false;
 			IsOnePartyMainVideoLayout = false;
@@ -249,33 +249,33 @@ namespace RenlaVik.ConX.Conversation.ViewModels
 
 		private void OnCommand_TurnOnePartyMainVideoLayout(object isOn)
 		{
-			SwitchVideoLayout(Convert.ToBoolean(isOn), ConversationVideoLayouts.OnlyPerson);
+			SwitchVideoLayout(Convert.ToBoolean(isOn), ConversationVideoLayouts.OneParty);
 		}
 
 		private void OnCommand_TurnFourPartyMainVideoLayout(object isOn)
 		{
-			SwitchVideoLayout(Convert.ToBoolean(isOn), ConversationVideoLayouts.FourPerson);
+			SwitchVideoLayout(Convert.ToBoolean(isOn), ConversationVideoLayouts.FourParty);
 		}
 
 		private void OnCommand_TurnGalleryViewMainVideoLayoutCommand(object isOn)
 		{
-			SwitchVideoLayout(Convert.ToBoolean(isOn), ConversationVideoLayouts.GalleryView);
+			SwitchVideoLayout(Convert.ToBoolean(isOn), ConversationVideoLayouts.Grid);
 		}
 
 		private void OnCommand_TurnBroadcastMainVideoLayout(object isOn)
 		{
-			SwitchVideoLayout(Convert.ToBoolean(isOn), ConversationVideoLayouts.Broadcast);
+			SwitchVideoLayout(Convert.ToBoolean(isOn), ConversationVideoLayouts.OnePartyWithPriview);
 		}
 
 		private void OnCommand_TurnSpeakerViewMainVideoLayout(object isOn)
 		{
 			// Speaker view publishes the same Broadcast layout as the broadcast command.
-			SwitchVideoLayout(Convert.ToBoolean(isOn), ConversationVideoLayouts.Broadcast);
+			SwitchVideoLayout(Convert.ToBoolean(isOn), ConversationVideoLayouts.OnePartyWithPriview);
 		}
 
 		private void OnCommand_TurnSixPartyMainVideoLayout(object isOn)
 		{
-			SwitchVideoLayout(Convert.ToBoolean(isOn), ConversationVideoLayouts.SixPerson);
+			SwitchVideoLayout(Convert.ToBoolean(isOn), ConversationVideoLayouts.OnePartyPlusFive);
 		}
 
 		private void SwitchVideoLayout(bool isOn, ConversationVideoLayouts layout, bool checkLatestLayout = true)
@@ -373,12 +373,12 @@ namespace RenlaVik.ConX.Conversation.ViewModels
 		{
 			// Falls back to GalleryView when the key is missing or its value is not a boxed int.
 			var latestLayout = (WellKnownServices.GlobalConfig.Get("ConversationLatestLayout") as int?) ?? 
-				(int)ConversationVideoLayouts.GalleryView;
+				(int)ConversationVideoLayouts.Grid;
 			// With grid support only GalleryView and Broadcast are kept; for example, a stored
 			// FourPerson becomes GalleryView.
-			if (ConversationHasGridLayout && latestLayout != (int)ConversationVideoLayouts.GalleryView && latestLayout != (int)ConversationVideoLayouts.Broadcast)
+			if (ConversationHasGridLayout && latestLayout != (int)ConversationVideoLayouts.Grid && latestLayout != (int)ConversationVideoLayouts.OnePartyWithPriview)
 			{
-				latestLayout = (int)ConversationVideoLayouts.GalleryView;
+				latestLayout = (int)ConversationVideoLayouts.Grid;
 			}
 			// Only sets the matching toggle to true; other toggles keep their earlier values.
 			switch ((ConversationVideoLayouts)latestLayout)
@@ -389,25 +389,25 @@ namespace RenlaVik.ConX.Conversation.ViewModels
 					else
 						IsAutoMainVideoLayout = true;
 					break;
-				case ConversationVideoLayouts.FourPerson:
+				case ConversationVideoLayouts.FourParty:
 					IsFourPartyMainVideoLayout = true;
 					break;
-				case ConversationVideoLayouts.OnlyPerson:
+				case ConversationVideoLayouts.OneParty:
 					IsOnePartyMainVideoLayout = true;
 					break;
-				case ConversationVideoLayouts.SixPerson:
+				case ConversationVideoLayouts.OnePartyPlusFive:
 					IsSixPartyMainVideoLayout = true;
 					break;
-				case ConversationVideoLayouts.Broadcast:
+				case ConversationVideoLayouts.OnePartyWithPriview:
 					if (ConversationHasGridLayout)
 						IsTurnSpeakerViewMainVideoLayout = true;
 					else
 						IsBroadcastMainVideoLayout = true;
 					break;
-				case ConversationVideoLayouts.GalleryView:
+				case ConversationVideoLayouts.Grid:
 					IsGalleryViewMainVideoLayout = true;
 					break;
-				// Values with no case, such as Invalid, light the broadcast toggle, yet the stored
+				// Values with no case, such as Unknown, light the broadcast toggle, yet the stored
 				// value itself is returned and published.
 				default:
 					IsBroadcastMainVideoLayout = true;

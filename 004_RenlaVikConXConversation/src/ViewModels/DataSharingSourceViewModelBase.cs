@@ -398,18 +398,18 @@ namespace RenlaVik.ConX.Conversation.ViewModels
 
                 // Updated and Removed entries for a target not in the list are ignored; only Added
                 // may create an item.
-                if (oldExisting == -1 && t.Flag != DeltaFlag.Added)
+                if (oldExisting == -1 && t.Flag != DeltaFlag.New)
                     continue;
 
                 switch (t.Flag)
                 {
-                    case DeltaFlag.Added:
+                    case DeltaFlag.New:
                         ShareableObjects.Add(newSharableObject);
                         break;
-                    case DeltaFlag.Updated:
+                    case DeltaFlag.Modified:
                         ShareableObjects[oldExisting] = newSharableObject;
                         break;
-                    case DeltaFlag.Removed:
+                    case DeltaFlag.Deleted:
                         // The item is hidden before it leaves the list.
                         ShareableObjects.ElementAt(oldExisting).Hide();
                         ShareableObjects.RemoveAt(oldExisting);

@@ -266,7 +266,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             ActivityRequestBase<TurnDataSharingVideoLayoutRequest, object>.PublishRequest(
                 new VideoLayoutInfo(
                     true,
-                    ConversationVideoLayouts.Equal,
+                    ConversationVideoLayouts.Grid,
                     WellKnownServices.AvPhone.HasActiveConference()));
 
             // This announces which sink is now current, by its export name.

@@ -93,12 +93,12 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             PauseRecordingCommand = new DelegateCommand(OnCommand_PauseRecording);
             StopRecordingCommand = new DelegateCommand(OnCommand_StopRecording);
 
-            // Only Paused, Active and Stopped have keys. Any other RecordingSessionState reaching
+            // Only Paused, Recording and Stopped have keys. Any other RecordingSessionState reaching
             // the state handler throws KeyNotFoundException.
             _recordingSessionStateMap = new Dictionary<RecordingSessionState, Action>
             {
                 { RecordingSessionState.Paused, OnEventRecordingPaused },
-                { RecordingSessionState.Active, OnEventRecordingContinue },
+                { RecordingSessionState.Recording, OnEventRecordingContinue },
                 { RecordingSessionState.Stopped, OnEventRecordingStopped }
             };
         }

@@ -174,8 +174,8 @@ namespace RenlaVik.ConX.Conversation.ViewModels
                 return;
             var callInfo = currentConversation.LowLevelCall?.CallInfo;
 
-            var isCallConneted = currentConversation.State == ConversationState.PendingIncoming
-                      || currentConversation.State == ConversationState.PendingOutgoing
+            var isCallConneted = currentConversation.State == ConversationState.AcceptPending
+                      || currentConversation.State == ConversationState.InitializationPending
                       || currentConversation.State == ConversationState.Established;
             // Missing call info counts as not sharing. For example, an established call whose
             // remote endpoint is in share mode gives false.

@@ -34,14 +34,14 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             PauseRecordingCommand = new DelegateCommand(OnCommand_PauseRecording);
 
             // Only these four states are mapped; any other state reaching the indexer throws
-            // KeyNotFoundException. Stopped only re-enables REC, while Finished resets the whole
+            // KeyNotFoundException. Idle only re-enables REC, while Stopped resets the whole
             // toolbar.
             _recordingStateAction = new Dictionary<RecordingSessionState, Action>
             {
-                {RecordingSessionState.Stopped, () => IsRecordingButtonEnabled = true},
-                {RecordingSessionState.Resumed, RecordingContinue},
+                {RecordingSessionState.Idle, () => IsRecordingButtonEnabled = true},
+                {RecordingSessionState.Recording, RecordingContinue},
                 {RecordingSessionState.Paused, RecordingPaused},
-                {RecordingSessionState.Finished, RecordingStopped}
+                {RecordingSessionState.Stopped, RecordingStopped}
             };
         }
 

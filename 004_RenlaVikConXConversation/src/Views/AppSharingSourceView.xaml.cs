@@ -9,7 +9,7 @@ using RenlaVik.ConX.Assets.Helpers;
 using RenlaVik.ConX.Conversation.Utils;
 using RenlaVik.ConX.Conversation.ViewModels;
 using RenlaVik.ConX.Infrastructure.Interfaces;
-using RenlaVik.ConX.Model.WinAPI;
+using static RenlaVik.ConX.Model.WinAPI;
 using Prism.Regions;
 
 namespace RenlaVik.ConX.Conversation.Views

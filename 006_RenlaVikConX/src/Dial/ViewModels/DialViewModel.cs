@@ -12,7 +12,6 @@ using RenlaVik.ConX.Infrastructure.Requests;
 using RenlaVik.ConX.Model;
 using RenlaVik.ConX.Model.Activities;
 using RenlaVik.ConX.Model.Config;
-using RenlaVik.ConX.Model.Services;
 using MahApps.Metro.Controls.Dialogs;
 using Microsoft.Practices.ServiceLocation;
 using Prism.Commands;
@@ -255,13 +254,13 @@ namespace RenlaVik.ConX.Dial.ViewModels
             IAsyncActivity activity;
             if (phone.IsNotReady())
             {
-                _activityPhoneActivation = new PhoneActivationActivity(WellKnownServices, PhoneMode.VideoMode);
+                _activityPhoneActivation = new PhoneActivationActivity(WellKnownServices, PhoneMode.VideoAndShare);
                 activity = _activityPhoneActivation;
                 activity.Execute();
             }
-            else if (!phone.IsInMode(PhoneMode.VideoMode))
+            else if (!phone.IsInMode(PhoneMode.VideoAndShare))
             {
-                _activityPhoneActivation = new PhoneReconfigActivity(WellKnownServices, PhoneMode.VideoMode);
+                _activityPhoneActivation = new PhoneReconfigActivity(WellKnownServices, PhoneMode.VideoAndShare);
                 activity = _activityPhoneActivation;
                 activity.Execute();
             }
@@ -289,7 +288,7 @@ namespace RenlaVik.ConX.Dial.ViewModels
 
             // Presentation calls always join with the microphone muted. This changes the shown
             // preference but not the stored setting.
-            if (param.Mode == PhoneMode.PresentationMode)
+            if (param.Mode == PhoneMode.ShareAndView)
             {
                 IsOnJoinMicMuted = true;
             }
@@ -385,8 +384,8 @@ namespace RenlaVik.ConX.Dial.ViewModels
             var dialingParams = new DialingParams
                             {
                                 Mode  = launchParams.IsPresentationOnlyMode()
-                                    ? PhoneMode.PresentationMode
-                                    : PhoneMode.VideoMode,
+                                    ? PhoneMode.ShareAndView
+                                    : PhoneMode.VideoAndShare,
                                 Destination = destinationViewModel,
                                 IsAudioOnly = IsAudioOnlyCall
                             };

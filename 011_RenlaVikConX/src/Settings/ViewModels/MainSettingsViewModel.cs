@@ -64,10 +64,10 @@ namespace RenlaVik.ConX.Settings.ViewModels
 		/// </summary>
 		static IDictionary<PhoneSipTransport, string> _transportProtocols = new Dictionary<PhoneSipTransport, string>
 		{
-			{ PhoneSipTransport.TLS_TCP, Assets.Properties.Resources.Registration_SipTransport_TLS_TCP_Text },
-			{ PhoneSipTransport.TLS, Assets.Properties.Resources.Registration_SipTransport_TLS_Text},
-			{ PhoneSipTransport.TCP, Assets.Properties.Resources.Registration_SipTransport_TCP_Text},
-			{ PhoneSipTransport.UDP, Assets.Properties.Resources.Registration_SipTransport_UDP_Text}
+			{ PhoneSipTransport.All, Assets.Properties.Resources.Registration_SipTransport_TLS_TCP_Text },
+			{ PhoneSipTransport.Tls, Assets.Properties.Resources.Registration_SipTransport_TLS_Text},
+			{ PhoneSipTransport.Tcp, Assets.Properties.Resources.Registration_SipTransport_TCP_Text},
+			{ PhoneSipTransport.Udp, Assets.Properties.Resources.Registration_SipTransport_UDP_Text}
 		};
 		#endregion
 

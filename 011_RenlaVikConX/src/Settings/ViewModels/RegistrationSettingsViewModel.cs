@@ -23,8 +23,8 @@ namespace RenlaVik.ConX.Settings.ViewModels
         /// </summary>
         static IDictionary<PhoneRegistrationState, string> _registrationStatusMemos = new Dictionary<PhoneRegistrationState, string>()
         {
-            {PhoneRegistrationState.Uninitialized, Resources.RegistrationState_Disabled},
-            {PhoneRegistrationState.InProgress, Resources.RegistrationState_Registering},
+            {PhoneRegistrationState.Disabled, Resources.RegistrationState_Disabled},
+            {PhoneRegistrationState.Registering, Resources.RegistrationState_Registering},
             {PhoneRegistrationState.NotRegistered, Resources.RegistrationState_NotRegistered},
             {PhoneRegistrationState.Registered, Resources.RegistrationState_Registered}
         };
@@ -34,8 +34,8 @@ namespace RenlaVik.ConX.Settings.ViewModels
         /// </summary>
         static IDictionary<PhoneRegistrationState, string> _registrationResultMessages = new Dictionary<PhoneRegistrationState, string>()
         {
-            {PhoneRegistrationState.Uninitialized, string.Empty},
-            {PhoneRegistrationState.InProgress, string.Empty},
+            {PhoneRegistrationState.Disabled, string.Empty},
+            {PhoneRegistrationState.Registering, string.Empty},
             {PhoneRegistrationState.NotRegistered, Resources.RegistrationStatus_Not_Registered},
             {PhoneRegistrationState.Registered, Resources.RegistrationStatus_Submitted_Successfully}
         };
@@ -46,8 +46,8 @@ namespace RenlaVik.ConX.Settings.ViewModels
         /// </summary>
         static IDictionary<PhoneRegistrationState, string> _registrationServiceMessages = new Dictionary<PhoneRegistrationState, string>()
         {
-            {PhoneRegistrationState.Uninitialized, Resources.Registration_EnterInfo_Label_Text},
-            {PhoneRegistrationState.InProgress, string.Empty},
+            {PhoneRegistrationState.Disabled, Resources.Registration_EnterInfo_Label_Text},
+            {PhoneRegistrationState.Registering, string.Empty},
             {PhoneRegistrationState.NotRegistered, Resources.Registration_EnterInfo_Label_Text},
             {PhoneRegistrationState.Registered, Resources.Registration_MadeSuccessfully_Label_Text}
         };
@@ -302,7 +302,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
                     }
 
                     break;
-                case PhoneRegistrationState.Uninitialized:
+                case PhoneRegistrationState.Disabled:
                     // Keeps a failure message visible: NotRegistered with a non-success code
                     // followed by Uninitialized leaves the earlier error in place.
                     if (previousState == PhoneRegistrationState.NotRegistered && previousReasonCode != DVSIPRegistrationReasonCode.DVSR_Success)

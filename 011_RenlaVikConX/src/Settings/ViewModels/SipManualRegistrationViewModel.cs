@@ -480,7 +480,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
         {
             // isH323Enabled is true for TCP or UDP transport. The flag passed on is true only when
             // that holds and BestEffort is also set.
-            var isH323Enabled = WellKnownServices.AvPhone.SipTransport.Equals(PhoneSipTransport.TCP) || WellKnownServices.AvPhone.SipTransport.Equals(PhoneSipTransport.UDP);
+            var isH323Enabled = WellKnownServices.AvPhone.SipTransport.Equals(PhoneSipTransport.Tcp) || WellKnownServices.AvPhone.SipTransport.Equals(PhoneSipTransport.Udp);
             var dataToProv = ProvisioningDataHelper.GetProvisionDataFromSettings(Config, isH323Enabled && WellKnownServices.AvPhone.BestEffort);
 
             return dataToProv;

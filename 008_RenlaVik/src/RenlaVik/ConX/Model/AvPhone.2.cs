@@ -13,7 +13,7 @@ namespace RenlaVik.ConX.Model
 
         /// <summary>
         /// Any state other than settled (Established, ActiveConference) or ended (Finished,
-        /// Unspecified) counts as in transition; null is never in transition.
+        /// Unknown) counts as in transition; null is never in transition.
         /// </summary>
         public static bool InTransitionState(this IAvConversation @this)
         {
@@ -21,7 +21,7 @@ namespace RenlaVik.ConX.Model
                 @this.State != ConversationState.Established &&
                 @this.State != ConversationState.ActiveConference &&
                 @this.State != ConversationState.Finished &&
-                @this.State != ConversationState.Unspecified);
+                @this.State != ConversationState.Unknown);
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace RenlaVik.ConX.Model
         }
 
         /// <summary>
-        /// Alive takes in transition states as well as active ones; only Finished and Unspecified
+        /// Alive takes in transition states as well as active ones; only Finished and Unknown
         /// are left out.
         /// </summary>
         public static bool HasAliveConversation(this IAvPhone @this)
@@ -172,7 +172,7 @@ namespace RenlaVik.ConX.Model
                    @this.State == PhoneState.Ready &&
                    @this.ActiveConversation != null &&
                    @this.ActiveConversation.State != ConversationState.Finished &&
-                   @this.ActiveConversation.State != ConversationState.Unspecified;
+                   @this.ActiveConversation.State != ConversationState.Unknown;
         }
 
         public static bool HasActiveConference(this IAvPhone @this)

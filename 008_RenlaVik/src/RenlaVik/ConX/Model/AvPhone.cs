@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Linq;
 using RenlaVik.ConX.Assets.Properties;
-using RenlaVik.ConX.Common;
-using RenlaVik.ConX.Common.Diagnostics;
 using RenlaVik.ConX.Model.DataSharing;
 using MediaEngineLib;
 using Call = MediaEngineLib.Call;
@@ -843,7 +841,7 @@ namespace RenlaVik.ConX.Model
             get
             {
                 var avTextHistory = _endpoint.TextHistorySettings;
-                return new AvTextHistorySettings(_disp.Get(), _logger, avTextHistory);
+                return new AvTextHistorySettings(_disp, _logger, avTextHistory);
             }
         }
 

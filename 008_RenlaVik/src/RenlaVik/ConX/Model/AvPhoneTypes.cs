@@ -17,11 +17,16 @@ namespace RenlaVik.ConX.Model
         VideoViewOnly = 2
     }
     
+    /// <summary>
+    /// Uninitialized: no engine, before activation and after Terminate; the engine's events are
+    /// then ignored.
+    /// </summary>
     public enum PhoneState
     {
         NotReady = 0,
         Initializing = 1,
-        Ready = 2
+        Ready = 2,
+        Uninitialized = 3
     }
 
     public enum PhoneRegistrationState

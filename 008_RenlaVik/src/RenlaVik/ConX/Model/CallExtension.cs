@@ -42,7 +42,7 @@ namespace RenlaVik.ConX.Model
             return name;
         }
 
-        public static string RemovePrefix(string sip)
+        public static string RemovePrefix(this string sip)
         {
             if (string.IsNullOrEmpty(sip))
             {
@@ -81,7 +81,7 @@ namespace RenlaVik.ConX.Model
 
             return "";
         }
-        public static string ExtractServerName(string uri)
+        public static string ExtractServerName(this string uri)
         {
             // Input of three characters or fewer after trimming gives null, as does an '@' at the
             // very end.
@@ -171,7 +171,7 @@ namespace RenlaVik.ConX.Model
             return sip;
         }
 
-        public static string GetDisplayName(string url)
+        public static string GetDisplayName(this string url)
         {
             if (string.IsNullOrEmpty(url))
             {

@@ -5,8 +5,9 @@ namespace RenlaVik.ConX.Model
 {
     /// <summary>
     /// Wraps a WPF dispatcher. Invoke blocks until the callback has run on the dispatcher thread
-    /// and passes its exceptions back to the caller. BeginInvoke only queues the callback and
-    /// returns. The constructor does not check for null, so a null dispatcher fails on first use.
+    /// and passes its exceptions back to the caller. BeginInvoke only queues the callback, at
+    /// Normal priority (WPF's own default), and returns. The constructor does not check for null,
+    /// so a null dispatcher fails on first use.
     /// </summary>
     public class Dispatcher
     {
@@ -33,13 +34,13 @@ namespace RenlaVik.ConX.Model
 
         public void BeginInvoke(Action callback)
         {
-            _disp.BeginInvoke(callback);
+            _disp.BeginInvoke(DispatcherPriority.Normal, callback);
         }
 
         /// <summary>
-        /// The typed overloads pack their arguments into an object array for the Delegate overload.
-        /// That array is the callback's argument list, so it must match the callback's parameters
-        /// in order and count.
+        /// The typed overloads hand their arguments to the Delegate overloads: Invoke packs them into
+        /// an object array, BeginInvoke passes the first and the rest as an array. Together they
+        /// are the callback's argument list, so they must match its parameters in order and count.
         /// </summary>
         public void Invoke<T1>(Action<T1> callback, T1 p1)
         {
@@ -47,7 +48,7 @@ namespace RenlaVik.ConX.Model
         }
         public void BeginInvoke<T1>(Action<T1> callback, T1 p1)
         {
-            _disp.BeginInvoke(callback, new object[] { p1 });
+            _disp.BeginInvoke(DispatcherPriority.Normal, callback, p1);
         }
 
         public void Invoke<T1, T2>(Action<T1,T2> callback, T1 p1, T2 p2)
@@ -56,7 +57,7 @@ namespace RenlaVik.ConX.Model
         }
         public void BeginInvoke<T1, T2>(Action<T1, T2> callback, T1 p1, T2 p2)
         {
-            _disp.BeginInvoke(callback, new object[] { p1, p2 });
+            _disp.BeginInvoke(DispatcherPriority.Normal, callback, p1, new object[] { p2 });
         }
 
         public void Invoke<T1, T2, T3>(Action<T1, T2, T3> callback, T1 p1, T2 p2, T3 p3)
@@ -65,7 +66,7 @@ namespace RenlaVik.ConX.Model
         }
         public void BeginInvoke<T1, T2, T3>(Action<T1, T2, T3> callback, T1 p1, T2 p2, T3 p3)
         {
-            _disp.BeginInvoke(callback, new object[] { p1, p2, p3 });
+            _disp.BeginInvoke(DispatcherPriority.Normal, callback, p1, new object[] { p2, p3 });
         }
 
         public void Invoke<T1, T2, T3, T4>(Action<T1, T2, T3, T4> callback, T1 p1, T2 p2, T3 p3, T4 p4)
@@ -74,7 +75,7 @@ namespace RenlaVik.ConX.Model
         }
         public void BeginInvoke<T1, T2, T3, T4>(Action<T1, T2, T3, T4> callback, T1 p1, T2 p2, T3 p3, T4 p4)
         {
-            _disp.BeginInvoke(callback, new object[] { p1, p2, p3, p4 });
+            _disp.BeginInvoke(DispatcherPriority.Normal, callback, p1, new object[] { p2, p3, p4 });
         }
 
         public void Invoke<T1, T2, T3, T4, T5>(Action<T1, T2, T3, T4, T5> callback, T1 p1, T2 p2, T3 p3, T4 p4, T5 p5)
@@ -83,7 +84,7 @@ namespace RenlaVik.ConX.Model
         }
         public void BeginInvoke<T1, T2, T3, T4, T5>(Action<T1, T2, T3, T4, T5> callback, T1 p1, T2 p2, T3 p3, T4 p4, T5 p5)
         {
-            _disp.BeginInvoke(callback, new object[] { p1, p2, p3, p4, p5 });
+            _disp.BeginInvoke(DispatcherPriority.Normal, callback, p1, new object[] { p2, p3, p4, p5 });
         }
 
         public void Invoke<T1, T2, T3, T4, T5, T6>(Action<T1, T2, T3, T4, T5, T6> callback, T1 p1, T2 p2, T3 p3, T4 p4, T5 p5, T6 p6)
@@ -92,7 +93,7 @@ namespace RenlaVik.ConX.Model
         }
         public void BeginInvoke<T1, T2, T3, T4, T5, T6>(Action<T1, T2, T3, T4, T5, T6> callback, T1 p1, T2 p2, T3 p3, T4 p4, T5 p5, T6 p6)
         {
-            _disp.BeginInvoke(callback, new object[] { p1, p2, p3, p4, p5, p6 });
+            _disp.BeginInvoke(DispatcherPriority.Normal, callback, p1, new object[] { p2, p3, p4, p5, p6 });
         }
 
         public void Invoke<T1, T2, T3, T4, T5, T6,T7>(Action<T1, T2, T3, T4, T5, T6, T7> callback, T1 p1, T2 p2, T3 p3, T4 p4, T5 p5, T6 p6, T7 p7)
@@ -101,7 +102,7 @@ namespace RenlaVik.ConX.Model
         }
         public void BeginInvoke<T1, T2, T3, T4, T5,T6,T7>(Action<T1, T2, T3, T4, T5,T6,T7> callback, T1 p1, T2 p2, T3 p3, T4 p4, T5 p5, T6 p6, T7 p7)
         {
-            _disp.BeginInvoke(callback, new object[] { p1, p2, p3, p4, p5, p6, p7 });
+            _disp.BeginInvoke(DispatcherPriority.Normal, callback, p1, new object[] { p2, p3, p4, p5, p6, p7 });
         }
     }
 }

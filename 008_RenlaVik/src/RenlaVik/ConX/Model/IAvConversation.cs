@@ -18,6 +18,7 @@ namespace RenlaVik.ConX.Model
         Established,                     // Call now established
         Escalating,                      // Adding audio or video to a call
         ActiveConference,                // Ready to add a conference
+        Terminating,                     // Leaving the call
         Finished                         // No Connections for call
     }
 
@@ -30,7 +31,8 @@ namespace RenlaVik.ConX.Model
         AcceptingEx,
         ConnectingEx,
         EstablishedEx,
-        EstablishedOnHoldEx
+        EstablishedOnHoldEx,
+        EndedEx
     }
 
     /// <summary>

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Interop;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using WinAPI;
+using static RenlaVik.ConX.Model.WinAPI;
 
 namespace RenlaVik.ConX.Model
 {

@@ -9,7 +9,7 @@ namespace RenlaVik.ConX.Model.Activities
     /// </summary>
     public interface IAsyncActivity : IDisposable
     {
-        Task Execute(object param, Action<Exception, object> onComplete = null);
+        Task Execute(object param = null, Action<Exception, object> onComplete = null);
 
         object Context { get; set; }
     }

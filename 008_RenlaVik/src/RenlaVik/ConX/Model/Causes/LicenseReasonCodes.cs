@@ -26,7 +26,7 @@ namespace RenlaVik.ConX.Model.Causes
         {
             { LicenseObtainResultCode.Success, new Cause(false) { Severity = "", Message = Assets.Properties.Resources.Code_Success_Text, Code = (int) LicenseObtainResultCode.Success} },
             { LicenseObtainResultCode.InProgress, new Cause(true) { Severity =  "", Message = Assets.Properties.Resources.Code_InProgress_Text, Code = (int)LicenseObtainResultCode.InProgress} },
-            { LicenseObtainResultCode.Failed, new Cause(true) { Severity = Assets.Properties.Resources.Warning_Caption_Text, Message = Assets.Properties.Resources.Licenser_ObtainLicenseFailed_Text, Code = (int)LicenseObtainResultCode.InProgress} },
+            { LicenseObtainResultCode.Failed, new Cause(true) { Severity = Assets.Properties.Resources.Warning_Caption_Text, Message = Assets.Properties.Resources.Licenser_ObtainLicenseFailed_Text, Code = (int)LicenseObtainResultCode.Failed} },
         };
     }
 }

@@ -14,7 +14,7 @@ namespace RenlaVik.ConX.Model.FSM
         /// </summary>
         /// <param name="stateKey">The state key.</param>
         /// <param name="param">The param.</param>
-        Task TransitionTo(string stateKey, object param);
+        Task TransitionTo(string stateKey, object param = null);
 
         /// <summary>
         /// Called by state when it fails.

@@ -78,7 +78,7 @@ namespace RenlaVik.ConX.Model.FSM
         /// <param name="stateKey">Key of the new state.</param>
         /// <param name="param">State parameters.</param>
         /// <returns>An async function.</returns>
-        public Task TransitionTo(String stateKey, Object param)
+        public Task TransitionTo(String stateKey, Object param = null)
         {
             Task t = null;
 
