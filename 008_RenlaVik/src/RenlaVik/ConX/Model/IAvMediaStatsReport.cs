@@ -6,7 +6,7 @@ namespace RenlaVik.ConX.Model
     /// <summary>
     /// Holds the per-stream RTP data for one moment; dispose it after reading.
     /// </summary>
-    public interface IAvMediaStatsReport : IDisposable
+    public interface IAvMediaStatsReport : System.IDisposable
     {
         ICallMediaInfo MediaInfo { get; }
         ICallRTPStreamInfo AudioStreamInfo { get; }

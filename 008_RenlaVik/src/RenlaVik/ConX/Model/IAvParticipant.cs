@@ -8,7 +8,7 @@ namespace RenlaVik.ConX.Model
     /// Participants are comparable so that lists can be sorted, and raise PropertyChanged as their
     /// state changes.
     /// </summary>
-    public interface IAvParticipant : INotifyPropertyChanged, IDisposable, IComparable
+    public interface IAvParticipant : INotifyPropertyChanged, System.IDisposable, IComparable
     {
         string Id { get; }
 

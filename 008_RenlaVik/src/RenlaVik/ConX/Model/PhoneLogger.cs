@@ -6,7 +6,7 @@ using System.Windows.Threading;
 
 namespace RenlaVik.ConX.Model
 {
-	public class PhoneLogger : ILogger, IDisposable
+	public class PhoneLogger : ILogger, System.IDisposable
 	{
 		IDebugLogging _debugLogging;
 		Thread _workThread;
