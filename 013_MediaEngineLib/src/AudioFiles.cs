@@ -10,6 +10,7 @@ namespace MediaEngineLib
 	[ComImport]
 	[Guid("958BB5CB-47F9-4294-8ABC-50F5B0E3169D")]
 	[TypeLibType((TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable))]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface IRecordingSession
 	{
 		[DispId(1)]
@@ -29,6 +30,8 @@ namespace MediaEngineLib
 		[DispId(8)]
 		[return: MarshalAs(UnmanagedType.BStr)]
 		string Key();
+		// Read by the project and lost from this copy; their DispIds are not known, so they are bound by name.
+		DVRecordingSessionState State { get; }
 	}
 
 	[ComImport]

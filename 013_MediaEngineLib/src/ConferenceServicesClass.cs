@@ -50,5 +50,7 @@ namespace MediaEngineLib
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		extern IEnumerator IValidationErrors.GetEnumerator();
+		public virtual extern event _IConferenceServicesEvents_OnConferenceServiceCreatedEventHandler OnConferenceServiceCreated;
+		public virtual extern event _IConferenceServicesEvents_OnConferenceServiceRemovedEventHandler OnConferenceServiceRemoved;
 	}
 }

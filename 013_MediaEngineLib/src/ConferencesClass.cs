@@ -68,5 +68,7 @@ namespace MediaEngineLib
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		extern IEnumerator IValidationErrors.GetEnumerator();
+		public virtual extern event _IConferencesEvents_OnConferenceCreatedEventHandler OnConferenceCreated;
+		public virtual extern event _IConferencesEvents_OnConferenceRemovedEventHandler OnConferenceRemoved;
 	}
 }

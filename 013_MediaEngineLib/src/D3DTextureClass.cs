@@ -26,5 +26,6 @@ namespace MediaEngineLib
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void ApplyVideoAreaSize([In] uint width, [In] uint height);
+		[ComAliasName("MediaEngineLib.LONG_PTR")] public virtual extern long Handle { get; }
 	}
 }

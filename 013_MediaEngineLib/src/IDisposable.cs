@@ -8,7 +8,7 @@ namespace MediaEngineLib {
     /// it does not bind here; Dispose must be called explicitly.
     /// </summary>
     [Guid("53700265-C243-425F-A31A-31012841844B"), ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IDisposable {
+    internal interface IDisposable {
         [MethodImpl(MethodImplOptions.InternalCall)]
         void Dispose();
     }

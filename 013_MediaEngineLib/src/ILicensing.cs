@@ -4,6 +4,7 @@ namespace MediaEngineLib {
     using System.Runtime.InteropServices;
 
     [Guid("08733BC9-2E6E-4B8B-BD47-678A07675B9A"), ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface ILicensing {
         /// <summary>
         /// Licensing calls go into the engine; failures surface as COMException with the HRESULT.
@@ -27,5 +28,9 @@ namespace MediaEngineLib {
         /// </summary>
         [DispId(11), MethodImpl(MethodImplOptions.InternalCall)]
         void SetProxy([In, MarshalAs(UnmanagedType.BStr)] string host, [In] int port);
+        // Read by the project and lost from this copy; their DispIds are not known, so they are bound by name.
+        MELicenseStatus Status { get; }
+        MELicenseReasonCode ReasonCode { get; }
+        int DaysLeft { get; }
     }
 }

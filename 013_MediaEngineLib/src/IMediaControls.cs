@@ -4,6 +4,7 @@ namespace MediaEngineLib {
     using System.Runtime.InteropServices;
 
     [Guid("9387A44C-8E9C-4803-AF90-778C04FC3E5E"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible), ComImport]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IMediaControls {
         /// <summary>
         /// Device is a COM interface reference, so pass an object obtained from the engine's own
@@ -71,5 +72,32 @@ namespace MediaEngineLib {
         bool EnablePersonifyBlur([In] int blur_level);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(70)]
         bool EnablePersonifyBackground([MarshalAs(UnmanagedType.BStr), In] string background_image_path);
+        // Read by the project and lost from this copy; their DispIds are not known, so they are bound by name.
+        Devices AvailableVideoInputDevices { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        Devices AvailableAudioInputDevices { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        Devices AvailableAudioOutputDevices { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        Device PreferredVideoInput { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        Device PreferredAudioInput { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        Device PreferredAudioOutput { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        Device ActiveVideoInput { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        Device ActiveAudioInput { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        Device ActiveAudioOutput { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        Device ActiveRingingDevice { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        int AudioInputVolume { get; [param: In] set; }
+        int AudioOutputVolume { get; [param: In] set; }
+        int AudioInputLevel { get; }
+        bool EnableAudioInputLevel { get; [param: In] set; }
+        bool AudioInputMute { get; [param: In] set; }
+        bool AudioOutputMute { get; [param: In] set; }
+        bool VideoInputMute { get; [param: In] set; }
+        bool StartCallsWithVideoMuteOn { get; [param: In] set; }
+        bool AcousticEchoCancellation { get; [param: In] set; }
+        bool MicrophoneGainControl { get; [param: In] set; }
+        bool OptimizeDataSharing { get; [param: In] set; }
+        bool CropVideoTo16X9 { get; [param: In] set; }
+        bool CameraMirror { get; [param: In] set; }
+        DVOrientation Orientation { get; [param: In] set; }
+        IVideoTarget PreviewVideoTarget { [return: MarshalAs(UnmanagedType.Interface)] get; [param: In, MarshalAs(UnmanagedType.Interface)] set; }
+        VideoTargetFactory VideoTargetFactory { [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 }

@@ -6,6 +6,7 @@ namespace MediaEngineLib
 	[ComImport]
 	[Guid("007EF2F7-0D1C-4AB6-BBC9-D436A09D7F2F")]
 	[TypeLibType((TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable))]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface ISIPRegistration
 	{
 		[DispId(5)]
@@ -21,15 +22,49 @@ namespace MediaEngineLib
 		                        [In, Optional, MarshalAs(UnmanagedType.Struct)] object SIPRegistrarURL,
 		                        [In, Optional, MarshalAs(UnmanagedType.Struct)] object user,
 		                        [In, Optional, MarshalAs(UnmanagedType.Struct)] object password,
-		                        [In, Optional, MarshalAs(UnmanagedType.Struct)] object RegistrationTimeout,
-		                        [In, Optional, MarshalAs(UnmanagedType.Struct)] object FailedRegistrationRetryTimeout,
-		                        [In, Optional, MarshalAs(UnmanagedType.Struct)] object RefreshPeriod,
-		                        [In, Optional, MarshalAs(UnmanagedType.Struct)] object bypassProxyForRegistration,
-		                        [In, Optional, MarshalAs(UnmanagedType.Struct)] object savePassword,
+		                        [In, Optional, MarshalAs(UnmanagedType.Struct)] object UserName,
+		                        [In, Optional, MarshalAs(UnmanagedType.Struct)] object DisplayName,
+		                        [In, Optional, MarshalAs(UnmanagedType.Struct)] object ExpireLength,
+		                        [In, Optional, MarshalAs(UnmanagedType.Struct)] object RegisterNow,
+		                        [In, Optional, MarshalAs(UnmanagedType.Struct)] object SaveCredentials,
 		                        [In, Optional, MarshalAs(UnmanagedType.Struct)] object privateKey,
 		                        [In, Optional, MarshalAs(UnmanagedType.Struct)] object clientCertificate);
 		[DispId(20)]
 		void RegisterNow();
+		[DispId(8)]
+		bool IsEnabled
+		{
+		    [DispId(8)]
+		    get;
+		}
+		[DispId(9)]
+		string SIPAddressOfRecord
+		{
+		    [return: MarshalAs(UnmanagedType.BStr)]
+		    [DispId(9)]
+		    get;
+		}
+		[DispId(10)]
+		string SIPRegistrarURL
+		{
+		    [return: MarshalAs(UnmanagedType.BStr)]
+		    [DispId(10)]
+		    get;
+		}
+		[DispId(14)]
+		string SIPRegistrarUser
+		{
+		    [return: MarshalAs(UnmanagedType.BStr)]
+		    [DispId(14)]
+		    get;
+		}
+		[DispId(15)]
+		string SIPRegistrarPassword
+		{
+		    [return: MarshalAs(UnmanagedType.BStr)]
+		    [DispId(15)]
+		    get;
+		}
 	}
 
 	[ComImport]

@@ -11,6 +11,7 @@ namespace MediaEngineLib
 	[ComImport]
 	[Guid("8310421E-9CAB-4AB5-9723-F918FCA29F9D")]
 	[TypeLibType(TypeLibTypeFlags.FNonExtensible|TypeLibTypeFlags.FDual|TypeLibTypeFlags.FDispatchable)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface ICall
 	{
 		/// <summary>
@@ -87,6 +88,114 @@ namespace MediaEngineLib
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(15)]
 		void Redirect([In][MarshalAs(UnmanagedType.BStr)] string targetURI, [In][Optional][MarshalAs(UnmanagedType.Struct)] object permanent);
+		/// <summary>
+		/// This property is returned as a BSTR and marshalled to a managed string.
+		/// </summary>
+		[DispId(16)]
+		string CallID
+		{
+		    [return: MarshalAs(UnmanagedType.BStr)]
+		    get;
+		}
+		[DispId(19)]
+		DVCallState State
+		{
+		    get;
+		}
+		[DispId(25)]
+		bool HasVideo
+		{
+		    get;
+		}
+		[DispId(27)]
+		DVMediaMode VideoMode
+		{
+		    get;
+		}
+		[DispId(29)]
+		DVMediaMode TextMode
+		{
+		    get;
+		}
+		/* Remote peer type */
+		[DispId(34)]
+		DVRemotePeerType RemotePeerType
+		{
+		    get;
+		}
+		[DispId(35)]
+		SIPSubType SubType
+		{
+		    get;
+		}
+		/// <summary>
+		/// Each read goes through the COM getter, so callers that need it repeatedly should hold
+		/// the returned object.
+		/// </summary>
+		[DispId(36)]
+		CallInfo CallInfo
+		{
+		    [return: MarshalAs(UnmanagedType.Interface)]
+		    get;
+		}
+		[DispId(40)]
+		bool OfferVideo
+		{
+		    get;
+		    [param: In]
+		    set;
+		}
+		[DispId(41)]
+		bool AcceptVideo
+		{
+		    get;
+		    [param: In]
+		    set;
+		}
+		[DispId(44)]
+		bool OfferText
+		{
+		    get;
+		    [param: In]
+		    set;
+		}
+		[DispId(47)]
+		DVMediaMode AllowedVideoMode
+		{
+		    get;
+		    [param: In]
+		    set;
+		}
+		[DispId(58)]
+		IncomingPresentation IncomingPresentation
+		{
+		    [return: MarshalAs(UnmanagedType.Interface)]
+		    get;
+		}
+		[DispId(59)]
+		OutgoingPresentation OutgoingPresentation
+		{
+		    [return: MarshalAs(UnmanagedType.Interface)]
+		    get;
+		}
+		/// <summary>
+		/// This is the only read-write interface property here. Values assigned to it are
+		/// marshalled as COM interface pointers.
+		/// </summary>
+		[DispId(61)]
+		IVideoTarget VideoTarget
+		{
+		    [return: MarshalAs(UnmanagedType.Interface)]
+		    get;
+		    [param: In, MarshalAs(UnmanagedType.Interface)]
+		    set;
+		}
+		[DispId(63)]
+		TextManager TextManager
+		{
+		    [return: MarshalAs(UnmanagedType.Interface)]
+		    get;
+		}
 	}
 
 	/// <summary>
@@ -96,6 +205,7 @@ namespace MediaEngineLib
 	[ComImport]
 	[Guid("F7903073-F75A-4076-A6DB-7D37C41E31EC")]
 	[TypeLibType(TypeLibTypeFlags.FNonExtensible|TypeLibTypeFlags.FDual|TypeLibTypeFlags.FDispatchable)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface ICallInfo
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]
@@ -110,6 +220,51 @@ namespace MediaEngineLib
 	/// </example>
 		[DispId(15)]
 		void DeleteFromCallLog();
+		[DispId(3)]
+		string RemoteDisplayName
+		{
+		    [return: MarshalAs(UnmanagedType.BStr)]
+		    get;
+		}
+		[DispId(4)]
+		string RemoteURL
+		{
+		    [return: MarshalAs(UnmanagedType.BStr)]
+		    get;
+		}
+		[DispId(5)]
+		string RemoteContact
+		{
+		    [return: MarshalAs(UnmanagedType.BStr)]
+		    get;
+		}
+		[DispId(7)]
+		string LocalURL
+		{
+		    [return: MarshalAs(UnmanagedType.BStr)]
+		    get;
+		}
+		/// <summary>
+		/// Signaling, RTP and media details come back as separate COM objects, one per getter call.
+		/// </summary>
+		[DispId(12)]
+		CallSignalingInfo SignalingInfo
+		{
+		    [return: MarshalAs(UnmanagedType.Interface)]
+		    get;
+		}
+		[DispId(13)]
+		CallRTPInfo RTPInfo
+		{
+		    [return: MarshalAs(UnmanagedType.Interface)]
+		    get;
+		}
+		[DispId(14)]
+		CallMediaInfo MediaInfo
+		{
+		    [return: MarshalAs(UnmanagedType.Interface)]
+		    get;
+		}
 	}
 
 	/// <summary>
@@ -186,6 +341,7 @@ namespace MediaEngineLib
 	[ComImport]
 	[Guid("2AC14009-823B-4D40-9359-5C99DED4001F")]
 	[TypeLibType(TypeLibTypeFlags.FNonExtensible|TypeLibTypeFlags.FDual|TypeLibTypeFlags.FDispatchable)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface ICallRTPInfo : System.Collections.IEnumerable
 	{
 		/// <summary>
@@ -205,6 +361,9 @@ namespace MediaEngineLib
 		[DispId(-4)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler,MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new System.Collections.IEnumerator GetEnumerator();
+		// The stream of the given name ("audio", "video", ...); the default member.
+		[DispId(0)]
+		CallRTPStreamInfo this[[In, MarshalAs(UnmanagedType.BStr)] string name] { [return: MarshalAs(UnmanagedType.Interface)] get; }
 	}
 
 	/// <summary>
@@ -214,6 +373,7 @@ namespace MediaEngineLib
 	[ComImport]
 	[Guid("C1E68B21-0F1C-4781-A32C-800DCB4D23E6")]
 	[TypeLibType(TypeLibTypeFlags.FNonExtensible|TypeLibTypeFlags.FDual|TypeLibTypeFlags.FDispatchable)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface ICalls : System.Collections.IEnumerable
 	{
 		/// <summary>
@@ -260,6 +420,20 @@ namespace MediaEngineLib
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(7)]
 		void RemoveTerminatedCalls();
+		/// <summary>
+		/// ReasonCode explains a false value here. DVNCA_Success (zero) accompanies an allowed
+		/// call.
+		/// </summary>
+		[DispId(3)]
+		bool IsNewCallAllowed
+		{
+		    get;
+		}
+		[DispId(4)]
+		DVNewCallAllowedReasonCode ReasonCode
+		{
+		    get;
+		}
 	}
 
 	/// <summary>
@@ -335,6 +509,7 @@ namespace MediaEngineLib
 	[ComImport]
 	[Guid("6A5EA39E-991A-43C0-9549-4D775B4AD81E")]
 	[TypeLibType(TypeLibTypeFlags.FNonExtensible|TypeLibTypeFlags.FDual|TypeLibTypeFlags.FDispatchable)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface IConference
 	{
 		/// <summary>
@@ -399,6 +574,70 @@ namespace MediaEngineLib
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(38)]
 		void ModifyLock([In] bool lockValue);
+		[DispId(1)]
+		Participants Participants
+		{
+		    [return: MarshalAs(UnmanagedType.Interface)]
+		    get;
+		}
+		[DispId(3)]
+		string ID
+		{
+		    [return: MarshalAs(UnmanagedType.BStr)]
+		    get;
+		}
+		[DispId(6)]
+		string GuestPin
+		{
+		    [return: MarshalAs(UnmanagedType.BStr)]
+		    get;
+		}
+		[DispId(11)]
+		DVConferenceConnectionState ConnectionState
+		{
+		    get;
+		}
+		/// <summary>
+		/// The Can* flags report capability. Callers should check them before calling MuteAll,
+		/// UnmuteAll or per-participant muting.
+		/// </summary>
+		[DispId(15)]
+		bool CanMuteAll
+		{
+		    get;
+		}
+		[DispId(16)]
+		bool CanUnmuteAll
+		{
+		    get;
+		}
+		[DispId(17)]
+		bool CanMuteOtherParticipant
+		{
+		    get;
+		}
+		[DispId(18)]
+		bool CanUnmuteOtherParticipant
+		{
+		    get;
+		}
+		[DispId(19)]
+		bool IsLocked
+		{
+		    get;
+		}
+		[DispId(20)]
+		bool IsSTTEnabled
+		{
+		    get;
+		}
+		[DispId(22)]
+		bool IsMuteAll
+		{
+		    get;
+		}
+		// Read by the project and lost from this copy; their DispIds are not known, so they are bound by name.
+		VideoLayouts VideoLayouts { [return: MarshalAs(UnmanagedType.Interface)] get; }
 	}
 
 	/// <summary>
@@ -564,6 +803,7 @@ namespace MediaEngineLib
 	[ComImport]
 	[Guid("1AD3549B-5508-482D-94D4-1F07F6849F80")]
 	[TypeLibType(TypeLibTypeFlags.FNonExtensible|TypeLibTypeFlags.FDual|TypeLibTypeFlags.FDispatchable)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface ID3DTexture
 	{
 		/// <summary>
@@ -579,6 +819,9 @@ namespace MediaEngineLib
 		[DispId(11)]
 		[return: ComAliasName("MediaEngineLib.LONG_PTR")]
 		long Rendering(out bool pUpdated);
+		// Read by the project and lost from this copy; their DispIds are not known, so they are bound by name.
+		[ComAliasName("MediaEngineLib.LONG_PTR")]
+		long Handle { get; }
 	}
 
 	/// <summary>
@@ -588,6 +831,7 @@ namespace MediaEngineLib
 	[ComImport]
 	[Guid("13DE6FF5-0005-46C0-8E28-C88C8B12C10C")]
 	[TypeLibType(TypeLibTypeFlags.FNonExtensible|TypeLibTypeFlags.FDual|TypeLibTypeFlags.FDispatchable)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface IDebugLogging
 	{
 		/// <summary>
@@ -605,6 +849,17 @@ namespace MediaEngineLib
 	/// </example>
 		[DispId(3)]
 		void Log([In] MediaEngineLib.DVLogLevel level, [In][MarshalAs(UnmanagedType.BStr)] string category, [In][MarshalAs(UnmanagedType.BStr)] string message);
+		/// <summary>
+		/// The compressed log is returned as a VARIANT and so typed as object; callers must cast to
+		/// the actual payload type.
+		/// </summary>
+		[DispId(4)]
+		object InMemoryLogCompressed
+		{
+		    [return: MarshalAs(UnmanagedType.Struct)]
+		    [DispId(4)]
+		    get;
+		}
 	}
 
 	/// <summary>
@@ -614,6 +869,7 @@ namespace MediaEngineLib
 	[ComImport]
 	[Guid("5B3BD4E8-9DAE-455F-89C9-51CD88833C61")]
 	[TypeLibType(TypeLibTypeFlags.FNonExtensible|TypeLibTypeFlags.FDual|TypeLibTypeFlags.FDispatchable)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface IDevice
 	{
 		/// <summary>
@@ -650,6 +906,49 @@ namespace MediaEngineLib
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(14)]
 		bool IsMeteringEnabled([In] MediaEngineLib.DVDeviceIndicator indicator);
+		/// <summary>
+		/// DispId values must match the engine's type library; reordering members is harmless but
+		/// changing an id breaks late-bound calls.
+		/// </summary>
+		[DispId(2)]
+		string UniqueId
+		{
+		    [return: MarshalAs(UnmanagedType.BStr)]
+		    [DispId(2)]
+		    get;
+		}
+		[DispId(3)]
+		string CompositeIdentifier
+		{
+		    [return: MarshalAs(UnmanagedType.BStr)]
+		    [DispId(3)]
+		    get;
+		}
+		[DispId(4)]
+		string Name
+		{
+		    [return: MarshalAs(UnmanagedType.BStr)]
+		    [DispId(4)]
+		    get;
+		}
+		[DispId(5)]
+		DVDeviceType Type
+		{
+		    [DispId(5)]
+		    get;
+		}
+		[DispId(8)]
+		bool IsInternal
+		{
+		    [DispId(8)]
+		    get;
+		}
+		[DispId(10)]
+		DVDeviceIndicator Indicators
+		{
+		    [DispId(10)]
+		    get;
+		}
 	}
 
 	/// <summary>

@@ -209,6 +209,15 @@ namespace MediaEngineLib
         [DispId(46)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void SetLanguage([In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object speaking, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object translate, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object transcription);
+        [DispId(9)] public virtual extern int AllowedActions { [DispId(9)] get; }
+        [DispId(3)] public virtual extern string CallID { [return: MarshalAs(UnmanagedType.BStr)] [DispId(3)] get; }
+        [DispId(4)] public virtual extern string DisplayName { [return: MarshalAs(UnmanagedType.BStr)] [DispId(4)] get; }
+        [DispId(1)] public virtual extern string ID { [return: MarshalAs(UnmanagedType.BStr)] [DispId(1)] get; }
+        [DispId(18)] public virtual extern bool IsAudioMute { [DispId(18)] get; }
+        [DispId(13)] public virtual extern bool IsMaintenance { [DispId(13)] get; }
+        [DispId(5)] public virtual extern bool IsSelf { [DispId(5)] get; }
+        [DispId(6)] public virtual extern DVParticipantState State { [DispId(6)] get; }
+        [DispId(2)] public virtual extern string URI { [return: MarshalAs(UnmanagedType.BStr)] [DispId(2)] get; }
     }
     /// <summary>
     /// The class ParticipantsClass represents the COM component Participants
@@ -280,6 +289,8 @@ namespace MediaEngineLib
             ", CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11" +
             "d50a3a")]
         extern System.Collections.IEnumerator IValidationErrors.GetEnumerator();
+        public virtual extern event _IParticipantsEvents_OnParticipantCreatedEventHandler OnParticipantCreated;
+        public virtual extern event _IParticipantsEvents_OnParticipantRemovedEventHandler OnParticipantRemoved;
     }
     /// <summary>
     /// The class RecordingManagerClass represents the COM component RecordingManager
@@ -322,6 +333,7 @@ namespace MediaEngineLib
         [DispId(5)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void DeleteSession([In()] [MarshalAs(UnmanagedType.Interface)] RecordingSession session);
+        public virtual extern RecordingSessions RecordingSessions { [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
     /// <summary>
     /// The class RecordingNotificationServiceClass represents the COM component RecordingNotificationService
@@ -346,6 +358,10 @@ namespace MediaEngineLib
         [DispId(2)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void Stop();
+        public virtual extern event _IRecordingNotificationServiceEvents_OnConferenceRecordingStateChangedEventHandler OnConferenceRecordingStateChanged;
+        public virtual extern event _IRecordingNotificationServiceEvents_OnLocalRecordingStateChangedEventHandler OnLocalRecordingStateChanged;
+        public virtual extern event _IRecordingNotificationServiceEvents_OnParticipantRecordingStateChangedEventHandler OnParticipantRecordingStateChanged;
+        public virtual extern event _IRecordingNotificationServiceEvents_OnRemoteEndpointRecordingStateChangedEventHandler OnRemoteEndpointRecordingStateChanged;
     }
     /// <summary>
     /// The class RecordingSessionClass represents the COM component RecordingSession
@@ -398,6 +414,8 @@ namespace MediaEngineLib
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.BStr)]
         public virtual extern string Key();
+        public virtual extern event _IRecordingSessionEvents_OnStateChangedEventHandler OnStateChanged;
+        public virtual extern DVRecordingSessionState State { get; }
     }
     /// <summary>
     /// The class RecordingSessionsClass represents the COM component RecordingSessions
@@ -446,7 +464,7 @@ namespace MediaEngineLib
         /// </summary>
         [DispId(18)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern void SetSIPRegistration([In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object sipAOR, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object SIPRegistrarURL, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object user, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object password, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object RegistrationTimeout, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object FailedRegistrationRetryTimeout, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object RefreshPeriod, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object bypassProxyForRegistration, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object savePassword, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object privateKey, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object clientCertificate);
+        public virtual extern void SetSIPRegistration([In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object sipAOR, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object SIPRegistrarURL, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object user, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object password, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object UserName, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object DisplayName, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object ExpireLength, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object RegisterNow, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object SaveCredentials, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object privateKey, [In()] [Optional()] [MarshalAs(UnmanagedType.Struct)] object clientCertificate);
         
         /// <summary>
         /// RegisterNow triggers registration immediately instead of waiting for the refresh period
@@ -465,6 +483,11 @@ namespace MediaEngineLib
             ", CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11" +
             "d50a3a")]
         public virtual extern System.Collections.IEnumerator GetEnumerator();
+        [DispId(8)] public virtual extern bool IsEnabled { [DispId(8)] get; }
+        [DispId(9)] public virtual extern string SIPAddressOfRecord { [return: MarshalAs(UnmanagedType.BStr)] [DispId(9)] get; }
+        [DispId(15)] public virtual extern string SIPRegistrarPassword { [return: MarshalAs(UnmanagedType.BStr)] [DispId(15)] get; }
+        [DispId(10)] public virtual extern string SIPRegistrarURL { [return: MarshalAs(UnmanagedType.BStr)] [DispId(10)] get; }
+        [DispId(14)] public virtual extern string SIPRegistrarUser { [return: MarshalAs(UnmanagedType.BStr)] [DispId(14)] get; }
     }
     
     /// <summary>

@@ -37,6 +37,9 @@ namespace MediaEngineLib
 		public virtual extern void SetProxy([In, MarshalAs(UnmanagedType.BStr)] string host, [In] int port);
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		public virtual extern System.Collections.IEnumerator GetEnumerator();
+		public virtual extern int DaysLeft { get; }
+		public virtual extern MELicenseReasonCode ReasonCode { get; }
+		public virtual extern MELicenseStatus Status { get; }
 	}
 	
 	/// <summary>

@@ -120,5 +120,31 @@ namespace MediaEngineLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern IEnumerator GetEnumerator();
+        public virtual extern bool AcousticEchoCancellation { get; [param: In] set; }
+        public virtual extern Device ActiveAudioInput { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern Device ActiveAudioOutput { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern Device ActiveRingingDevice { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern Device ActiveVideoInput { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern int AudioInputLevel { get; }
+        public virtual extern bool AudioInputMute { get; [param: In] set; }
+        public virtual extern int AudioInputVolume { get; [param: In] set; }
+        public virtual extern bool AudioOutputMute { get; [param: In] set; }
+        public virtual extern int AudioOutputVolume { get; [param: In] set; }
+        public virtual extern Devices AvailableAudioInputDevices { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern Devices AvailableAudioOutputDevices { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern bool CameraMirror { get; [param: In] set; }
+        public virtual extern bool CropVideoTo16X9 { get; [param: In] set; }
+        public virtual extern bool EnableAudioInputLevel { get; [param: In] set; }
+        public virtual extern bool MicrophoneGainControl { get; [param: In] set; }
+        public virtual extern bool OptimizeDataSharing { get; [param: In] set; }
+        public virtual extern DVOrientation Orientation { get; [param: In] set; }
+        public virtual extern Device PreferredAudioInput { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern Device PreferredAudioOutput { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern Device PreferredVideoInput { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern IVideoTarget PreviewVideoTarget { [return: MarshalAs(UnmanagedType.Interface)] get; [param: In, MarshalAs(UnmanagedType.Interface)] set; }
+        public virtual extern bool StartCallsWithVideoMuteOn { get; [param: In] set; }
+        public virtual extern bool VideoInputMute { get; [param: In] set; }
+        public virtual extern VideoTargetFactory VideoTargetFactory { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern Devices AvailableVideoInputDevices { [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 }

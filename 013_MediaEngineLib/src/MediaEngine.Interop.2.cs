@@ -43,7 +43,8 @@ namespace MediaEngineLib {
         /// adding the same handler twice opens two connections with distinct cookies, and two
         /// removes are needed to close both.
         /// </summary>
-        public void add_OnNetworkingState(_IEndpointEvents_OnNetworkingStateEventHandler eventHandler) {
+        public event _IEndpointEvents_OnNetworkingStateEventHandler OnNetworkingState { add {
+            _IEndpointEvents_OnNetworkingStateEventHandler eventHandler = value;
             // Locking on this instance serializes every add and remove. Init therefore runs once
             // per open cycle, and the helper list is only touched by one caller at a time.
             lock (this)             {
@@ -73,7 +74,8 @@ namespace MediaEngineLib {
         /// Unsubscribes the first helper whose OnNetworkingState delegate equals the given handler.
         /// Removing a handler that was never added, or removing before any add, does nothing.
         /// </summary>
-        public void remove_OnNetworkingState(_IEndpointEvents_OnNetworkingStateEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnNetworkingStateEventHandler eventHandler = value;
             lock (this)             {
                 // The list is null before the first add and after the last removal; both cases
                 // fall through as a no-op.
@@ -120,11 +122,13 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnSIPRegistrationState through its own advised helper. The handler goes
         /// into m_OnSIPRegistrationStateDelegate, the field its remove method matches on.
         /// </summary>
-        public void add_OnSIPRegistrationState(_IEndpointEvents_OnSIPRegistrationStateEventHandler eventHandler) {
+        public event _IEndpointEvents_OnSIPRegistrationStateEventHandler OnSIPRegistrationState { add {
+            _IEndpointEvents_OnSIPRegistrationStateEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -142,7 +146,8 @@ namespace MediaEngineLib {
         /// When it was the only entry left in the shared list, the connection point is released
         /// too.
         /// </summary>
-        public void remove_OnSIPRegistrationState(_IEndpointEvents_OnSIPRegistrationStateEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnSIPRegistrationStateEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -168,11 +173,13 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnH323RegistrationState. A duplicate handler gets a second connection
         /// rather than being merged with the first.
         /// </summary>
-        public void add_OnH323RegistrationState(_IEndpointEvents_OnH323RegistrationStateEventHandler eventHandler) {
+        public event _IEndpointEvents_OnH323RegistrationStateEventHandler OnH323RegistrationState { add {
+            _IEndpointEvents_OnH323RegistrationStateEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -189,7 +196,8 @@ namespace MediaEngineLib {
         /// Removes the earliest matching OnH323RegistrationState helper only. A handler that is not
         /// found leaves the list and connection point untouched.
         /// </summary>
-        public void remove_OnH323RegistrationState(_IEndpointEvents_OnH323RegistrationStateEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnH323RegistrationStateEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -215,11 +223,13 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnCertificateRetrievalState. If this is the first subscription, the
         /// connection point lookup in Init happens here and its failure surfaces to this caller.
         /// </summary>
-        public void add_OnCertificateRetrievalState(_IEndpointEvents_OnCertificateRetrievalStateEventHandler eventHandler) {
+        public event _IEndpointEvents_OnCertificateRetrievalStateEventHandler OnCertificateRetrievalState { add {
+            _IEndpointEvents_OnCertificateRetrievalStateEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -236,7 +246,8 @@ namespace MediaEngineLib {
         /// Closes one OnCertificateRetrievalState connection by its stored cookie. Helpers for
         /// other events are never matched here because their field for this event is null.
         /// </summary>
-        public void remove_OnCertificateRetrievalState(_IEndpointEvents_OnCertificateRetrievalStateEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnCertificateRetrievalStateEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -262,11 +273,13 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnDeviceAvailabilityChanged with a new helper and cookie. The helper joins
         /// the same list used by every other event.
         /// </summary>
-        public void add_OnDeviceAvailabilityChanged(_IEndpointEvents_OnDeviceAvailabilityChangedEventHandler eventHandler) {
+        public event _IEndpointEvents_OnDeviceAvailabilityChangedEventHandler OnDeviceAvailabilityChanged { add {
+            _IEndpointEvents_OnDeviceAvailabilityChangedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -283,7 +296,8 @@ namespace MediaEngineLib {
         /// Removes one OnDeviceAvailabilityChanged subscription. Teardown depends on the total
         /// helper count across all events, not on how many device-availability handlers remain.
         /// </summary>
-        public void remove_OnDeviceAvailabilityChanged(_IEndpointEvents_OnDeviceAvailabilityChangedEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnDeviceAvailabilityChangedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -309,10 +323,12 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnDeviceSelectionChanged. Each call costs one Advise on the COM source.
         /// </summary>
-        public void add_OnDeviceSelectionChanged(_IEndpointEvents_OnDeviceSelectionChangedEventHandler eventHandler) {
+        public event _IEndpointEvents_OnDeviceSelectionChangedEventHandler OnDeviceSelectionChanged { add {
+            _IEndpointEvents_OnDeviceSelectionChangedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -329,7 +345,8 @@ namespace MediaEngineLib {
         /// Removes one OnDeviceSelectionChanged subscription whose delegate equals the handler; a
         /// delegate built over the same object and method counts as equal.
         /// </summary>
-        public void remove_OnDeviceSelectionChanged(_IEndpointEvents_OnDeviceSelectionChangedEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnDeviceSelectionChangedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -355,11 +372,13 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnDeviceEnumerationFinished, storing the handler in
         /// m_OnDeviceEnumerationFinishedDelegate.
         /// </summary>
-        public void add_OnDeviceEnumerationFinished(_IEndpointEvents_OnDeviceEnumerationFinishedEventHandler eventHandler) {
+        public event _IEndpointEvents_OnDeviceEnumerationFinishedEventHandler OnDeviceEnumerationFinished { add {
+            _IEndpointEvents_OnDeviceEnumerationFinishedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -376,7 +395,8 @@ namespace MediaEngineLib {
         /// Removes one OnDeviceEnumerationFinished subscription. Calling it after everything was
         /// torn down is a no-op because the list is null.
         /// </summary>
-        public void remove_OnDeviceEnumerationFinished(_IEndpointEvents_OnDeviceEnumerationFinishedEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnDeviceEnumerationFinishedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -402,10 +422,12 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnDevicePnpEvent through a fresh helper.
         /// </summary>
-        public void add_OnDevicePnpEvent(_IEndpointEvents_OnDevicePnpEventEventHandler eventHandler) {
+        public event _IEndpointEvents_OnDevicePnpEventEventHandler OnDevicePnpEvent { add {
+            _IEndpointEvents_OnDevicePnpEventEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -421,7 +443,8 @@ namespace MediaEngineLib {
         /// <summary>
         /// Removes one OnDevicePnpEvent subscription, matched on m_OnDevicePnpEventDelegate.
         /// </summary>
-        public void remove_OnDevicePnpEvent(_IEndpointEvents_OnDevicePnpEventEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnDevicePnpEventEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -447,12 +470,14 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnAudioInputVolumeChanged. Subscribing the same handler also to
         /// OnAudioOutputVolumeChanged creates a separate helper, so the two are removed
         /// independently.
         /// </summary>
-        public void add_OnAudioInputVolumeChanged(_IEndpointEvents_OnAudioInputVolumeChangedEventHandler eventHandler) {
+        public event _IEndpointEvents_OnAudioInputVolumeChangedEventHandler OnAudioInputVolumeChanged { add {
+            _IEndpointEvents_OnAudioInputVolumeChangedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -469,7 +494,8 @@ namespace MediaEngineLib {
         /// Removes one OnAudioInputVolumeChanged subscription. An equal handler registered for
         /// another event is not touched.
         /// </summary>
-        public void remove_OnAudioInputVolumeChanged(_IEndpointEvents_OnAudioInputVolumeChangedEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnAudioInputVolumeChangedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -495,11 +521,13 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnAudioOutputVolumeChanged, storing the handler in
         /// m_OnAudioOutputVolumeChangedDelegate.
         /// </summary>
-        public void add_OnAudioOutputVolumeChanged(_IEndpointEvents_OnAudioOutputVolumeChangedEventHandler eventHandler) {
+        public event _IEndpointEvents_OnAudioOutputVolumeChangedEventHandler OnAudioOutputVolumeChanged { add {
+            _IEndpointEvents_OnAudioOutputVolumeChangedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -515,7 +543,8 @@ namespace MediaEngineLib {
         /// <summary>
         /// Removes one OnAudioOutputVolumeChanged subscription and unadvises only its cookie.
         /// </summary>
-        public void remove_OnAudioOutputVolumeChanged(_IEndpointEvents_OnAudioOutputVolumeChangedEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnAudioOutputVolumeChangedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -541,10 +570,12 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnRingingVolumeChanged through its own helper and connection.
         /// </summary>
-        public void add_OnRingingVolumeChanged(_IEndpointEvents_OnRingingVolumeChangedEventHandler eventHandler) {
+        public event _IEndpointEvents_OnRingingVolumeChangedEventHandler OnRingingVolumeChanged { add {
+            _IEndpointEvents_OnRingingVolumeChangedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -561,7 +592,8 @@ namespace MediaEngineLib {
         /// Removes one OnRingingVolumeChanged subscription; the connection point goes away only if
         /// the list held this single entry.
         /// </summary>
-        public void remove_OnRingingVolumeChanged(_IEndpointEvents_OnRingingVolumeChangedEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnRingingVolumeChangedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -587,11 +619,13 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnOffHook. Like every add, it runs Init first when no connection point is
         /// held.
         /// </summary>
-        public void add_OnOffHook(_IEndpointEvents_OnOffHookEventHandler eventHandler) {
+        public event _IEndpointEvents_OnOffHookEventHandler OnOffHook { add {
+            _IEndpointEvents_OnOffHookEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -607,7 +641,8 @@ namespace MediaEngineLib {
         /// <summary>
         /// Removes one OnOffHook subscription, matched on m_OnOffHookDelegate.
         /// </summary>
-        public void remove_OnOffHook(_IEndpointEvents_OnOffHookEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnOffHookEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -633,10 +668,12 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnRedial with a new helper and cookie.
         /// </summary>
-        public void add_OnRedial(_IEndpointEvents_OnRedialEventHandler eventHandler) {
+        public event _IEndpointEvents_OnRedialEventHandler OnRedial { add {
+            _IEndpointEvents_OnRedialEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -652,7 +689,8 @@ namespace MediaEngineLib {
         /// <summary>
         /// Removes one OnRedial subscription. Only the first equal delegate in list order is taken.
         /// </summary>
-        public void remove_OnRedial(_IEndpointEvents_OnRedialEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnRedialEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -678,10 +716,12 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnAudioInputMute, storing the handler in m_OnAudioInputMuteDelegate.
         /// </summary>
-        public void add_OnAudioInputMute(_IEndpointEvents_OnAudioInputMuteEventHandler eventHandler) {
+        public event _IEndpointEvents_OnAudioInputMuteEventHandler OnAudioInputMute { add {
+            _IEndpointEvents_OnAudioInputMuteEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -697,7 +737,8 @@ namespace MediaEngineLib {
         /// <summary>
         /// Removes one OnAudioInputMute subscription and closes its connection.
         /// </summary>
-        public void remove_OnAudioInputMute(_IEndpointEvents_OnAudioInputMuteEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnAudioInputMuteEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -723,11 +764,13 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnAudioOutputMute. Input and output mute handlers live in separate helpers
         /// even when they are the same delegate.
         /// </summary>
-        public void add_OnAudioOutputMute(_IEndpointEvents_OnAudioOutputMuteEventHandler eventHandler) {
+        public event _IEndpointEvents_OnAudioOutputMuteEventHandler OnAudioOutputMute { add {
+            _IEndpointEvents_OnAudioOutputMuteEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -743,7 +786,8 @@ namespace MediaEngineLib {
         /// <summary>
         /// Removes one OnAudioOutputMute subscription, matched on m_OnAudioOutputMuteDelegate.
         /// </summary>
-        public void remove_OnAudioOutputMute(_IEndpointEvents_OnAudioOutputMuteEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnAudioOutputMuteEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -769,10 +813,12 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnMailboxStateChanged through its own advised helper.
         /// </summary>
-        public void add_OnMailboxStateChanged(_IEndpointEvents_OnMailboxStateChangedEventHandler eventHandler) {
+        public event _IEndpointEvents_OnMailboxStateChangedEventHandler OnMailboxStateChanged { add {
+            _IEndpointEvents_OnMailboxStateChangedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -788,7 +834,8 @@ namespace MediaEngineLib {
         /// <summary>
         /// Removes one OnMailboxStateChanged subscription. An unknown handler is ignored.
         /// </summary>
-        public void remove_OnMailboxStateChanged(_IEndpointEvents_OnMailboxStateChangedEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnMailboxStateChangedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -814,10 +861,12 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnMailboxUpdate, storing the handler in m_OnMailboxUpdateDelegate.
         /// </summary>
-        public void add_OnMailboxUpdate(_IEndpointEvents_OnMailboxUpdateEventHandler eventHandler) {
+        public event _IEndpointEvents_OnMailboxUpdateEventHandler OnMailboxUpdate { add {
+            _IEndpointEvents_OnMailboxUpdateEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -833,7 +882,8 @@ namespace MediaEngineLib {
         /// <summary>
         /// Removes one OnMailboxUpdate subscription and unadvises its cookie.
         /// </summary>
-        public void remove_OnMailboxUpdate(_IEndpointEvents_OnMailboxUpdateEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnMailboxUpdateEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -859,10 +909,12 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnMailboxServerChanged with a new helper and connection.
         /// </summary>
-        public void add_OnMailboxServerChanged(_IEndpointEvents_OnMailboxServerChangedEventHandler eventHandler) {
+        public event _IEndpointEvents_OnMailboxServerChangedEventHandler OnMailboxServerChanged { add {
+            _IEndpointEvents_OnMailboxServerChangedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -879,7 +931,8 @@ namespace MediaEngineLib {
         /// Removes one OnMailboxServerChanged subscription, matched on
         /// m_OnMailboxServerChangedDelegate.
         /// </summary>
-        public void remove_OnMailboxServerChanged(_IEndpointEvents_OnMailboxServerChangedEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnMailboxServerChangedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -905,10 +958,12 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnIceStateChanged. The handler goes into m_OnIceStateChangedDelegate.
         /// </summary>
-        public void add_OnIceStateChanged(_IEndpointEvents_OnIceStateChangedEventHandler eventHandler) {
+        public event _IEndpointEvents_OnIceStateChangedEventHandler OnIceStateChanged { add {
+            _IEndpointEvents_OnIceStateChangedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -925,7 +980,8 @@ namespace MediaEngineLib {
         /// Removes one OnIceStateChanged subscription. The list is scanned front to back, so the
         /// oldest equal subscription goes first.
         /// </summary>
-        public void remove_OnIceStateChanged(_IEndpointEvents_OnIceStateChangedEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnIceStateChangedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -951,11 +1007,13 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnIncomingCall through a fresh helper. Its cookie is stored before the
         /// helper is listed.
         /// </summary>
-        public void add_OnIncomingCall(_IEndpointEvents_OnIncomingCallEventHandler eventHandler) {
+        public event _IEndpointEvents_OnIncomingCallEventHandler OnIncomingCall { add {
+            _IEndpointEvents_OnIncomingCallEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -971,7 +1029,8 @@ namespace MediaEngineLib {
         /// <summary>
         /// Removes one OnIncomingCall subscription, matched on m_OnIncomingCallDelegate.
         /// </summary>
-        public void remove_OnIncomingCall(_IEndpointEvents_OnIncomingCallEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnIncomingCallEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -997,10 +1056,12 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnOutgoingCall with its own helper and cookie.
         /// </summary>
-        public void add_OnOutgoingCall(_IEndpointEvents_OnOutgoingCallEventHandler eventHandler) {
+        public event _IEndpointEvents_OnOutgoingCallEventHandler OnOutgoingCall { add {
+            _IEndpointEvents_OnOutgoingCallEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -1016,7 +1077,8 @@ namespace MediaEngineLib {
         /// <summary>
         /// Removes one OnOutgoingCall subscription and closes only that connection.
         /// </summary>
-        public void remove_OnOutgoingCall(_IEndpointEvents_OnOutgoingCallEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnOutgoingCallEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -1042,11 +1104,13 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnNewCallAllowedState, storing the handler in
         /// m_OnNewCallAllowedStateDelegate.
         /// </summary>
-        public void add_OnNewCallAllowedState(_IEndpointEvents_OnNewCallAllowedStateEventHandler eventHandler) {
+        public event _IEndpointEvents_OnNewCallAllowedStateEventHandler OnNewCallAllowedState { add {
+            _IEndpointEvents_OnNewCallAllowedStateEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -1063,7 +1127,8 @@ namespace MediaEngineLib {
         /// Removes one OnNewCallAllowedState subscription. Calling it twice for a handler added
         /// once removes it the first time and does nothing the second.
         /// </summary>
-        public void remove_OnNewCallAllowedState(_IEndpointEvents_OnNewCallAllowedStateEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnNewCallAllowedStateEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -1089,10 +1154,12 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnIncomingCSTASession through its own advised helper.
         /// </summary>
-        public void add_OnIncomingCSTASession(_IEndpointEvents_OnIncomingCSTASessionEventHandler eventHandler) {
+        public event _IEndpointEvents_OnIncomingCSTASessionEventHandler OnIncomingCSTASession { add {
+            _IEndpointEvents_OnIncomingCSTASessionEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -1109,7 +1176,8 @@ namespace MediaEngineLib {
         /// Removes one OnIncomingCSTASession subscription, matched on
         /// m_OnIncomingCSTASessionDelegate.
         /// </summary>
-        public void remove_OnIncomingCSTASession(_IEndpointEvents_OnIncomingCSTASessionEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnIncomingCSTASessionEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -1135,10 +1203,12 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnNewConferenceAllowedState with a new helper and connection.
         /// </summary>
-        public void add_OnNewConferenceAllowedState(_IEndpointEvents_OnNewConferenceAllowedStateEventHandler eventHandler) {
+        public event _IEndpointEvents_OnNewConferenceAllowedStateEventHandler OnNewConferenceAllowedState { add {
+            _IEndpointEvents_OnNewConferenceAllowedStateEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -1154,7 +1224,8 @@ namespace MediaEngineLib {
         /// <summary>
         /// Removes one OnNewConferenceAllowedState subscription and unadvises its cookie.
         /// </summary>
-        public void remove_OnNewConferenceAllowedState(_IEndpointEvents_OnNewConferenceAllowedStateEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnNewConferenceAllowedStateEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -1180,11 +1251,13 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnIncomingInvitationToConference, storing the handler in
         /// m_OnIncomingInvitationToConferenceDelegate.
         /// </summary>
-        public void add_OnIncomingInvitationToConference(_IEndpointEvents_OnIncomingInvitationToConferenceEventHandler eventHandler) {
+        public event _IEndpointEvents_OnIncomingInvitationToConferenceEventHandler OnIncomingInvitationToConference { add {
+            _IEndpointEvents_OnIncomingInvitationToConferenceEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -1201,7 +1274,8 @@ namespace MediaEngineLib {
         /// Removes one OnIncomingInvitationToConference subscription. If the list held only this
         /// entry, the connection point is released as well.
         /// </summary>
-        public void remove_OnIncomingInvitationToConference(_IEndpointEvents_OnIncomingInvitationToConferenceEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnIncomingInvitationToConferenceEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -1227,10 +1301,12 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnCalledIntoConference through a fresh helper.
         /// </summary>
-        public void add_OnCalledIntoConference(_IEndpointEvents_OnCalledIntoConferenceEventHandler eventHandler) {
+        public event _IEndpointEvents_OnCalledIntoConferenceEventHandler OnCalledIntoConference { add {
+            _IEndpointEvents_OnCalledIntoConferenceEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -1247,7 +1323,8 @@ namespace MediaEngineLib {
         /// Removes one OnCalledIntoConference subscription, matched on
         /// m_OnCalledIntoConferenceDelegate.
         /// </summary>
-        public void remove_OnCalledIntoConference(_IEndpointEvents_OnCalledIntoConferenceEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnCalledIntoConferenceEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -1273,10 +1350,12 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// Subscribes to OnConferenceServiceProvisioned with its own helper and cookie.
         /// </summary>
-        public void add_OnConferenceServiceProvisioned(_IEndpointEvents_OnConferenceServiceProvisionedEventHandler eventHandler) {
+        public event _IEndpointEvents_OnConferenceServiceProvisionedEventHandler OnConferenceServiceProvisioned { add {
+            _IEndpointEvents_OnConferenceServiceProvisionedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -1292,7 +1371,8 @@ namespace MediaEngineLib {
         /// <summary>
         /// Removes one OnConferenceServiceProvisioned subscription and closes only its connection.
         /// </summary>
-        public void remove_OnConferenceServiceProvisioned(_IEndpointEvents_OnConferenceServiceProvisionedEventHandler eventHandler) {
+        remove {
+            _IEndpointEvents_OnConferenceServiceProvisionedEventHandler eventHandler = value;
             lock (this)             {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int helperCount = this.m_aEventSinkHelpers.Count;
@@ -1318,6 +1398,7 @@ namespace MediaEngineLib {
                 }
             }
         }
+        }
         /// <summary>
         /// The container must implement IConnectionPointContainer; otherwise the cast throws
         /// InvalidCastException here rather than at the first add. No connection point is looked up
@@ -1332,8 +1413,9 @@ namespace MediaEngineLib {
         /// Runs this instance's finalization logic now. GC.SuppressFinalize then keeps the
         /// finalizer from running a second time.
         /// </summary>
+        ~_IEndpointEvents_EventProvider() { EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers); }
         public void Dispose() {
-            this.Finalize();
+            EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers);
             GC.SuppressFinalize(this);
         }
     }

@@ -47,6 +47,11 @@ namespace MediaEngineLib {
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern IEnumerator GetEnumerator();
+		public virtual extern event _ICSTASessionEvents_OnCSTASessionStateEventHandler OnCSTASessionState;
+		public virtual extern event _ICSTASessionEvents_OnIncomingRequestEventHandler OnIncomingRequest;
+		public virtual extern event _ICSTASessionEvents_OnIncomingRequestTimeoutEventHandler OnIncomingRequestTimeout;
+		public virtual extern event _ICSTASessionEvents_OnIncomingResponseEventHandler OnIncomingResponse;
+		public virtual extern event _ICSTASessionEvents_OnIncomingResponseFailureEventHandler OnIncomingResponseFailure;
 	}
 
 	/// <summary>
@@ -104,6 +109,8 @@ namespace MediaEngineLib {
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		extern IEnumerator IValidationErrors.GetEnumerator();
+		public virtual extern event _ICSTASessionsEvents_OnCSTASessionCreatedEventHandler OnCSTASessionCreated;
+		public virtual extern event _ICSTASessionsEvents_OnCSTASessionRemovedEventHandler OnCSTASessionRemoved;
 	}
 
 	/// <summary>
@@ -185,6 +192,28 @@ namespace MediaEngineLib {
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		public virtual extern IEnumerator GetEnumerator();
+		[DispId(41)] public virtual extern bool AcceptVideo { get; [param: In] set; }
+		[DispId(47)] public virtual extern DVMediaMode AllowedVideoMode { get; [param: In] set; }
+		[DispId(16)] public virtual extern string CallID { [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(36)] public virtual extern CallInfo CallInfo { [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(25)] public virtual extern bool HasVideo { get; }
+		[DispId(58)] public virtual extern IncomingPresentation IncomingPresentation { [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(44)] public virtual extern bool OfferText { get; [param: In] set; }
+		[DispId(40)] public virtual extern bool OfferVideo { get; [param: In] set; }
+		[DispId(59)] public virtual extern OutgoingPresentation OutgoingPresentation { [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(34)] public virtual extern DVRemotePeerType RemotePeerType { get; }
+		[DispId(19)] public virtual extern DVCallState State { get; }
+		[DispId(35)] public virtual extern SIPSubType SubType { get; }
+		[DispId(63)] public virtual extern TextManager TextManager { [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(29)] public virtual extern DVMediaMode TextMode { get; }
+		[DispId(27)] public virtual extern DVMediaMode VideoMode { get; }
+		[DispId(61)] public virtual extern IVideoTarget VideoTarget { [return: MarshalAs(UnmanagedType.Interface)] get; [param: In, MarshalAs(UnmanagedType.Interface)] set; }
+		public virtual extern event _ICallEvents_OnCallStateEventHandler OnCallState;
+		public virtual extern event _ICallEvents_OnIncomingPresentationStateEventHandler OnIncomingPresentationState;
+		public virtual extern event _ICallEvents_OnOutgoingPresentationStateEventHandler OnOutgoingPresentationState;
+		public virtual extern event _ICallEvents_OnTransferOfferedEventHandler OnTransferOffered;
+		public virtual extern event _ICallEvents_OnUpdatedFECCStateEventHandler OnUpdatedFECCState;
+		public virtual extern event _ICallEvents_OnUpdatedInfoEventHandler OnUpdatedInfo;
 	}
 
 	/// <summary>
@@ -201,6 +230,13 @@ namespace MediaEngineLib {
 		[DispId(15)]
 		public virtual extern void DeleteFromCallLog();
 
+		[DispId(7)] public virtual extern string LocalURL { [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(14)] public virtual extern CallMediaInfo MediaInfo { [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(13)] public virtual extern CallRTPInfo RTPInfo { [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(5)] public virtual extern string RemoteContact { [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(3)] public virtual extern string RemoteDisplayName { [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(4)] public virtual extern string RemoteURL { [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(12)] public virtual extern CallSignalingInfo SignalingInfo { [return: MarshalAs(UnmanagedType.Interface)] get; }
 	}
 
 	/// <summary>
@@ -255,6 +291,7 @@ namespace MediaEngineLib {
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(-4)]
 		public virtual extern IEnumerator GetEnumerator();
+		[DispId(0)] public virtual extern CallRTPStreamInfo this[[In, MarshalAs(UnmanagedType.BStr)] string name] { [return: MarshalAs(UnmanagedType.Interface)] get; }
 	}
 
 	[Guid("F51F6411-F4C2-4124-83B4-BCC0116BBBF8")]
@@ -300,6 +337,10 @@ namespace MediaEngineLib {
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		extern IEnumerator IValidationErrors.GetEnumerator();
+		[DispId(3)] public virtual extern bool IsNewCallAllowed { get; }
+		[DispId(4)] public virtual extern DVNewCallAllowedReasonCode ReasonCode { get; }
+		public virtual extern event _ICallsEvents_OnCallCreatedEventHandler OnCallCreated;
+		public virtual extern event _ICallsEvents_OnCallRemovedEventHandler OnCallRemoved;
 	}
 
 	/// <summary>
@@ -396,5 +437,55 @@ namespace MediaEngineLib {
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(38)]
 		public virtual extern void ModifyLock([In] bool lockValue);
+		[DispId(15)] public virtual extern bool CanMuteAll { get; }
+		[DispId(17)] public virtual extern bool CanMuteOtherParticipant { get; }
+		[DispId(16)] public virtual extern bool CanUnmuteAll { get; }
+		[DispId(18)] public virtual extern bool CanUnmuteOtherParticipant { get; }
+		[DispId(11)] public virtual extern DVConferenceConnectionState ConnectionState { get; }
+		[DispId(6)] public virtual extern string GuestPin { [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(3)] public virtual extern string ID { [return: MarshalAs(UnmanagedType.BStr)] get; }
+		[DispId(19)] public virtual extern bool IsLocked { get; }
+		[DispId(22)] public virtual extern bool IsMuteAll { get; }
+		[DispId(20)] public virtual extern bool IsSTTEnabled { get; }
+		[DispId(1)] public virtual extern Participants Participants { [return: MarshalAs(UnmanagedType.Interface)] get; }
+		public virtual extern event _IConferenceEvents_OnActiveSpeakerChangedEventHandler OnActiveSpeakerChanged;
+		public virtual extern event _IConferenceEvents_OnActiveSpeakerHighlightingSettingChangedEventHandler OnActiveSpeakerHighlightingSettingChanged;
+		public virtual extern event _IConferenceEvents_OnBackInServiceEventHandler OnBackInService;
+		public virtual extern event _IConferenceEvents_OnConferenceEndedEventHandler OnConferenceEnded;
+		public virtual extern event _IConferenceEvents_OnConferenceLockChangedEventHandler OnConferenceLockChanged;
+		public virtual extern event _IConferenceEvents_OnCustomVideoLayoutChangedEventHandler OnCustomVideoLayoutChanged;
+		public virtual extern event _IConferenceEvents_OnHoldParticipantEventHandler OnHoldParticipant;
+		public virtual extern event _IConferenceEvents_OnMuteAllChangedEventHandler OnMuteAllChanged;
+		public virtual extern event _IConferenceEvents_OnMuteParticipantEventHandler OnMuteParticipant;
+		public virtual extern event _IConferenceEvents_OnNewConferenceConnectionStateEventHandler OnNewConferenceConnectionState;
+		public virtual extern event _IConferenceEvents_OnPartiallyInServiceEventHandler OnPartiallyInService;
+		public virtual extern event _IConferenceEvents_OnParticipantAudioModeChangedEventHandler OnParticipantAudioModeChanged;
+		public virtual extern event _IConferenceEvents_OnParticipantAudioMuteNotificationCompleteEventHandler OnParticipantAudioMuteNotificationComplete;
+		public virtual extern event _IConferenceEvents_OnParticipantClickCompleteEventHandler OnParticipantClickComplete;
+		public virtual extern event _IConferenceEvents_OnParticipantLeaveConferenceEventHandler OnParticipantLeaveConference;
+		public virtual extern event _IConferenceEvents_OnParticipantLocalRecordingNotificationCompleteEventHandler OnParticipantLocalRecordingNotificationComplete;
+		public virtual extern event _IConferenceEvents_OnParticipantPresentationModeChangedEventHandler OnParticipantPresentationModeChanged;
+		public virtual extern event _IConferenceEvents_OnParticipantSelfVideoVisibilityChangedEventHandler OnParticipantSelfVideoVisibilityChanged;
+		public virtual extern event _IConferenceEvents_OnParticipantSpeakingLanguageChangedEventHandler OnParticipantSpeakingLanguageChanged;
+		public virtual extern event _IConferenceEvents_OnParticipantStateChangedEventHandler OnParticipantStateChanged;
+		public virtual extern event _IConferenceEvents_OnParticipantTaggingSettingChangedEventHandler OnParticipantTaggingSettingChanged;
+		public virtual extern event _IConferenceEvents_OnParticipantTextModeChangedEventHandler OnParticipantTextModeChanged;
+		public virtual extern event _IConferenceEvents_OnParticipantTranscriptionLanguageChangedEventHandler OnParticipantTranscriptionLanguageChanged;
+		public virtual extern event _IConferenceEvents_OnParticipantTranslationLanguageChangedEventHandler OnParticipantTranslationLanguageChanged;
+		public virtual extern event _IConferenceEvents_OnParticipantVideoBroadcastStateChangedEventHandler OnParticipantVideoBroadcastStateChanged;
+		public virtual extern event _IConferenceEvents_OnParticipantVideoLayoutChangedEventHandler OnParticipantVideoLayoutChanged;
+		public virtual extern event _IConferenceEvents_OnParticipantVideoModeChangedEventHandler OnParticipantVideoModeChanged;
+		public virtual extern event _IConferenceEvents_OnParticipantVideoMuteNotificationCompleteEventHandler OnParticipantVideoMuteNotificationComplete;
+		public virtual extern event _IConferenceEvents_OnPendingUserActionEventHandler OnPendingUserAction;
+		public virtual extern event _IConferenceEvents_OnPresenterChangedEventHandler OnPresenterChanged;
+		public virtual extern event _IConferenceEvents_OnRecordingStateChangedEventHandler OnRecordingStateChanged;
+		public virtual extern event _IConferenceEvents_OnResumeParticipantEventHandler OnResumeParticipant;
+		public virtual extern event _IConferenceEvents_OnSetParticipantLanguageCompleteEventHandler OnSetParticipantLanguageComplete;
+		public virtual extern event _IConferenceEvents_OnUnmuteParticipantEventHandler OnUnmuteParticipant;
+		public virtual extern event _IConferenceEvents_OnUnmuteParticipantMicrophoneEventHandler OnUnmuteParticipantMicrophone;
+		public virtual extern event _IConferenceEvents_OnUserActionCompleteEventHandler OnUserActionComplete;
+		public virtual extern event _IConferenceEvents_OnVideoLayoutModeChangedEventHandler OnVideoLayoutModeChanged;
+		public virtual extern event _IConferenceEvents_OnVideoLayoutsUpdatedEventHandler OnVideoLayoutsUpdated;
+		public virtual extern VideoLayouts VideoLayouts { [return: MarshalAs(UnmanagedType.Interface)] get; }
 	}
 }

@@ -338,6 +338,12 @@ namespace MediaEngineLib
             "omMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a" +
             "")]
         public virtual extern IEnumerator GetEnumerator();
+        [DispId(3)] public virtual extern string CompositeIdentifier { [return: MarshalAs(UnmanagedType.BStr)] [DispId(3)] get; }
+        [DispId(10)] public virtual extern DVDeviceIndicator Indicators { [DispId(10)] get; }
+        [DispId(8)] public virtual extern bool IsInternal { [DispId(8)] get; }
+        [DispId(4)] public virtual extern string Name { [return: MarshalAs(UnmanagedType.BStr)] [DispId(4)] get; }
+        [DispId(5)] public virtual extern DVDeviceType Type { [DispId(5)] get; }
+        [DispId(2)] public virtual extern string UniqueId { [return: MarshalAs(UnmanagedType.BStr)] [DispId(2)] get; }
     }
     
     /// <summary>
@@ -367,6 +373,41 @@ namespace MediaEngineLib
             "omMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a" +
             "")]
         public virtual extern IEnumerator GetEnumerator();
+        public virtual extern event _IEndpointEvents_OnAudioInputMuteEventHandler OnAudioInputMute;
+        public virtual extern event _IEndpointEvents_OnAudioInputVolumeChangedEventHandler OnAudioInputVolumeChanged;
+        public virtual extern event _IEndpointEvents_OnAudioOutputMuteEventHandler OnAudioOutputMute;
+        public virtual extern event _IEndpointEvents_OnAudioOutputVolumeChangedEventHandler OnAudioOutputVolumeChanged;
+        public virtual extern event _IEndpointEvents_OnCalledIntoConferenceEventHandler OnCalledIntoConference;
+        public virtual extern event _IEndpointEvents_OnCertificateRetrievalStateEventHandler OnCertificateRetrievalState;
+        public virtual extern event _IEndpointEvents_OnConferenceServiceProvisionedEventHandler OnConferenceServiceProvisioned;
+        public virtual extern event _IEndpointEvents_OnDeviceAvailabilityChangedEventHandler OnDeviceAvailabilityChanged;
+        public virtual extern event _IEndpointEvents_OnDeviceEnumerationFinishedEventHandler OnDeviceEnumerationFinished;
+        public virtual extern event _IEndpointEvents_OnDevicePnpEventEventHandler OnDevicePnpEvent;
+        public virtual extern event _IEndpointEvents_OnDeviceSelectionChangedEventHandler OnDeviceSelectionChanged;
+        public virtual extern event _IEndpointEvents_OnH323RegistrationStateEventHandler OnH323RegistrationState;
+        public virtual extern event _IEndpointEvents_OnIceStateChangedEventHandler OnIceStateChanged;
+        public virtual extern event _IEndpointEvents_OnIncomingCSTASessionEventHandler OnIncomingCSTASession;
+        public virtual extern event _IEndpointEvents_OnIncomingCallEventHandler OnIncomingCall;
+        public virtual extern event _IEndpointEvents_OnIncomingInvitationToConferenceEventHandler OnIncomingInvitationToConference;
+        public virtual extern event _IEndpointEvents_OnMailboxServerChangedEventHandler OnMailboxServerChanged;
+        public virtual extern event _IEndpointEvents_OnMailboxStateChangedEventHandler OnMailboxStateChanged;
+        public virtual extern event _IEndpointEvents_OnMailboxUpdateEventHandler OnMailboxUpdate;
+        public virtual extern event _IEndpointEvents_OnNetworkingStateEventHandler OnNetworkingState;
+        public virtual extern event _IEndpointEvents_OnNewCallAllowedStateEventHandler OnNewCallAllowedState;
+        public virtual extern event _IEndpointEvents_OnNewConferenceAllowedStateEventHandler OnNewConferenceAllowedState;
+        public virtual extern event _IEndpointEvents_OnOffHookEventHandler OnOffHook;
+        public virtual extern event _IEndpointEvents_OnOutgoingCallEventHandler OnOutgoingCall;
+        public virtual extern event _IEndpointEvents_OnRedialEventHandler OnRedial;
+        public virtual extern event _IEndpointEvents_OnRingingVolumeChangedEventHandler OnRingingVolumeChanged;
+        public virtual extern event _IEndpointEvents_OnSIPRegistrationStateEventHandler OnSIPRegistrationState;
+        public virtual extern string InstanceUUID { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        public virtual extern MediaControls MediaControls { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern Networking Networking { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern RecordingManager RecordingManager { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern RecordingNotificationService RecordingNotificationService { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern SIPRegistration SIPRegistration { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern TextHistorySettings TextHistorySettings { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern Calls Calls { [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
     
     [ClassInterfaceAttribute(ClassInterfaceType.None)]

@@ -201,6 +201,9 @@ namespace MediaEngineLib {
         [DispId(5)]
         [return: MarshalAs(UnmanagedType.BStr)]
         public virtual extern string GetMsgText([In] int messageId);
+        public virtual extern event _ITextManagerEvents_OnHistorySaveEventHandler OnHistorySave;
+        public virtual extern event _ITextManagerEvents_OnIncomingMsgEventHandler OnIncomingMsg;
+        public virtual extern event _ITextManagerEvents_OnIncomingMsgEditedEventHandler OnIncomingMsgEdited;
     }
     
     /// <summary>
@@ -249,6 +252,8 @@ namespace MediaEngineLib {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         extern IEnumerator IValidationErrors.GetEnumerator();
+        public virtual extern event _IWindowHandlesEvents_OnWindowHandleAddedEventHandler OnWindowHandleAdded;
+        public virtual extern event _IWindowHandlesEvents_OnWindowHandleRemovedEventHandler OnWindowHandleRemoved;
     }
     
     [ComImport]

@@ -54,8 +54,9 @@ namespace MediaEngineLib
         /// Attaches one handler to OnConferenceServiceCreated, attaching to the engine first if
         /// nothing is subscribed yet.
         /// </summary>
-        public void add_OnConferenceServiceCreated(_IConferenceServicesEvents_OnConferenceServiceCreatedEventHandler handler)
+        public event _IConferenceServicesEvents_OnConferenceServiceCreatedEventHandler OnConferenceServiceCreated { add
         {
+            _IConferenceServicesEvents_OnConferenceServiceCreatedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -94,8 +95,9 @@ namespace MediaEngineLib
         /// Detaches one registration of this handler and releases the connection point when it was
         /// the last subscription of any event.
         /// </summary>
-        public void remove_OnConferenceServiceCreated(_IConferenceServicesEvents_OnConferenceServiceCreatedEventHandler handler)
+        remove
         {
+            _IConferenceServicesEvents_OnConferenceServiceCreatedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -148,13 +150,15 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
         /// <summary>
         /// Same as the created event, but stores the handler in the removed-event field of its
         /// helper.
         /// </summary>
-        public void add_OnConferenceServiceRemoved(_IConferenceServicesEvents_OnConferenceServiceRemovedEventHandler handler)
+        public event _IConferenceServicesEvents_OnConferenceServiceRemovedEventHandler OnConferenceServiceRemoved { add
         {
+            _IConferenceServicesEvents_OnConferenceServiceRemovedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -183,8 +187,9 @@ namespace MediaEngineLib
         /// Matches only helpers added for the removed event, because helpers added for the other
         /// event leave this field null.
         /// </summary>
-        public void remove_OnConferenceServiceRemoved(_IConferenceServicesEvents_OnConferenceServiceRemovedEventHandler handler)
+        remove
         {
+            _IConferenceServicesEvents_OnConferenceServiceRemovedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -218,12 +223,14 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
+        ~_IConferenceServicesEvents_EventProvider() { EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers); }
         public void Dispose()
         {
             // SuppressFinalize after the explicit call keeps the garbage collector from running
             // the finalizer a second time.
-            Finalize();
+            EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers);
             GC.SuppressFinalize(this);
         }
     }
@@ -257,8 +264,9 @@ namespace MediaEngineLib
             m_aEventSinkHelpers = new ArrayList();
         }
 
-        public void add_OnConferenceCreated(_IConferencesEvents_OnConferenceCreatedEventHandler handler)
+        public event _IConferencesEvents_OnConferenceCreatedEventHandler OnConferenceCreated { add
         {
+            _IConferencesEvents_OnConferenceCreatedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -283,8 +291,9 @@ namespace MediaEngineLib
             }
         }
 
-        public void remove_OnConferenceCreated(_IConferencesEvents_OnConferenceCreatedEventHandler handler)
+        remove
         {
+            _IConferencesEvents_OnConferenceCreatedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -320,9 +329,11 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
-        public void add_OnConferenceRemoved(_IConferencesEvents_OnConferenceRemovedEventHandler handler)
+        public event _IConferencesEvents_OnConferenceRemovedEventHandler OnConferenceRemoved { add
         {
+            _IConferencesEvents_OnConferenceRemovedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -347,8 +358,9 @@ namespace MediaEngineLib
             }
         }
 
-        public void remove_OnConferenceRemoved(_IConferencesEvents_OnConferenceRemovedEventHandler handler)
+        remove
         {
+            _IConferencesEvents_OnConferenceRemovedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -382,10 +394,12 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
+        ~_IConferencesEvents_EventProvider() { EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers); }
         public void Dispose()
         {
-            Finalize();
+            EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers);
             GC.SuppressFinalize(this);
         }
     }
@@ -421,8 +435,9 @@ namespace MediaEngineLib
         /// <summary>
         /// Each call adds a separate connection, even for a handler that is already subscribed.
         /// </summary>
-        public void add_OnStateChanged(_IRecordingSessionEvents_OnStateChangedEventHandler handler)
+        public event _IRecordingSessionEvents_OnStateChangedEventHandler OnStateChanged { add
         {
+            _IRecordingSessionEvents_OnStateChangedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -447,8 +462,9 @@ namespace MediaEngineLib
             }
         }
 
-        public void remove_OnStateChanged(_IRecordingSessionEvents_OnStateChangedEventHandler handler)
+        remove
         {
+            _IRecordingSessionEvents_OnStateChangedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -484,10 +500,12 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
+        ~_IRecordingSessionEvents_EventProvider() { EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers); }
         public void Dispose()
         {
-            Finalize();
+            EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers);
             GC.SuppressFinalize(this);
         }
     }
@@ -525,8 +543,9 @@ namespace MediaEngineLib
         /// Registers for local recording state changes. The helper's other three delegate fields
         /// stay null.
         /// </summary>
-        public void add_OnLocalRecordingStateChanged(_IRecordingNotificationServiceEvents_OnLocalRecordingStateChangedEventHandler handler)
+        public event _IRecordingNotificationServiceEvents_OnLocalRecordingStateChangedEventHandler OnLocalRecordingStateChanged { add
         {
+            _IRecordingNotificationServiceEvents_OnLocalRecordingStateChangedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -551,8 +570,9 @@ namespace MediaEngineLib
             }
         }
 
-        public void remove_OnLocalRecordingStateChanged(_IRecordingNotificationServiceEvents_OnLocalRecordingStateChangedEventHandler handler)
+        remove
         {
+            _IRecordingNotificationServiceEvents_OnLocalRecordingStateChangedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -589,9 +609,11 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
-        public void add_OnRemoteEndpointRecordingStateChanged(_IRecordingNotificationServiceEvents_OnRemoteEndpointRecordingStateChangedEventHandler handler)
+        public event _IRecordingNotificationServiceEvents_OnRemoteEndpointRecordingStateChangedEventHandler OnRemoteEndpointRecordingStateChanged { add
         {
+            _IRecordingNotificationServiceEvents_OnRemoteEndpointRecordingStateChangedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -616,8 +638,9 @@ namespace MediaEngineLib
             }
         }
 
-        public void remove_OnRemoteEndpointRecordingStateChanged(_IRecordingNotificationServiceEvents_OnRemoteEndpointRecordingStateChangedEventHandler handler)
+        remove
         {
+            _IRecordingNotificationServiceEvents_OnRemoteEndpointRecordingStateChangedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -653,9 +676,11 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
-        public void add_OnConferenceRecordingStateChanged(_IRecordingNotificationServiceEvents_OnConferenceRecordingStateChangedEventHandler handler)
+        public event _IRecordingNotificationServiceEvents_OnConferenceRecordingStateChangedEventHandler OnConferenceRecordingStateChanged { add
         {
+            _IRecordingNotificationServiceEvents_OnConferenceRecordingStateChangedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -680,8 +705,9 @@ namespace MediaEngineLib
             }
         }
 
-        public void remove_OnConferenceRecordingStateChanged(_IRecordingNotificationServiceEvents_OnConferenceRecordingStateChangedEventHandler handler)
+        remove
         {
+            _IRecordingNotificationServiceEvents_OnConferenceRecordingStateChangedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -717,9 +743,11 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
-        public void add_OnParticipantRecordingStateChanged(_IRecordingNotificationServiceEvents_OnParticipantRecordingStateChangedEventHandler handler)
+        public event _IRecordingNotificationServiceEvents_OnParticipantRecordingStateChangedEventHandler OnParticipantRecordingStateChanged { add
         {
+            _IRecordingNotificationServiceEvents_OnParticipantRecordingStateChangedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -744,8 +772,9 @@ namespace MediaEngineLib
             }
         }
 
-        public void remove_OnParticipantRecordingStateChanged(_IRecordingNotificationServiceEvents_OnParticipantRecordingStateChangedEventHandler handler)
+        remove
         {
+            _IRecordingNotificationServiceEvents_OnParticipantRecordingStateChangedEventHandler handler = value;
             bool lockTaken = false;
             try
             {
@@ -781,10 +810,12 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
+        ~_IRecordingNotificationServiceEvents_EventProvider() { EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers); }
         public void Dispose()
         {
-            Finalize();
+            EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers);
             GC.SuppressFinalize(this);
         }
     }

@@ -12,6 +12,7 @@ namespace MediaEngineLib
     /// different native method.
     /// </summary>
     [ComImport, Guid("2FD69D94-CA3C-4181-9B1F-4AE48B0EB191"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface INetworking {
         /// <summary>
         /// Parameters marked Optional and marshalled as Struct travel as VARIANTs. Callers may
@@ -38,7 +39,7 @@ namespace MediaEngineLib
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(20)]
         void SetSIPDefaults([In, MarshalAs(UnmanagedType.Struct), Optional] object SIPDisplayName, [In, MarshalAs(UnmanagedType.Struct), Optional] object sipPort, [In, MarshalAs(UnmanagedType.Struct), Optional] object SIPTransport, [In, MarshalAs(UnmanagedType.Struct), Optional] object MaximumSIPRequestSizeForUDP);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x19)]
-        void SetSecureSIPSettings([In, MarshalAs(UnmanagedType.Struct), Optional] object secureSIPPort, [In, Optional, MarshalAs(UnmanagedType.Struct)] object SecureSIPTransport, [In, Optional, MarshalAs(UnmanagedType.Struct)] object EnableBestEffortIncomingTLS, [In, Optional, MarshalAs(UnmanagedType.Struct)] object EnableBestEffortOutgoingTLS);
+        void SetSecureSIPSettings([In, MarshalAs(UnmanagedType.Struct), Optional] object secureSIPPort, [In, Optional, MarshalAs(UnmanagedType.Struct)] object SecureSIPTransport, [In, Optional, MarshalAs(UnmanagedType.Struct)] object MediaEncryptionRequired, [In, Optional, MarshalAs(UnmanagedType.Struct)] object SigCompSupported);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1a)]
         void SetSecureSIPDefaults([In, MarshalAs(UnmanagedType.Struct), Optional] object secureSIPPort, [In, Optional, MarshalAs(UnmanagedType.Struct)] object SecureSIPTransport, [In, Optional, MarshalAs(UnmanagedType.Struct)] object EnableBestEffortIncomingTLS, [In, Optional, MarshalAs(UnmanagedType.Struct)] object EnableBestEffortOutgoingTLS);
         /// <summary>
@@ -46,7 +47,7 @@ namespace MediaEngineLib
         /// without passing any credentials.
         /// </summary>
         [DispId(0x22), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        void SetSIPProxy([In, MarshalAs(UnmanagedType.Struct), Optional] object SIPProxyMode, [In, MarshalAs(UnmanagedType.Struct), Optional] object SIPProxy, [In, MarshalAs(UnmanagedType.Struct), Optional] object AlternativeSIPProxy, [MarshalAs(UnmanagedType.Struct), Optional, In] object SIPProxyUser, [MarshalAs(UnmanagedType.Struct), In, Optional] object SIPProxyPassword, [Optional, MarshalAs(UnmanagedType.Struct), In] object SIPProxyDomainCallsOnly, [MarshalAs(UnmanagedType.Struct), In, Optional] object savePassword);
+        void SetSIPProxy([In, MarshalAs(UnmanagedType.Struct), Optional] object SIPProxyMode, [In, MarshalAs(UnmanagedType.Struct), Optional] object address, [In, MarshalAs(UnmanagedType.Struct), Optional] object AlternativeSIPProxy, [MarshalAs(UnmanagedType.Struct), Optional, In] object user, [MarshalAs(UnmanagedType.Struct), In, Optional] object password, [Optional, MarshalAs(UnmanagedType.Struct), In] object DualStack, [MarshalAs(UnmanagedType.Struct), In, Optional] object SaveCredentials);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(40)]
         void SetH323Settings([MarshalAs(UnmanagedType.Struct), In, Optional] object PreferredH323Port, [MarshalAs(UnmanagedType.Struct), In, Optional] object preferredRASPort);
         /// <summary>
@@ -67,6 +68,88 @@ namespace MediaEngineLib
         void SetSIPUserAgent([MarshalAs(UnmanagedType.Struct), In, Optional] object SIPUserAgent);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x38)]
         void SetDualVideo([Optional, In, MarshalAs(UnmanagedType.Struct)] object EnablePeltaNoDualVideo, [Optional, MarshalAs(UnmanagedType.Struct), In] object FavorPrimaryVideo, [Optional, MarshalAs(UnmanagedType.Struct), In] object EnableBfcp);
+        [DispId(4)]
+        string contactURL
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [DispId(4)]
+            get;
+        }
+        [DispId(5)]
+        string secureContactURL
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [DispId(5)]
+            get;
+        }
+        [DispId(15)]
+        string SIPDisplayName
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [DispId(15)]
+            get;
+        }
+        [DispId(17)]
+        DVSIPTransport SIPTransport
+        {
+            [DispId(17)]
+            get;
+        }
+        [DispId(22)]
+        DVSIPSecureTransport SecureSIPTransport
+        {
+            [DispId(22)]
+            get;
+        }
+        [DispId(27)]
+        DVSIPProxyMode SIPProxyMode
+        {
+            [DispId(27)]
+            get;
+        }
+        [DispId(28)]
+        string SIPProxy
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [DispId(28)]
+            get;
+        }
+        [DispId(31)]
+        string SIPProxyUser
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [DispId(31)]
+            get;
+        }
+        [DispId(32)]
+        string SIPProxyPassword
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [DispId(32)]
+            get;
+        }
+        /// <summary>
+        /// Unlike most settings here, this property has a setter, so it can be written directly
+        /// rather than through a Set method.
+        /// </summary>
+        [DispId(57)]
+        DVSIPCompatibilityMode SIPCompatibilityMode
+        {
+            [DispId(57)]
+            get;
+            [param: In]
+            [DispId(57)]
+            set;
+        }
+        [DispId(58)]
+        DVMediaEncryptionPolicy MediaEncryptionPolicy
+        {
+            [DispId(58)]
+            get;
+            [param: In]
+            [DispId(58)]
+            set;
+        }
     }
 
     /// <summary>
@@ -74,6 +157,7 @@ namespace MediaEngineLib
     /// Ids are scoped per interface, so this does not clash.
     /// </summary>
     [ComImport, Guid("80F0A90B-4A57-4CA1-9F5F-3688FF8CBFCF"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IParticipant {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1b)]
         void Hold();
@@ -128,6 +212,68 @@ namespace MediaEngineLib
         /// </summary>
         [DispId(0x2e), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void SetLanguage([In, MarshalAs(UnmanagedType.Struct), Optional] object speaking, [In, Optional, MarshalAs(UnmanagedType.Struct)] object translate, [In, MarshalAs(UnmanagedType.Struct), Optional] object transcription);
+        [DispId(1)]
+        string ID
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [DispId(1)]
+            get;
+        }
+        [DispId(2)]
+        string URI
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [DispId(2)]
+            get;
+        }
+        [DispId(3)]
+        string CallID
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [DispId(3)]
+            get;
+        }
+        [DispId(4)]
+        string DisplayName
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [DispId(4)]
+            get;
+        }
+        [DispId(5)]
+        bool IsSelf
+        {
+            [DispId(5)]
+            get;
+        }
+        [DispId(6)]
+        DVParticipantState State
+        {
+            [DispId(6)]
+            get;
+        }
+        /// <summary>
+        /// The allowed actions come back as a plain int rather than an enum, so callers test bits
+        /// against values defined by the engine.
+        /// </summary>
+        [DispId(9)]
+        int AllowedActions
+        {
+            [DispId(9)]
+            get;
+        }
+        [DispId(13)]
+        bool IsMaintenance
+        {
+            [DispId(13)]
+            get;
+        }
+        [DispId(18)]
+        bool IsAudioMute
+        {
+            [DispId(18)]
+            get;
+        }
     }
 
     [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), Guid("AD0FE6FF-5629-4751-82EE-6C48D125CF74")]
@@ -164,6 +310,7 @@ namespace MediaEngineLib
     }
 
     [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), Guid("E4D3E3F5-369D-49AA-93FE-EDED26FEA139")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IRecordingManager {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.BStr)]
@@ -182,6 +329,8 @@ namespace MediaEngineLib
         RecordingSession CreateSession([In] DVRecordingStorageType storageType);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(5)]
         void DeleteSession([MarshalAs(UnmanagedType.Interface), In] RecordingSession session);
+        // Read by the project and lost from this copy; their DispIds are not known, so they are bound by name.
+        RecordingSessions RecordingSessions { [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 
     [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), Guid("BD95921B-6A1C-4CDC-9550-3CE6617B6886")]

@@ -32,5 +32,9 @@ namespace MediaEngineLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern IEnumerator GetEnumerator();
+        public virtual extern DebugLogging DebugLogging { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern Licensing Licensing { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern string Version { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        public virtual extern Endpoint Endpoint { [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 }

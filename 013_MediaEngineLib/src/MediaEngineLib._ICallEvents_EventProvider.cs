@@ -37,8 +37,9 @@ namespace MediaEngineLib
         }
 
         // Event OnCallState 
-        public void add_OnCallState(_ICallEvents_OnCallStateEventHandler handler)
+        public event _ICallEvents_OnCallStateEventHandler OnCallState { add
         {
+            _ICallEvents_OnCallStateEventHandler handler = value;
             // All of the add and remove accessors lock the same instance, so subscriptions to
             // different call events never race on the shared list.
             lock (this)
@@ -65,8 +66,9 @@ namespace MediaEngineLib
         }
 
 
-        public void remove_OnCallState(_ICallEvents_OnCallStateEventHandler handler)
+        remove
         {
+            _ICallEvents_OnCallStateEventHandler handler = value;
             lock (this)
             {
                 // With nothing subscribed the list is null, and removal is a no-op.
@@ -101,11 +103,13 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
 
         // Event OnUpdatedInfo 
-        public void add_OnUpdatedInfo(_ICallEvents_OnUpdatedInfoEventHandler handler)
+        public event _ICallEvents_OnUpdatedInfoEventHandler OnUpdatedInfo { add
         {
+            _ICallEvents_OnUpdatedInfoEventHandler handler = value;
             lock (this)
             {
                 _ICallEvents_SinkHelper _ICallEvents_SinkHelper;
@@ -124,8 +128,9 @@ namespace MediaEngineLib
         }
 
 
-        public void remove_OnUpdatedInfo(_ICallEvents_OnUpdatedInfoEventHandler handler)
+        remove
         {
+            _ICallEvents_OnUpdatedInfoEventHandler handler = value;
             lock (this)
             {
                 if (m_aEventSinkHelpers != null)
@@ -154,11 +159,13 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
 
         // Event OnTransferOffered 
-        public void add_OnTransferOffered(_ICallEvents_OnTransferOfferedEventHandler handler)
+        public event _ICallEvents_OnTransferOfferedEventHandler OnTransferOffered { add
         {
+            _ICallEvents_OnTransferOfferedEventHandler handler = value;
             lock (this)
             {
                 _ICallEvents_SinkHelper _ICallEvents_SinkHelper;
@@ -177,8 +184,9 @@ namespace MediaEngineLib
         }
 
 
-        public void remove_OnTransferOffered(_ICallEvents_OnTransferOfferedEventHandler handler)
+        remove
         {
+            _ICallEvents_OnTransferOfferedEventHandler handler = value;
             lock (this)
             {
                 if (m_aEventSinkHelpers != null)
@@ -206,11 +214,13 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
 
         // Event OnIncomingPresentationState 
-        public void add_OnIncomingPresentationState(_ICallEvents_OnIncomingPresentationStateEventHandler handler)
+        public event _ICallEvents_OnIncomingPresentationStateEventHandler OnIncomingPresentationState { add
         {
+            _ICallEvents_OnIncomingPresentationStateEventHandler handler = value;
             lock (this)
             {
                 _ICallEvents_SinkHelper _ICallEvents_SinkHelper;
@@ -229,8 +239,9 @@ namespace MediaEngineLib
         }
 
 
-        public void remove_OnIncomingPresentationState(_ICallEvents_OnIncomingPresentationStateEventHandler handler)
+        remove
         {
+            _ICallEvents_OnIncomingPresentationStateEventHandler handler = value;
             lock (this)
             {
                 if (m_aEventSinkHelpers != null)
@@ -258,11 +269,13 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
 
         // Event OnOutgoingPresentationState 
-        public void add_OnOutgoingPresentationState(_ICallEvents_OnOutgoingPresentationStateEventHandler handler)
+        public event _ICallEvents_OnOutgoingPresentationStateEventHandler OnOutgoingPresentationState { add
         {
+            _ICallEvents_OnOutgoingPresentationStateEventHandler handler = value;
             lock (this)
             {
                 _ICallEvents_SinkHelper _ICallEvents_SinkHelper;
@@ -281,8 +294,9 @@ namespace MediaEngineLib
         }
 
 
-        public void remove_OnOutgoingPresentationState(_ICallEvents_OnOutgoingPresentationStateEventHandler handler)
+        remove
         {
+            _ICallEvents_OnOutgoingPresentationStateEventHandler handler = value;
             lock (this)
             {
                 if (m_aEventSinkHelpers != null)
@@ -308,11 +322,13 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
 
         // Event OnUpdatedFECCState 
-        public void add_OnUpdatedFECCState(_ICallEvents_OnUpdatedFECCStateEventHandler handler)
+        public event _ICallEvents_OnUpdatedFECCStateEventHandler OnUpdatedFECCState { add
         {
+            _ICallEvents_OnUpdatedFECCStateEventHandler handler = value;
             lock (this)
             {
                 _ICallEvents_SinkHelper _ICallEvents_SinkHelper;
@@ -331,8 +347,9 @@ namespace MediaEngineLib
         }
 
 
-        public void remove_OnUpdatedFECCState(_ICallEvents_OnUpdatedFECCStateEventHandler handler)
+        remove
         {
+            _ICallEvents_OnUpdatedFECCStateEventHandler handler = value;
             lock (this)
             {
                 if (m_aEventSinkHelpers != null)
@@ -360,6 +377,7 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
 
         /// <summary>
@@ -373,9 +391,10 @@ namespace MediaEngineLib
 
 
 
+        ~_ICallEvents_EventProvider() { EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers); }
         public void Dispose()
         {
-            Finalize();
+            EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers);
             GC.SuppressFinalize(this);
         }
     }

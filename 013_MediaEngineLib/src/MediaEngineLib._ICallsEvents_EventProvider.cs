@@ -35,8 +35,9 @@ namespace MediaEngineLib
         }
 
         // Event OnCallCreated 
-        public void add_OnCallCreated(_ICallsEvents_OnCallCreatedEventHandler handler)
+        public event _ICallsEvents_OnCallCreatedEventHandler OnCallCreated { add
         {
+            _ICallsEvents_OnCallCreatedEventHandler handler = value;
             // Serialises the lazy connection and the list changes across both events.
             lock (this)
             {
@@ -58,8 +59,9 @@ namespace MediaEngineLib
         }
 
 
-        public void remove_OnCallCreated(_ICallsEvents_OnCallCreatedEventHandler handler)
+        remove
         {
+            _ICallsEvents_OnCallCreatedEventHandler handler = value;
             lock (this)
             {
                 if (m_aEventSinkHelpers != null)
@@ -91,11 +93,13 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
 
         // Event OnCallRemoved 
-        public void add_OnCallRemoved(_ICallsEvents_OnCallRemovedEventHandler handler)
+        public event _ICallsEvents_OnCallRemovedEventHandler OnCallRemoved { add
         {
+            _ICallsEvents_OnCallRemovedEventHandler handler = value;
             lock (this)
             {
                 _ICallsEvents_SinkHelper _ICallsEvents_SinkHelper;
@@ -114,8 +118,9 @@ namespace MediaEngineLib
         }
 
 
-        public void remove_OnCallRemoved(_ICallsEvents_OnCallRemovedEventHandler handler)
+        remove
         {
+            _ICallsEvents_OnCallRemovedEventHandler handler = value;
             lock (this)
             {
                 if (m_aEventSinkHelpers != null)
@@ -141,6 +146,7 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
 
         /// <summary>
@@ -153,9 +159,10 @@ namespace MediaEngineLib
 
 
 
+        ~_ICallsEvents_EventProvider() { EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers); }
         public void Dispose()
         {
-            Finalize();
+            EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers);
             GC.SuppressFinalize(this);
         }
     }

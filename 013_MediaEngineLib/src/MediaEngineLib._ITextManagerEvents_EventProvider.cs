@@ -38,8 +38,9 @@ namespace MediaEngineLib
         }
 
         // Event OnIncomingMsg 
-        public void add_OnIncomingMsg(_ITextManagerEvents_OnIncomingMsgEventHandler handler)
+        public event _ITextManagerEvents_OnIncomingMsgEventHandler OnIncomingMsg { add
         {
+            _ITextManagerEvents_OnIncomingMsgEventHandler handler = value;
             // Add and remove share this lock, so the lazy Init, the helper list and the connection
             // point always change together.
             lock (this)
@@ -67,8 +68,9 @@ namespace MediaEngineLib
         }
 
 
-        public void remove_OnIncomingMsg(_ITextManagerEvents_OnIncomingMsgEventHandler handler)
+        remove
         {
+            _ITextManagerEvents_OnIncomingMsgEventHandler handler = value;
             lock (this)
             {
                 // The list is null before any add and after the last removal, so removing then
@@ -104,11 +106,13 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
 
         // Event OnIncomingMsgEdited 
-        public void add_OnIncomingMsgEdited(_ITextManagerEvents_OnIncomingMsgEditedEventHandler handler)
+        public event _ITextManagerEvents_OnIncomingMsgEditedEventHandler OnIncomingMsgEdited { add
         {
+            _ITextManagerEvents_OnIncomingMsgEditedEventHandler handler = value;
             lock (this)
             {
                 _ITextManagerEvents_SinkHelper _ITextManagerEvents_SinkHelper;
@@ -127,8 +131,9 @@ namespace MediaEngineLib
         }
 
 
-        public void remove_OnIncomingMsgEdited(_ITextManagerEvents_OnIncomingMsgEditedEventHandler handler)
+        remove
         {
+            _ITextManagerEvents_OnIncomingMsgEditedEventHandler handler = value;
             lock (this)
             {
                 if (m_aEventSinkHelpers != null)
@@ -154,11 +159,13 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
 
         // Event OnHistorySave 
-        public void add_OnHistorySave(_ITextManagerEvents_OnHistorySaveEventHandler handler)
+        public event _ITextManagerEvents_OnHistorySaveEventHandler OnHistorySave { add
         {
+            _ITextManagerEvents_OnHistorySaveEventHandler handler = value;
             lock (this)
             {
                 _ITextManagerEvents_SinkHelper _ITextManagerEvents_SinkHelper;
@@ -177,8 +184,9 @@ namespace MediaEngineLib
         }
 
 
-        public void remove_OnHistorySave(_ITextManagerEvents_OnHistorySaveEventHandler handler)
+        remove
         {
+            _ITextManagerEvents_OnHistorySaveEventHandler handler = value;
             lock (this)
             {
                 if (m_aEventSinkHelpers != null)
@@ -204,6 +212,7 @@ namespace MediaEngineLib
                 }
             }
         }
+        }
 
 
         /// <summary>
@@ -217,9 +226,10 @@ namespace MediaEngineLib
 
 
 
+        ~_ITextManagerEvents_EventProvider() { EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers); }
         public void Dispose()
         {
-            Finalize();
+            EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers);
             GC.SuppressFinalize(this);
         }
     }

@@ -42,8 +42,8 @@ namespace MediaEngineLib
         [DispId(25)]
         public virtual extern void SetSecureSIPSettings([Optional, In, MarshalAs(UnmanagedType.Struct)] object secureSIPPort, 
                                     [Optional, In, MarshalAs(UnmanagedType.Struct)] object SecureSIPTransport, 
-                                    [Optional, In, MarshalAs(UnmanagedType.Struct)] object EnableBestEffortIncomingTLS,
-                                    [Optional, In, MarshalAs(UnmanagedType.Struct)] object EnableBestEffortOutgoingTLS);
+                                    [Optional, In, MarshalAs(UnmanagedType.Struct)] object MediaEncryptionRequired,
+                                    [Optional, In, MarshalAs(UnmanagedType.Struct)] object SigCompSupported);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(26)]
@@ -58,7 +58,7 @@ namespace MediaEngineLib
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(34)]
-        public virtual extern void SetSIPProxy([Optional, In, MarshalAs(UnmanagedType.Struct)] object SIPProxyMode, [Optional, In, MarshalAs(UnmanagedType.Struct)] object SIPProxy, [Optional, In, MarshalAs(UnmanagedType.Struct)] object AlternativeSIPProxy, [Optional, In, MarshalAs(UnmanagedType.Struct)] object SIPProxyUser, [Optional, In, MarshalAs(UnmanagedType.Struct)] object SIPProxyPassword, [Optional, In, MarshalAs(UnmanagedType.Struct)] object SIPProxyDomainCallsOnly, [Optional, In, MarshalAs(UnmanagedType.Struct)] object savePassword);
+        public virtual extern void SetSIPProxy([Optional, In, MarshalAs(UnmanagedType.Struct)] object SIPProxyMode, [Optional, In, MarshalAs(UnmanagedType.Struct)] object address, [Optional, In, MarshalAs(UnmanagedType.Struct)] object AlternativeSIPProxy, [Optional, In, MarshalAs(UnmanagedType.Struct)] object user, [Optional, In, MarshalAs(UnmanagedType.Struct)] object password, [Optional, In, MarshalAs(UnmanagedType.Struct)] object DualStack, [Optional, In, MarshalAs(UnmanagedType.Struct)] object SaveCredentials);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(40)]
@@ -104,5 +104,16 @@ namespace MediaEngineLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern IEnumerator GetEnumerator();
+        [DispId(58)] public virtual extern DVMediaEncryptionPolicy MediaEncryptionPolicy { [DispId(58)] get; [param: In] [DispId(58)] set; }
+        [DispId(57)] public virtual extern DVSIPCompatibilityMode SIPCompatibilityMode { [DispId(57)] get; [param: In] [DispId(57)] set; }
+        [DispId(15)] public virtual extern string SIPDisplayName { [return: MarshalAs(UnmanagedType.BStr)] [DispId(15)] get; }
+        [DispId(28)] public virtual extern string SIPProxy { [return: MarshalAs(UnmanagedType.BStr)] [DispId(28)] get; }
+        [DispId(27)] public virtual extern DVSIPProxyMode SIPProxyMode { [DispId(27)] get; }
+        [DispId(32)] public virtual extern string SIPProxyPassword { [return: MarshalAs(UnmanagedType.BStr)] [DispId(32)] get; }
+        [DispId(31)] public virtual extern string SIPProxyUser { [return: MarshalAs(UnmanagedType.BStr)] [DispId(31)] get; }
+        [DispId(17)] public virtual extern DVSIPTransport SIPTransport { [DispId(17)] get; }
+        [DispId(22)] public virtual extern DVSIPSecureTransport SecureSIPTransport { [DispId(22)] get; }
+        [DispId(4)] public virtual extern string contactURL { [return: MarshalAs(UnmanagedType.BStr)] [DispId(4)] get; }
+        [DispId(5)] public virtual extern string secureContactURL { [return: MarshalAs(UnmanagedType.BStr)] [DispId(5)] get; }
     }
 }

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using System.Threading;
 
-namespace MediaEngineLib;
+namespace MediaEngineLib {
 
 internal sealed partial class _ICSTASessionEvents_EventProvider : _ICSTASessionEvents_Event, IDisposable
 {
@@ -54,7 +54,7 @@ internal sealed partial class _ICSTASessionEvents_EventProvider : _ICSTASessionE
     this.m_aEventSinkHelpers = new ArrayList();
   }
 
-  public void add_OnCSTASessionState(_ICSTASessionEvents_OnCSTASessionStateEventHandler value)
+  public event _ICSTASessionEvents_OnCSTASessionStateEventHandler OnCSTASessionState { add
   {
     try
     {
@@ -79,7 +79,7 @@ internal sealed partial class _ICSTASessionEvents_EventProvider : _ICSTASessionE
     }
   }
 
-  public void remove_OnCSTASessionState(_ICSTASessionEvents_OnCSTASessionStateEventHandler value)
+  remove
   {
     try
     {
@@ -115,8 +115,9 @@ internal sealed partial class _ICSTASessionEvents_EventProvider : _ICSTASessionE
       Monitor.Exit((object) this);
     }
   }
+  }
 
-  public void add_OnIncomingRequest(_ICSTASessionEvents_OnIncomingRequestEventHandler value)
+  public event _ICSTASessionEvents_OnIncomingRequestEventHandler OnIncomingRequest { add
   {
     try
     {
@@ -136,7 +137,7 @@ internal sealed partial class _ICSTASessionEvents_EventProvider : _ICSTASessionE
     }
   }
 
-  public void remove_OnIncomingRequest(_ICSTASessionEvents_OnIncomingRequestEventHandler value)
+  remove
   {
     try
     {
@@ -169,8 +170,9 @@ internal sealed partial class _ICSTASessionEvents_EventProvider : _ICSTASessionE
       Monitor.Exit((object) this);
     }
   }
+  }
 
-  public void add_OnIncomingRequestTimeout(_ICSTASessionEvents_OnIncomingRequestTimeoutEventHandler value)
+  public event _ICSTASessionEvents_OnIncomingRequestTimeoutEventHandler OnIncomingRequestTimeout { add
   {
     try
     {
@@ -191,8 +193,7 @@ internal sealed partial class _ICSTASessionEvents_EventProvider : _ICSTASessionE
     }
   }
 
-  public void remove_OnIncomingRequestTimeout(
-    _ICSTASessionEvents_OnIncomingRequestTimeoutEventHandler value)
+  remove
   {
     try
     {
@@ -224,8 +225,9 @@ internal sealed partial class _ICSTASessionEvents_EventProvider : _ICSTASessionE
       Monitor.Exit((object) this);
     }
   }
+  }
 
-  public void add_OnIncomingResponse(_ICSTASessionEvents_OnIncomingResponseEventHandler value)
+  public event _ICSTASessionEvents_OnIncomingResponseEventHandler OnIncomingResponse { add
   {
     try
     {
@@ -245,7 +247,7 @@ internal sealed partial class _ICSTASessionEvents_EventProvider : _ICSTASessionE
     }
   }
 
-  public void remove_OnIncomingResponse(_ICSTASessionEvents_OnIncomingResponseEventHandler value)
+  remove
   {
     try
     {
@@ -277,8 +279,9 @@ internal sealed partial class _ICSTASessionEvents_EventProvider : _ICSTASessionE
       Monitor.Exit((object) this);
     }
   }
+  }
 
-  public void add_OnIncomingResponseFailure(_ICSTASessionEvents_OnIncomingResponseFailureEventHandler value)
+  public event _ICSTASessionEvents_OnIncomingResponseFailureEventHandler OnIncomingResponseFailure { add
   {
     try
     {
@@ -298,8 +301,7 @@ internal sealed partial class _ICSTASessionEvents_EventProvider : _ICSTASessionE
     }
   }
 
-  public void remove_OnIncomingResponseFailure(
-    _ICSTASessionEvents_OnIncomingResponseFailureEventHandler value)
+  remove
   {
     try
     {
@@ -329,6 +331,7 @@ internal sealed partial class _ICSTASessionEvents_EventProvider : _ICSTASessionE
       Monitor.Exit((object) this);
     }
   }
+  }
 
   public _ICSTASessionEvents_EventProvider(object container)
   {
@@ -336,10 +339,12 @@ internal sealed partial class _ICSTASessionEvents_EventProvider : _ICSTASessionE
     this.m_wkConnectionPointContainer = new WeakReference((object) (IConnectionPointContainer) container, false);
   }
 
+  ~_ICSTASessionEvents_EventProvider() { EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers); }
   public void Dispose()
   {
     // Runs finalization cleanup directly; SuppressFinalize keeps the collector from repeating it.
-    this.Finalize();
+    EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers);
     GC.SuppressFinalize((object) this);
   }
+}
 }

@@ -46,8 +46,9 @@ namespace MediaEngineLib
 		/// Subscribes one connection-state handler through a sink of its own. Every other add_
 		/// method below takes these same steps and differs only in which delegate field it sets.
 		/// </summary>
-		public void add_OnNewConferenceConnectionState(MediaEngineLib._IConferenceEvents_OnNewConferenceConnectionStateEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnNewConferenceConnectionStateEventHandler OnNewConferenceConnectionState { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnNewConferenceConnectionStateEventHandler eventSink = value;
 			// Every add and remove locks the same object because all events share one connection
 			// point and one list. Without the lock, an add could run against a half-built Init, or
 			// a remove could release the point while another add is advising on it.
@@ -77,8 +78,9 @@ namespace MediaEngineLib
 		/// eventSink. Removing a handler that was never added, or removing after the list was torn
 		/// down, does nothing.
 		/// </summary>
-		public void remove_OnNewConferenceConnectionState(MediaEngineLib._IConferenceEvents_OnNewConferenceConnectionStateEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnNewConferenceConnectionStateEventHandler eventSink = value;
 			lock (this)
 			{
 				// Null before any add and after the last remove, so there is nothing to detach.
@@ -123,13 +125,15 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnPendingUserAction handler as its own sink, the same way as the
 		/// connection-state add.
 		/// </summary>
-		public void add_OnPendingUserAction(MediaEngineLib._IConferenceEvents_OnPendingUserActionEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnPendingUserActionEventHandler OnPendingUserAction { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnPendingUserActionEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -147,8 +151,9 @@ namespace MediaEngineLib
 		/// Detaches the first sink holding an equal OnPendingUserAction delegate; no match does
 		/// nothing.
 		/// </summary>
-		public void remove_OnPendingUserAction(MediaEngineLib._IConferenceEvents_OnPendingUserActionEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnPendingUserActionEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -173,12 +178,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnUserActionComplete handler through a new helper and cookie.
 		/// </summary>
-		public void add_OnUserActionComplete(MediaEngineLib._IConferenceEvents_OnUserActionCompleteEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnUserActionCompleteEventHandler OnUserActionComplete { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnUserActionCompleteEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -196,8 +203,9 @@ namespace MediaEngineLib
 		/// Detaches the first sink holding an equal OnUserActionComplete delegate; the last removal
 		/// of any event releases the point.
 		/// </summary>
-		public void remove_OnUserActionComplete(MediaEngineLib._IConferenceEvents_OnUserActionCompleteEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnUserActionCompleteEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -222,12 +230,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnParticipantStateChanged handler; each call advises a separate sink.
 		/// </summary>
-		public void add_OnParticipantStateChanged(MediaEngineLib._IConferenceEvents_OnParticipantStateChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnParticipantStateChangedEventHandler OnParticipantStateChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantStateChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -244,8 +254,9 @@ namespace MediaEngineLib
 		/// <summary>
 		/// Detaches one OnParticipantStateChanged subscription; an unknown handler is ignored.
 		/// </summary>
-		public void remove_OnParticipantStateChanged(MediaEngineLib._IConferenceEvents_OnParticipantStateChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantStateChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -270,12 +281,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnParticipantLeaveConference handler as its own sink.
 		/// </summary>
-		public void add_OnParticipantLeaveConference(MediaEngineLib._IConferenceEvents_OnParticipantLeaveConferenceEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnParticipantLeaveConferenceEventHandler OnParticipantLeaveConference { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantLeaveConferenceEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -292,8 +305,9 @@ namespace MediaEngineLib
 		/// <summary>
 		/// Detaches the first matching OnParticipantLeaveConference sink and unadvises its cookie.
 		/// </summary>
-		public void remove_OnParticipantLeaveConference(MediaEngineLib._IConferenceEvents_OnParticipantLeaveConferenceEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantLeaveConferenceEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -318,12 +332,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnConferenceLockChanged handler through a new helper and cookie.
 		/// </summary>
-		public void add_OnConferenceLockChanged(MediaEngineLib._IConferenceEvents_OnConferenceLockChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnConferenceLockChangedEventHandler OnConferenceLockChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnConferenceLockChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -341,8 +357,9 @@ namespace MediaEngineLib
 		/// Detaches one OnConferenceLockChanged subscription; a duplicate add needs a matching
 		/// second remove.
 		/// </summary>
-		public void remove_OnConferenceLockChanged(MediaEngineLib._IConferenceEvents_OnConferenceLockChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnConferenceLockChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -367,12 +384,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnActiveSpeakerChanged handler as its own sink.
 		/// </summary>
-		public void add_OnActiveSpeakerChanged(MediaEngineLib._IConferenceEvents_OnActiveSpeakerChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnActiveSpeakerChangedEventHandler OnActiveSpeakerChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnActiveSpeakerChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -390,8 +409,9 @@ namespace MediaEngineLib
 		/// Detaches the first sink holding an equal OnActiveSpeakerChanged delegate; no match does
 		/// nothing.
 		/// </summary>
-		public void remove_OnActiveSpeakerChanged(MediaEngineLib._IConferenceEvents_OnActiveSpeakerChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnActiveSpeakerChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -416,12 +436,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnMuteAllChanged handler; each call advises a separate sink.
 		/// </summary>
-		public void add_OnMuteAllChanged(MediaEngineLib._IConferenceEvents_OnMuteAllChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnMuteAllChangedEventHandler OnMuteAllChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnMuteAllChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -439,8 +461,9 @@ namespace MediaEngineLib
 		/// Detaches one OnMuteAllChanged subscription; the last removal of any event releases the
 		/// point.
 		/// </summary>
-		public void remove_OnMuteAllChanged(MediaEngineLib._IConferenceEvents_OnMuteAllChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnMuteAllChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -465,12 +488,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnParticipantVideoBroadcastStateChanged handler as its own sink.
 		/// </summary>
-		public void add_OnParticipantVideoBroadcastStateChanged(MediaEngineLib._IConferenceEvents_OnParticipantVideoBroadcastStateChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnParticipantVideoBroadcastStateChangedEventHandler OnParticipantVideoBroadcastStateChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantVideoBroadcastStateChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -488,8 +513,9 @@ namespace MediaEngineLib
 		/// Detaches the first matching OnParticipantVideoBroadcastStateChanged sink; an unknown
 		/// handler is ignored.
 		/// </summary>
-		public void remove_OnParticipantVideoBroadcastStateChanged(MediaEngineLib._IConferenceEvents_OnParticipantVideoBroadcastStateChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantVideoBroadcastStateChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -514,12 +540,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnParticipantSelfVideoVisibilityChanged handler through a new helper and cookie.
 		/// </summary>
-		public void add_OnParticipantSelfVideoVisibilityChanged(MediaEngineLib._IConferenceEvents_OnParticipantSelfVideoVisibilityChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnParticipantSelfVideoVisibilityChangedEventHandler OnParticipantSelfVideoVisibilityChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantSelfVideoVisibilityChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -537,8 +565,9 @@ namespace MediaEngineLib
 		/// Detaches one OnParticipantSelfVideoVisibilityChanged subscription and unadvises its
 		/// cookie.
 		/// </summary>
-		public void remove_OnParticipantSelfVideoVisibilityChanged(MediaEngineLib._IConferenceEvents_OnParticipantSelfVideoVisibilityChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantSelfVideoVisibilityChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -563,12 +592,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnParticipantVideoLayoutChanged handler as its own sink.
 		/// </summary>
-		public void add_OnParticipantVideoLayoutChanged(MediaEngineLib._IConferenceEvents_OnParticipantVideoLayoutChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnParticipantVideoLayoutChangedEventHandler OnParticipantVideoLayoutChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantVideoLayoutChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -586,8 +617,9 @@ namespace MediaEngineLib
 		/// Detaches the first sink holding an equal OnParticipantVideoLayoutChanged delegate; no
 		/// match does nothing.
 		/// </summary>
-		public void remove_OnParticipantVideoLayoutChanged(MediaEngineLib._IConferenceEvents_OnParticipantVideoLayoutChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantVideoLayoutChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -612,12 +644,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnVideoLayoutModeChanged handler; each call advises a separate sink.
 		/// </summary>
-		public void add_OnVideoLayoutModeChanged(MediaEngineLib._IConferenceEvents_OnVideoLayoutModeChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnVideoLayoutModeChangedEventHandler OnVideoLayoutModeChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnVideoLayoutModeChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -635,8 +669,9 @@ namespace MediaEngineLib
 		/// Detaches one OnVideoLayoutModeChanged subscription; the last removal of any event
 		/// releases the point.
 		/// </summary>
-		public void remove_OnVideoLayoutModeChanged(MediaEngineLib._IConferenceEvents_OnVideoLayoutModeChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnVideoLayoutModeChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -661,12 +696,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnCustomVideoLayoutChanged handler as its own sink.
 		/// </summary>
-		public void add_OnCustomVideoLayoutChanged(MediaEngineLib._IConferenceEvents_OnCustomVideoLayoutChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnCustomVideoLayoutChangedEventHandler OnCustomVideoLayoutChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnCustomVideoLayoutChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -684,8 +721,9 @@ namespace MediaEngineLib
 		/// Detaches the first matching OnCustomVideoLayoutChanged sink; an unknown handler is
 		/// ignored.
 		/// </summary>
-		public void remove_OnCustomVideoLayoutChanged(MediaEngineLib._IConferenceEvents_OnCustomVideoLayoutChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnCustomVideoLayoutChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -710,12 +748,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnParticipantTaggingSettingChanged handler through a new helper and cookie.
 		/// </summary>
-		public void add_OnParticipantTaggingSettingChanged(MediaEngineLib._IConferenceEvents_OnParticipantTaggingSettingChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnParticipantTaggingSettingChangedEventHandler OnParticipantTaggingSettingChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantTaggingSettingChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -733,8 +773,9 @@ namespace MediaEngineLib
 		/// Detaches one OnParticipantTaggingSettingChanged subscription; a duplicate add needs a
 		/// matching second remove.
 		/// </summary>
-		public void remove_OnParticipantTaggingSettingChanged(MediaEngineLib._IConferenceEvents_OnParticipantTaggingSettingChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantTaggingSettingChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -759,12 +800,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnActiveSpeakerHighlightingSettingChanged handler as its own sink.
 		/// </summary>
-		public void add_OnActiveSpeakerHighlightingSettingChanged(MediaEngineLib._IConferenceEvents_OnActiveSpeakerHighlightingSettingChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnActiveSpeakerHighlightingSettingChangedEventHandler OnActiveSpeakerHighlightingSettingChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnActiveSpeakerHighlightingSettingChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -782,8 +825,9 @@ namespace MediaEngineLib
 		/// Detaches the first sink holding an equal OnActiveSpeakerHighlightingSettingChanged
 		/// delegate; no match does nothing.
 		/// </summary>
-		public void remove_OnActiveSpeakerHighlightingSettingChanged(MediaEngineLib._IConferenceEvents_OnActiveSpeakerHighlightingSettingChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnActiveSpeakerHighlightingSettingChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -808,12 +852,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnVideoLayoutsUpdated handler; each call advises a separate sink.
 		/// </summary>
-		public void add_OnVideoLayoutsUpdated(MediaEngineLib._IConferenceEvents_OnVideoLayoutsUpdatedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnVideoLayoutsUpdatedEventHandler OnVideoLayoutsUpdated { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnVideoLayoutsUpdatedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -831,8 +877,9 @@ namespace MediaEngineLib
 		/// Detaches one OnVideoLayoutsUpdated subscription; the last removal of any event releases
 		/// the point.
 		/// </summary>
-		public void remove_OnVideoLayoutsUpdated(MediaEngineLib._IConferenceEvents_OnVideoLayoutsUpdatedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnVideoLayoutsUpdatedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -857,12 +904,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnPartiallyInService handler as its own sink.
 		/// </summary>
-		public void add_OnPartiallyInService(MediaEngineLib._IConferenceEvents_OnPartiallyInServiceEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnPartiallyInServiceEventHandler OnPartiallyInService { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnPartiallyInServiceEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -879,8 +928,9 @@ namespace MediaEngineLib
 		/// <summary>
 		/// Detaches the first matching OnPartiallyInService sink; an unknown handler is ignored.
 		/// </summary>
-		public void remove_OnPartiallyInService(MediaEngineLib._IConferenceEvents_OnPartiallyInServiceEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnPartiallyInServiceEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -905,12 +955,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnBackInService handler through a new helper and cookie.
 		/// </summary>
-		public void add_OnBackInService(MediaEngineLib._IConferenceEvents_OnBackInServiceEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnBackInServiceEventHandler OnBackInService { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnBackInServiceEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -927,8 +979,9 @@ namespace MediaEngineLib
 		/// <summary>
 		/// Detaches one OnBackInService subscription and unadvises its cookie.
 		/// </summary>
-		public void remove_OnBackInService(MediaEngineLib._IConferenceEvents_OnBackInServiceEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnBackInServiceEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -953,12 +1006,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnMuteParticipant handler as its own sink.
 		/// </summary>
-		public void add_OnMuteParticipant(MediaEngineLib._IConferenceEvents_OnMuteParticipantEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnMuteParticipantEventHandler OnMuteParticipant { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnMuteParticipantEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -976,8 +1031,9 @@ namespace MediaEngineLib
 		/// Detaches the first sink holding an equal OnMuteParticipant delegate; no match does
 		/// nothing.
 		/// </summary>
-		public void remove_OnMuteParticipant(MediaEngineLib._IConferenceEvents_OnMuteParticipantEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnMuteParticipantEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1002,12 +1058,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnUnmuteParticipant handler; each call advises a separate sink.
 		/// </summary>
-		public void add_OnUnmuteParticipant(MediaEngineLib._IConferenceEvents_OnUnmuteParticipantEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnUnmuteParticipantEventHandler OnUnmuteParticipant { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnUnmuteParticipantEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1025,8 +1083,9 @@ namespace MediaEngineLib
 		/// Detaches one OnUnmuteParticipant subscription; the last removal of any event releases
 		/// the point.
 		/// </summary>
-		public void remove_OnUnmuteParticipant(MediaEngineLib._IConferenceEvents_OnUnmuteParticipantEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnUnmuteParticipantEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1051,12 +1110,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnUnmuteParticipantMicrophone handler as its own sink.
 		/// </summary>
-		public void add_OnUnmuteParticipantMicrophone(MediaEngineLib._IConferenceEvents_OnUnmuteParticipantMicrophoneEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnUnmuteParticipantMicrophoneEventHandler OnUnmuteParticipantMicrophone { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnUnmuteParticipantMicrophoneEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1074,8 +1135,9 @@ namespace MediaEngineLib
 		/// Detaches the first matching OnUnmuteParticipantMicrophone sink; an unknown handler is
 		/// ignored.
 		/// </summary>
-		public void remove_OnUnmuteParticipantMicrophone(MediaEngineLib._IConferenceEvents_OnUnmuteParticipantMicrophoneEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnUnmuteParticipantMicrophoneEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1100,12 +1162,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnHoldParticipant handler through a new helper and cookie.
 		/// </summary>
-		public void add_OnHoldParticipant(MediaEngineLib._IConferenceEvents_OnHoldParticipantEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnHoldParticipantEventHandler OnHoldParticipant { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnHoldParticipantEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1123,8 +1187,9 @@ namespace MediaEngineLib
 		/// Detaches one OnHoldParticipant subscription; a duplicate add needs a matching second
 		/// remove.
 		/// </summary>
-		public void remove_OnHoldParticipant(MediaEngineLib._IConferenceEvents_OnHoldParticipantEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnHoldParticipantEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1149,12 +1214,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnResumeParticipant handler as its own sink.
 		/// </summary>
-		public void add_OnResumeParticipant(MediaEngineLib._IConferenceEvents_OnResumeParticipantEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnResumeParticipantEventHandler OnResumeParticipant { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnResumeParticipantEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1172,8 +1239,9 @@ namespace MediaEngineLib
 		/// Detaches the first sink holding an equal OnResumeParticipant delegate; no match does
 		/// nothing.
 		/// </summary>
-		public void remove_OnResumeParticipant(MediaEngineLib._IConferenceEvents_OnResumeParticipantEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnResumeParticipantEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1198,12 +1266,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnParticipantAudioModeChanged handler; each call advises a separate sink.
 		/// </summary>
-		public void add_OnParticipantAudioModeChanged(MediaEngineLib._IConferenceEvents_OnParticipantAudioModeChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnParticipantAudioModeChangedEventHandler OnParticipantAudioModeChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantAudioModeChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1221,8 +1291,9 @@ namespace MediaEngineLib
 		/// Detaches one OnParticipantAudioModeChanged subscription; the last removal of any event
 		/// releases the point.
 		/// </summary>
-		public void remove_OnParticipantAudioModeChanged(MediaEngineLib._IConferenceEvents_OnParticipantAudioModeChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantAudioModeChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1247,12 +1318,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnParticipantVideoModeChanged handler as its own sink.
 		/// </summary>
-		public void add_OnParticipantVideoModeChanged(MediaEngineLib._IConferenceEvents_OnParticipantVideoModeChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnParticipantVideoModeChangedEventHandler OnParticipantVideoModeChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantVideoModeChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1270,8 +1343,9 @@ namespace MediaEngineLib
 		/// Detaches the first matching OnParticipantVideoModeChanged sink; an unknown handler is
 		/// ignored.
 		/// </summary>
-		public void remove_OnParticipantVideoModeChanged(MediaEngineLib._IConferenceEvents_OnParticipantVideoModeChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantVideoModeChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1296,12 +1370,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnParticipantPresentationModeChanged handler through a new helper and cookie.
 		/// </summary>
-		public void add_OnParticipantPresentationModeChanged(MediaEngineLib._IConferenceEvents_OnParticipantPresentationModeChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnParticipantPresentationModeChangedEventHandler OnParticipantPresentationModeChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantPresentationModeChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1318,8 +1394,9 @@ namespace MediaEngineLib
 		/// <summary>
 		/// Detaches one OnParticipantPresentationModeChanged subscription and unadvises its cookie.
 		/// </summary>
-		public void remove_OnParticipantPresentationModeChanged(MediaEngineLib._IConferenceEvents_OnParticipantPresentationModeChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantPresentationModeChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1344,12 +1421,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnParticipantTextModeChanged handler as its own sink.
 		/// </summary>
-		public void add_OnParticipantTextModeChanged(MediaEngineLib._IConferenceEvents_OnParticipantTextModeChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnParticipantTextModeChangedEventHandler OnParticipantTextModeChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantTextModeChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1367,8 +1446,9 @@ namespace MediaEngineLib
 		/// Detaches the first sink holding an equal OnParticipantTextModeChanged delegate; no match
 		/// does nothing.
 		/// </summary>
-		public void remove_OnParticipantTextModeChanged(MediaEngineLib._IConferenceEvents_OnParticipantTextModeChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantTextModeChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1393,13 +1473,15 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnParticipantAudioMuteNotificationComplete handler; each call advises a separate
 		/// sink.
 		/// </summary>
-		public void add_OnParticipantAudioMuteNotificationComplete(MediaEngineLib._IConferenceEvents_OnParticipantAudioMuteNotificationCompleteEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnParticipantAudioMuteNotificationCompleteEventHandler OnParticipantAudioMuteNotificationComplete { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantAudioMuteNotificationCompleteEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1417,8 +1499,9 @@ namespace MediaEngineLib
 		/// Detaches one OnParticipantAudioMuteNotificationComplete subscription; the last removal
 		/// of any event releases the point.
 		/// </summary>
-		public void remove_OnParticipantAudioMuteNotificationComplete(MediaEngineLib._IConferenceEvents_OnParticipantAudioMuteNotificationCompleteEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantAudioMuteNotificationCompleteEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1443,12 +1526,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnParticipantVideoMuteNotificationComplete handler as its own sink.
 		/// </summary>
-		public void add_OnParticipantVideoMuteNotificationComplete(MediaEngineLib._IConferenceEvents_OnParticipantVideoMuteNotificationCompleteEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnParticipantVideoMuteNotificationCompleteEventHandler OnParticipantVideoMuteNotificationComplete { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantVideoMuteNotificationCompleteEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1466,8 +1551,9 @@ namespace MediaEngineLib
 		/// Detaches the first matching OnParticipantVideoMuteNotificationComplete sink; an unknown
 		/// handler is ignored.
 		/// </summary>
-		public void remove_OnParticipantVideoMuteNotificationComplete(MediaEngineLib._IConferenceEvents_OnParticipantVideoMuteNotificationCompleteEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantVideoMuteNotificationCompleteEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1492,13 +1578,15 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnParticipantLocalRecordingNotificationComplete handler through a new helper and
 		/// cookie.
 		/// </summary>
-		public void add_OnParticipantLocalRecordingNotificationComplete(MediaEngineLib._IConferenceEvents_OnParticipantLocalRecordingNotificationCompleteEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnParticipantLocalRecordingNotificationCompleteEventHandler OnParticipantLocalRecordingNotificationComplete { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantLocalRecordingNotificationCompleteEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1516,8 +1604,9 @@ namespace MediaEngineLib
 		/// Detaches one OnParticipantLocalRecordingNotificationComplete subscription; a duplicate
 		/// add needs a matching second remove.
 		/// </summary>
-		public void remove_OnParticipantLocalRecordingNotificationComplete(MediaEngineLib._IConferenceEvents_OnParticipantLocalRecordingNotificationCompleteEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantLocalRecordingNotificationCompleteEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1542,12 +1631,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnParticipantClickComplete handler as its own sink.
 		/// </summary>
-		public void add_OnParticipantClickComplete(MediaEngineLib._IConferenceEvents_OnParticipantClickCompleteEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnParticipantClickCompleteEventHandler OnParticipantClickComplete { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantClickCompleteEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1565,8 +1656,9 @@ namespace MediaEngineLib
 		/// Detaches the first sink holding an equal OnParticipantClickComplete delegate; no match
 		/// does nothing.
 		/// </summary>
-		public void remove_OnParticipantClickComplete(MediaEngineLib._IConferenceEvents_OnParticipantClickCompleteEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantClickCompleteEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1591,12 +1683,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnSetParticipantLanguageComplete handler; each call advises a separate sink.
 		/// </summary>
-		public void add_OnSetParticipantLanguageComplete(MediaEngineLib._IConferenceEvents_OnSetParticipantLanguageCompleteEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnSetParticipantLanguageCompleteEventHandler OnSetParticipantLanguageComplete { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnSetParticipantLanguageCompleteEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1614,8 +1708,9 @@ namespace MediaEngineLib
 		/// Detaches one OnSetParticipantLanguageComplete subscription; the last removal of any
 		/// event releases the point.
 		/// </summary>
-		public void remove_OnSetParticipantLanguageComplete(MediaEngineLib._IConferenceEvents_OnSetParticipantLanguageCompleteEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnSetParticipantLanguageCompleteEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1640,12 +1735,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnParticipantSpeakingLanguageChanged handler as its own sink.
 		/// </summary>
-		public void add_OnParticipantSpeakingLanguageChanged(MediaEngineLib._IConferenceEvents_OnParticipantSpeakingLanguageChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnParticipantSpeakingLanguageChangedEventHandler OnParticipantSpeakingLanguageChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantSpeakingLanguageChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1663,8 +1760,9 @@ namespace MediaEngineLib
 		/// Detaches the first matching OnParticipantSpeakingLanguageChanged sink; an unknown
 		/// handler is ignored.
 		/// </summary>
-		public void remove_OnParticipantSpeakingLanguageChanged(MediaEngineLib._IConferenceEvents_OnParticipantSpeakingLanguageChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantSpeakingLanguageChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1689,12 +1787,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnParticipantTranslationLanguageChanged handler through a new helper and cookie.
 		/// </summary>
-		public void add_OnParticipantTranslationLanguageChanged(MediaEngineLib._IConferenceEvents_OnParticipantTranslationLanguageChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnParticipantTranslationLanguageChangedEventHandler OnParticipantTranslationLanguageChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantTranslationLanguageChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1712,8 +1812,9 @@ namespace MediaEngineLib
 		/// Detaches one OnParticipantTranslationLanguageChanged subscription and unadvises its
 		/// cookie.
 		/// </summary>
-		public void remove_OnParticipantTranslationLanguageChanged(MediaEngineLib._IConferenceEvents_OnParticipantTranslationLanguageChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantTranslationLanguageChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1738,12 +1839,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnParticipantTranscriptionLanguageChanged handler as its own sink.
 		/// </summary>
-		public void add_OnParticipantTranscriptionLanguageChanged(MediaEngineLib._IConferenceEvents_OnParticipantTranscriptionLanguageChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnParticipantTranscriptionLanguageChangedEventHandler OnParticipantTranscriptionLanguageChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantTranscriptionLanguageChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1761,8 +1864,9 @@ namespace MediaEngineLib
 		/// Detaches the first sink holding an equal OnParticipantTranscriptionLanguageChanged
 		/// delegate; no match does nothing.
 		/// </summary>
-		public void remove_OnParticipantTranscriptionLanguageChanged(MediaEngineLib._IConferenceEvents_OnParticipantTranscriptionLanguageChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnParticipantTranscriptionLanguageChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1787,12 +1891,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnRecordingStateChanged handler; each call advises a separate sink.
 		/// </summary>
-		public void add_OnRecordingStateChanged(MediaEngineLib._IConferenceEvents_OnRecordingStateChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnRecordingStateChangedEventHandler OnRecordingStateChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnRecordingStateChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1810,8 +1916,9 @@ namespace MediaEngineLib
 		/// Detaches one OnRecordingStateChanged subscription; the last removal of any event
 		/// releases the point.
 		/// </summary>
-		public void remove_OnRecordingStateChanged(MediaEngineLib._IConferenceEvents_OnRecordingStateChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnRecordingStateChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1836,12 +1943,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnConferenceEnded handler as its own sink.
 		/// </summary>
-		public void add_OnConferenceEnded(MediaEngineLib._IConferenceEvents_OnConferenceEndedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnConferenceEndedEventHandler OnConferenceEnded { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnConferenceEndedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1858,8 +1967,9 @@ namespace MediaEngineLib
 		/// <summary>
 		/// Detaches the first matching OnConferenceEnded sink; an unknown handler is ignored.
 		/// </summary>
-		public void remove_OnConferenceEnded(MediaEngineLib._IConferenceEvents_OnConferenceEndedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnConferenceEndedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1884,12 +1994,14 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 
 		/// <summary>
 		/// Adds an OnPresenterChanged handler through a new helper and cookie.
 		/// </summary>
-		public void add_OnPresenterChanged(MediaEngineLib._IConferenceEvents_OnPresenterChangedEventHandler eventSink)
+		public event MediaEngineLib._IConferenceEvents_OnPresenterChangedEventHandler OnPresenterChanged { add
 		{
+		    MediaEngineLib._IConferenceEvents_OnPresenterChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_ConnectionPoint == null)
@@ -1907,8 +2019,9 @@ namespace MediaEngineLib
 		/// Detaches one OnPresenterChanged subscription; a duplicate add needs a matching second
 		/// remove.
 		/// </summary>
-		public void remove_OnPresenterChanged(MediaEngineLib._IConferenceEvents_OnPresenterChangedEventHandler eventSink)
+		remove
 		{
+		    MediaEngineLib._IConferenceEvents_OnPresenterChangedEventHandler eventSink = value;
 			lock (this)
 			{
 				if (m_aEventSinkHelpers != null)
@@ -1933,6 +2046,7 @@ namespace MediaEngineLib
 				}
 			}
 		}
+		}
 		/// <summary>
 		/// The container must implement IConnectionPointContainer. Otherwise the cast throws
 		/// InvalidCastException here, not at the first add. Nothing is connected until a handler is
@@ -1949,6 +2063,7 @@ namespace MediaEngineLib
 		/// Calls Finalize directly, then SuppressFinalize keeps the garbage collector from calling
 		/// it a second time.
 		/// </summary>
-		public void Dispose() { Finalize(); System.GC.SuppressFinalize(this); }
+		~_IConferenceEvents_EventProvider() { EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers); }
+		public void Dispose() { EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers); System.GC.SuppressFinalize(this); }
 	}
 }

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using System.Threading;
 
-namespace MediaEngineLib;
+namespace MediaEngineLib {
 
 internal sealed partial class _ISettingsEvents_EventProvider : _ISettingsEvents_Event, IDisposable
 {
@@ -49,7 +49,7 @@ internal sealed partial class _ISettingsEvents_EventProvider : _ISettingsEvents_
     this.m_aEventSinkHelpers = new ArrayList();
   }
 
-  public void add_OnSettingCreated(_ISettingsEvents_OnSettingCreatedEventHandler value)
+  public event _ISettingsEvents_OnSettingCreatedEventHandler OnSettingCreated { add
   {
     try
     {
@@ -72,7 +72,7 @@ internal sealed partial class _ISettingsEvents_EventProvider : _ISettingsEvents_
     }
   }
 
-  public void remove_OnSettingCreated(_ISettingsEvents_OnSettingCreatedEventHandler value)
+  remove
   {
     try
     {
@@ -106,8 +106,9 @@ internal sealed partial class _ISettingsEvents_EventProvider : _ISettingsEvents_
       Monitor.Exit((object) this);
     }
   }
+  }
 
-  public void add_OnSettingRemoved(_ISettingsEvents_OnSettingRemovedEventHandler value)
+  public event _ISettingsEvents_OnSettingRemovedEventHandler OnSettingRemoved { add
   {
     try
     {
@@ -127,7 +128,7 @@ internal sealed partial class _ISettingsEvents_EventProvider : _ISettingsEvents_
     }
   }
 
-  public void remove_OnSettingRemoved(_ISettingsEvents_OnSettingRemovedEventHandler value)
+  remove
   {
     try
     {
@@ -157,6 +158,7 @@ internal sealed partial class _ISettingsEvents_EventProvider : _ISettingsEvents_
       Monitor.Exit((object) this);
     }
   }
+  }
 
   public _ISettingsEvents_EventProvider(object container)
   {
@@ -165,9 +167,11 @@ internal sealed partial class _ISettingsEvents_EventProvider : _ISettingsEvents_
     this.m_wkConnectionPointContainer = new WeakReference((object) (IConnectionPointContainer) container, false);
   }
 
+  ~_ISettingsEvents_EventProvider() { EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers); }
   public void Dispose()
   {
-    this.Finalize();
+    EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers);
     GC.SuppressFinalize((object) this);
   }
+}
 }

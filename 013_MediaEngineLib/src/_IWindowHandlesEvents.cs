@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace MediaEngineLib;
+namespace MediaEngineLib {
 
 /// <summary>
 /// Source interface event handler for <see cref="WindowHandles" />.
@@ -25,4 +25,5 @@ public interface _IWindowHandlesEvents {
     [DispId(2)]
     [MethodImpl(MethodImplOptions.InternalCall)]
     void OnWindowHandleRemoved([In, ComAliasName("MediaEngineLib.LONG_PTR")] long WindowHandle);
+}
 }

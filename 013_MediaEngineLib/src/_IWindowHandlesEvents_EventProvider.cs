@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using System.Threading;
 
-namespace MediaEngineLib;
+namespace MediaEngineLib {
 
 internal sealed partial class _IWindowHandlesEvents_EventProvider : _IWindowHandlesEvents_Event, IDisposable
 {
@@ -49,7 +49,7 @@ internal sealed partial class _IWindowHandlesEvents_EventProvider : _IWindowHand
     this.m_aEventSinkHelpers = new ArrayList();
   }
 
-  public void add_OnWindowHandleAdded(_IWindowHandlesEvents_OnWindowHandleAddedEventHandler value)
+  public event _IWindowHandlesEvents_OnWindowHandleAddedEventHandler OnWindowHandleAdded { add
   {
     try
     {
@@ -72,8 +72,7 @@ internal sealed partial class _IWindowHandlesEvents_EventProvider : _IWindowHand
     }
   }
 
-  public void remove_OnWindowHandleAdded(
-    _IWindowHandlesEvents_OnWindowHandleAddedEventHandler value)
+  remove
   {
     try
     {
@@ -107,9 +106,9 @@ internal sealed partial class _IWindowHandlesEvents_EventProvider : _IWindowHand
       Monitor.Exit((object) this);
     }
   }
+  }
 
-  public void add_OnWindowHandleRemoved(
-    _IWindowHandlesEvents_OnWindowHandleRemovedEventHandler value)
+  public event _IWindowHandlesEvents_OnWindowHandleRemovedEventHandler OnWindowHandleRemoved { add
   {
     try
     {
@@ -129,8 +128,7 @@ internal sealed partial class _IWindowHandlesEvents_EventProvider : _IWindowHand
     }
   }
 
-  public void remove_OnWindowHandleRemoved(
-    _IWindowHandlesEvents_OnWindowHandleRemovedEventHandler value)
+  remove
   {
     try
     {
@@ -160,17 +158,20 @@ internal sealed partial class _IWindowHandlesEvents_EventProvider : _IWindowHand
       Monitor.Exit((object) this);
     }
   }
+  }
 
   public _IWindowHandlesEvents_EventProvider(object container)
   {
     this.m_wkConnectionPointContainer = new WeakReference((object) (IConnectionPointContainer) container, false);
   }
 
+  ~_IWindowHandlesEvents_EventProvider() { EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers); }
   public void Dispose()
   {
     // Runs finalization cleanup now; SuppressFinalize stops the collector from running it a second
     // time.
-    this.Finalize();
+    EventProviderRelease.Release(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers);
     GC.SuppressFinalize((object) this);
   }
+}
 }

@@ -9,7 +9,7 @@ namespace MediaEngineLib
     /// COM interop interface for per-call RTP stream details. The DispIds and marshalling have to
     /// match the type library exactly.
     /// </summary>
-    [ComImport, Guid("83DD8685-D387-43B7-842F-E9B60308B31D"), TypeIdentifier]
+    [ComImport, Guid("83DD8685-D387-43B7-842F-E9B60308B31D")]
     public interface ICallRTPStreamInfo
     {
         [DispId(3)]

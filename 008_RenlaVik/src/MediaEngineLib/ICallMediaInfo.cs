@@ -5,8 +5,7 @@ using System.Xml.Serialization;
 namespace MediaEngineLib
 {
     /// <summary>
-    /// The only member declared is DispId 6. Other engine members are unreachable through this
-    /// interface.
+    /// Media details of a call. Only the first member's DispId is known.
     /// </summary>
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
@@ -22,5 +21,18 @@ namespace MediaEngineLib
         {
             get;
         }
+
+        // Read by the statistics view and lost from this copy; their DispIds are not known, so
+        // they are bound by name.
+        int VideoTransmitWidth { get; }
+        int VideoTransmitHeight { get; }
+        int VideoPlaybackWidth { get; }
+        int VideoPlaybackHeight { get; }
+        int PresentationVideoTransmitWidth { get; }
+        int PresentationVideoTransmitHeight { get; }
+        int PresentationVideoPlaybackWidth { get; }
+        int PresentationVideoPlaybackHeight { get; }
+        METxResolutionConstraint TransmitResolutionConstraint { get; }
+        MERxResolutionConstraint ReceiveResolutionConstraint { get; }
     }
 }
