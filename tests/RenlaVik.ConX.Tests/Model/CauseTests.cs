@@ -1,4 +1,5 @@
 using MediaEngineLib;
+using RenlaVik.ConX.Assets.Properties;
 using RenlaVik.ConX.Model.Causes;
 using Xunit;
 
@@ -23,6 +24,19 @@ namespace RenlaVik.ConX.Tests.Model
             // A code without an entry falls back to the unknown cause.
             Assert.Equal((int)DVCallReasonCode.DVCRC_Unknown, CallReasonCodes.GetCause(DVCallReasonCode.DVCRC_Redirected).Code);
             Assert.False(CallReasonCodes.GetCause(DVCallReasonCode.DVCRC_Success).IsFailure);
+        }
+
+        [Fact]
+        public void A_registration_failure_maps_to_its_own_cause()
+        {
+            var auth = RegistrationReasonCodes.GetCause(DVSIPRegistrationReasonCode.DVSR_AuthenticationFailed);
+            Assert.True(auth.IsFailure);
+            Assert.Equal((int)DVSIPRegistrationReasonCode.DVSR_AuthenticationFailed, auth.Code);
+            Assert.Equal(Resources.Registration_Error_AuthenticationFailed_Text, auth.Message);
+
+            var unknown = RegistrationReasonCodes.GetCause(DVSIPRegistrationReasonCode.DVSR_UnknownReason);
+            Assert.Equal("The registration failed for an unknown reason.", unknown.Message);
+            Assert.False(RegistrationReasonCodes.GetCause(DVSIPRegistrationReasonCode.DVSR_Success).IsFailure);
         }
     }
 }

@@ -1374,7 +1374,7 @@ namespace RenlaVik.ConX.Model
         {
             var isLicensingError = false;
 
-            if (_mediaEngine != null && _mediaEngine.Licensing != null && _mediaEngine.Licensing.ReasonCode !=  MELicenseReasonCode.MLRC_None)
+            if (_mediaEngine != null && _mediaEngine.Licensing != null && _mediaEngine.Licensing.ReasonCode !=  MELicenseReasonCode.MELR_OK)
             {
                 isLicensingError = true;
             }
