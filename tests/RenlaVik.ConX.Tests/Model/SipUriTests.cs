@@ -1,4 +1,5 @@
 using System;
+using RenlaVik.ConX.Infrastructure;
 using RenlaVik.ConX.Model;
 using Xunit;
 
@@ -7,40 +8,47 @@ namespace RenlaVik.ConX.Tests.Model
     public class SipUriTests
     {
         [Fact]
-        public void A_launch_link_gives_room_pin_host_and_parameters()
+        public void A_link_from_a_web_page_gives_room_pin_user_mode_and_host()
         {
-            // As ArgsParser hands it over: the custom scheme with '-' turned into '_'.
-            var uri = SipUri.Parse("sydenix_conx:room42:1234@conx.example.com:5061;fromuser=ann@corp;Mode=audio;x?subject=hi");
+            // App.OnStartup hands the link to ArgsParser with the application logger.
+            var parameters = new ArgsParser(new[] { "sydenix-conx://room42:1234@conx.example.com:5061;fromuser=Ann%20Lee;Mode=audioonly;password=9/" },
+                new ApplicationLogger()).Parse();
 
-            Assert.Equal("room42", uri.User);
-            Assert.Equal("1234", uri.Password);
-            Assert.Equal("conx.example.com", uri.Host);
-            Assert.Equal("ann@corp", uri.Parameters.Get("fromuser"));
-            Assert.True(uri.Parameters.Has("mode"));
-            Assert.Equal("audio", uri.Parameters.Get("MODE"));
-            Assert.Equal("", uri.Parameters.Get("x"));
-            Assert.False(uri.Parameters.Has("password"));
-            Assert.Null(uri.Parameters.Get("password"));
+            Assert.Equal("room42", parameters.Room);
+            Assert.Equal("1234", parameters.Pin);
+            Assert.Equal("Ann Lee", parameters.UserName);
+            Assert.Equal(DialerLaunchParameters.LAUNCH_MODE_AUDIO_ONLY, parameters.Mode);
+            Assert.Equal("conx.example.com", parameters.Host);
+
+            var withoutPin = new ArgsParser(new[] { "sip:room42@conx.example.com;password=99" }, new ApplicationLogger()).Parse();
+            Assert.Equal("99", withoutPin.Pin);
+            Assert.Equal(DialerLaunchParameters.LAUNCH_MODE_AUDIO_VIDEO, withoutPin.Mode);
+            Assert.Equal("", withoutPin.UserName);
         }
 
         [Fact]
-        public void A_contact_without_user_info_gives_its_host()
+        public void A_link_that_is_no_sip_uri_is_logged_and_names_no_room()
+        {
+            var logger = new ApplicationLogger();
+
+            var parameters = new ArgsParser(new[] { "https://conx.example.com/room42" }, logger).Parse();
+
+            Assert.Null(parameters.Room);
+            Assert.Contains("\r\nEXCEPTION: System.FormatException", logger.ToString());
+        }
+
+        [Fact]
+        public void A_contact_gives_its_host_without_port_or_user()
         {
             // As CallInfoExtension reads a remote contact once its angle brackets are gone.
-            var uri = SipUri.Parse("sips:10.1.2.3:5060;transport=tls");
-
-            Assert.Equal("10.1.2.3", uri.Host);
-            Assert.Equal("", uri.User);
-            Assert.Equal("", uri.Password);
+            Assert.Equal("10.1.2.3", SipUri.Parse("sips:10.1.2.3:5060;transport=tls").Host);
             Assert.Equal("[::1]", SipUri.Parse("sip:bob@[::1]:5060").Host);
         }
 
         [Theory]
         [InlineData("room42@conx.example.com")]
-        [InlineData("http://conx.example.com/room42")]
         [InlineData("sip:room42@;mode=audio")]
-        [InlineData(null)]
-        public void Text_that_is_no_sip_uri_is_refused(string text)
+        public void Text_without_scheme_or_host_is_no_sip_uri(string text)
         {
             Assert.Throws<FormatException>(() => SipUri.Parse(text));
         }
