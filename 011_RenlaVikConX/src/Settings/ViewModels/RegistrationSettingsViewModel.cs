@@ -304,7 +304,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
                     break;
                 case PhoneRegistrationState.Disabled:
                     // Keeps a failure message visible: NotRegistered with a non-success code
-                    // followed by Uninitialized leaves the earlier error in place.
+                    // followed by Disabled leaves the earlier error in place.
                     if (previousState == PhoneRegistrationState.NotRegistered && previousReasonCode != DVSIPRegistrationReasonCode.DVSR_Success)
                         return;
 
