@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Prism.Common;
 using Prism.Regions;
 
 namespace RenlaVik.ConX.Infrastructure

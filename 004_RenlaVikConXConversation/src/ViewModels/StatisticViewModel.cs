@@ -1,5 +1,4 @@
 using Prism.Regions;
-using Prism.Mef.Regions;
 using Prism.Events;
 using RenlaVik.ConX.Infrastructure;
 using RenlaVik.ConX.Infrastructure.Interfaces;
