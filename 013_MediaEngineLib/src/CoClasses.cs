@@ -136,7 +136,13 @@ namespace MediaEngineLib
     {
     }
 
+    // Off Windows there is no COM engine to create: the interop project then compiles the
+    // managed stand-in of stubs/MediaEngine and new MediaEngine() creates it instead.
+#if MEDIA_ENGINE_STAND_IN
+    [ComImport, Guid("8DCCE080-E942-4B82-8FF0-6C7DAE8E7EC4"), CoClass(typeof(MediaEngineStandIn.StandInMediaEngine))]
+#else
     [ComImport, Guid("8DCCE080-E942-4B82-8FF0-6C7DAE8E7EC4"), CoClass(typeof(MediaEngineClass))]
+#endif
     public interface MediaEngine : IMediaEngine
     {
     }

@@ -72,7 +72,8 @@ namespace RenlaVik.ConX.Model
 
             if (_texture != null)
             {
-                Marshal.ReleaseComObject(_texture);
+                if (Marshal.IsComObject(_texture))
+                    Marshal.ReleaseComObject(_texture);
                 _texture = null;
             }
         }

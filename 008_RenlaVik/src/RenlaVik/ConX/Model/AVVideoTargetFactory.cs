@@ -34,7 +34,8 @@ namespace RenlaVik.ConX.Model
             {
                 if (_factory != null)
                 {
-                    Marshal.ReleaseComObject(_factory);
+                    if (Marshal.IsComObject(_factory))
+                        Marshal.ReleaseComObject(_factory);
                     _factory = null;
                 }
 

@@ -54,7 +54,8 @@ namespace RenlaVik.ConX.Model
 
                 if (_mediaEngine != null)
                 {
-                    Marshal.ReleaseComObject(_mediaEngine);
+                    if (Marshal.IsComObject(_mediaEngine))
+                        Marshal.ReleaseComObject(_mediaEngine);
                     _mediaEngine = null;
                     GC.Collect();
                     GC.WaitForPendingFinalizers();

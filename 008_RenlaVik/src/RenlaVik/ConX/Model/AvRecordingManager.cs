@@ -63,7 +63,8 @@ namespace RenlaVik.ConX.Model
             {
                 if (_lowLevelrecordingManager != null)
                 {
-                    Marshal.ReleaseComObject(_lowLevelrecordingManager);
+                    if (Marshal.IsComObject(_lowLevelrecordingManager))
+                        Marshal.ReleaseComObject(_lowLevelrecordingManager);
                     _lowLevelrecordingManager = null;
                 }
                 _disposed = true;

@@ -75,7 +75,8 @@ namespace RenlaVik.ConX.Model
                 // into a released object.
                 if (_lowLevelrecordingSession != null)
                 {
-                    Marshal.ReleaseComObject(_lowLevelrecordingSession);
+                    if (Marshal.IsComObject(_lowLevelrecordingSession))
+                        Marshal.ReleaseComObject(_lowLevelrecordingSession);
                     _lowLevelrecordingSession = null;
                 }
 
