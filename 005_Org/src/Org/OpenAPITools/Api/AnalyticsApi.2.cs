@@ -760,21 +760,5 @@ namespace Org.OpenAPITools.Api
                 null);
             
         }
-
-        /// <summary>
-        /// Get generic event logs aggregated by time period aggregated by event, device, app version, all segmented by payload. This is used for generating line charts.
-        /// </summary>
-        /// <exception cref="Org.OpenAPITools.Client.ApiException">Thrown when fails to make API call</exception>
-        /// <param name="ownerName">Owner of the app</param>
-        /// <param name="appName">App name of the app</param>
-        /// <param name="start">The start date and time to filter events (optional)</param>
-        /// <returns>InlineResponse20070</returns>
-        public InlineResponse20070 AnalyticsGenericLogFlow(string ownerName, string appName, DateTime start = default)
-        {
-            // Only Data is returned, and the status code and headers are dropped. The optional
-            // start defaults to default(DateTime).
-            ApiResponse<InlineResponse20070> localVarResponse = AnalyticsGenericLogFlowWithHttpInfo(ownerName, appName, start);
-            return localVarResponse.Data;
-        }
     }
 }

@@ -718,24 +718,5 @@ namespace Org.OpenAPITools.Api
                 (object) Configuration.ApiClient.Deserialize(localVarResponse, typeof(object)));
             
         }
-
-        /// <summary>
-        /// Returns all versions of a client
-        /// </summary>
-        /// <exception cref="Org.OpenAPITools.Client.ApiException">Thrown when fails to make API call</exception>
-        /// <param name="start">beginning of reporting period (inclusive)</param>
-        /// <param name="ownerName">Account firm name</param>
-        /// <param name="appName">Application name</param>
-        /// <param name="end">end of reporting period (exclusive, optional)</param>
-        /// <param name="top">number of Users to return (optional, default to 0)</param>
-        /// <param name="versions">The app version (optional)</param>
-        /// <returns>object</returns>
-        public object AnalyticsVersions (System.DateTime start, string ownerName, string appName, System.DateTime end = default(System.DateTime), long top = 0L, List<string> versions = default(List<string>))
-        {
-             // Top defaults to 0 and end to default(DateTime), and both are passed through
-             // unchanged to the HTTP form.
-             ApiResponse<object> localVarResponse = AnalyticsVersionsWithHttpInfo(start, ownerName, appName, end, top, versions);
-             return localVarResponse.Data;
-        }
     }
 }

@@ -749,24 +749,5 @@ namespace Org.OpenAPITools.Api
                 localVarResponse.Headers.ToDictionary(x => x.Name, x => string.Join(",", x.Value)),
                 (Org.OpenAPITools.Model.InlineResponse20091) Configuration.ApiClient.Deserialize(localVarResponse, typeof(Org.OpenAPITools.Model.InlineResponse20091)));
         }
-
-        /// <summary>
-        /// The average number of events done per device for an app event - daily over specified date range.
-        /// </summary>
-        /// <exception cref="Org.OpenAPITools.Client.ApiException">Thrown when fails to make API call</exception>
-        /// <param name="eventName">Name of the event</param>
-        /// <param name="ownerName">Name of the owner of the app</param>
-        /// <param name="appName">Name of the app</param>
-        /// <param name="start">Start (inclusive, UTC) of data date range to use for analysis</param>
-        /// <param name="end">End (exclusive, UTC) of data date range to use for analysis (optional)</param>
-        /// <param name="versions">Filter to specified versions (pipe separated) (optional)</param>
-        /// <returns>InlineResponse20093</returns>
-        public Org.OpenAPITools.Model.InlineResponse20093 AnalyticsEventPerDeviceCount (string eventName, DateTime start, string ownerName, string appName, DateTime end = default(DateTime), List<string> versions = null)
-        {
-             // Only the deserialized body is returned, so status code and headers are not
-             // available to the caller here.
-             ApiResponse<Org.OpenAPITools.Model.InlineResponse20093> localVarResponse = AnalyticsEventPerDeviceCountWithHttpInfo(eventName, start, ownerName, appName, end, versions);
-             return localVarResponse.Data;
-        }
     }
 }

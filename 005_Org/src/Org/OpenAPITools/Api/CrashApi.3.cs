@@ -745,20 +745,5 @@ namespace Org.OpenAPITools.Api
                 Configuration.ApiClient.Deserialize(response, typeof(Object)));
             
         }
-
-        /// <summary>
-        /// Deletes an upload record.  
-        /// </summary>
-        /// <exception cref="Org.OpenAPITools.Client.ApiException">Thrown when fails to make API call</exception>
-        /// <param name="symbolUploadId">upload_id  (as provided by the upload creation API)</param>
-        /// <param name="ownerName">owner name as provided during token generation via the web site</param>
-        /// <param name="appName">app name (case senstive) that owns the symbols</param>
-        /// <returns>Task of object</returns>
-        public async System.Threading.Tasks.Task<Object> SymbolUploadsDeleteAsync (string symbolUploadId, string ownerName, string appName)
-        {
-             // Awaiting here makes exceptions surface on the returned task.
-             ApiResponse<Object> localVarResponse = await SymbolUploadsDeleteAsyncWithHttpInfo(symbolUploadId, ownerName, appName);
-             return localVarResponse.Data;
-        }
     }
 }

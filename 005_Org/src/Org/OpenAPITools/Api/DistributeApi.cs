@@ -892,19 +892,79 @@ namespace Org.OpenAPITools.Api
         }
 
         /// <summary>
-        /// Remove release from distribution group Removes the association of a release with a group 
+        /// Get the latest public release of an app Returns the newest release that is distributed publicly for the app with this secret. 
         /// </summary>
         /// <exception cref="Org.OpenAPITools.Client.ApiException">Thrown when fails to make API call</exception>
-        /// <param name="releaseId">The ID of the release</param>
-        /// <param name="groupId"></param>
-        /// <param name="ownerName">The name of the owner</param>
-        /// <param name="appName">The name of the app</param>
-        /// <returns>Task of void</returns>
-        public async System.Threading.Tasks.Task ReleasesDeleteDistributionGroupAsync (int releaseId, string groupId, string ownerName, string appName)
+        /// <param name="appSecret">The secret of the target application</param>
+        /// <returns>Object</returns>
+        public object ReleasesGetLatestPublicRelease (string appSecret)
         {
-             // Awaited only so that exceptions reach the caller; the response is discarded.
-             await ReleasesDeleteDistributionGroupAsyncWithHttpInfo(releaseId, groupId, ownerName, appName);
+             // Only the untyped body is returned: the release as the server's JSON gives it.
+             ApiResponse<object> localVarResponse = ReleasesGetLatestPublicReleaseWithHttpInfo(appSecret);
+             return localVarResponse.Data;
+        }
 
+        /// <summary>
+        /// Get the latest public release of an app Returns the newest release that is distributed publicly for the app with this secret. 
+        /// </summary>
+        /// <exception cref="Org.OpenAPITools.Client.ApiException">Thrown when fails to make API call</exception>
+        /// <param name="appSecret">The secret of the target application</param>
+        /// <returns>ApiResponse of Object</returns>
+        public Org.OpenAPITools.Client.ApiResponse<object> ReleasesGetLatestPublicReleaseWithHttpInfo (string appSecret)
+        {
+            // verify the required parameter 'appSecret' is set
+            if (appSecret == null)
+                throw new Org.OpenAPITools.Client.ApiException(400, "Missing required parameter 'appSecret' when calling DistributeApi->ReleasesGetLatestPublicRelease");
+
+            var path = "/v0.1/public/sdk/apps/{app_secret}/releases/latest";
+            Dictionary<String, String> pathParams = new Dictionary<String, String>();
+            List<KeyValuePair<String, String>> queryParams = new List<KeyValuePair<String, String>>();
+            Dictionary<String, String> headerParams = new Dictionary<String, String>(Configuration.DefaultHeader);
+            Dictionary<String, String> formParams = new Dictionary<String, String>();
+            Dictionary<String, FileParameter> fileParams = new Dictionary<String, FileParameter>();
+            Object postBody = null;
+
+            // to determine the Content-Type header
+            String[] httpContentTypes = new String[] {
+                
+            };
+            // A GET with no body, so no Content-Type is offered.
+            String httpContentType = Configuration.ApiClient.SelectHeaderContentType(httpContentTypes);
+
+            // to determine the Accept header
+            String[] httpHeaderAccepts = new String[] {
+                "application/json"
+            };
+            String httpHeaderAccept = Configuration.ApiClient.SelectHeaderAccept(httpHeaderAccepts);
+            if (httpHeaderAccept != null)
+                headerParams.Add("Accept", httpHeaderAccept);
+
+            // path parameter
+            if (appSecret != null)
+                pathParams.Add("app_secret", Configuration.ApiClient.ParameterToString(appSecret)); // path parameter
+
+            // This public route needs no authentication, so no token header is added.
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse) Configuration.ApiClient.CallApi(path, 
+                Method.GET, queryParams, postBody, headerParams, formParams, fileParams,
+                pathParams, httpContentType);
+
+            int statusCode = (int) response.StatusCode;
+
+            // An app secret that the server does not know answers 404, which the factory turns
+            // into an ApiException.
+            if (ExceptionFactory != null)
+            {
+                Exception exception = ExceptionFactory("ReleasesGetLatestPublicRelease", response);
+                if (exception != null) throw exception;
+            }
+
+            // The body is deserialized as plain Object (a JObject for a JSON object).
+            return new Org.OpenAPITools.Client.ApiResponse<Object>(statusCode,
+                response.Headers.ToDictionary(x => x.Name, x => string.Join(",", x.Value)),
+                Configuration.ApiClient.Deserialize(response, typeof(Object)));
+            
         }
     }
 }

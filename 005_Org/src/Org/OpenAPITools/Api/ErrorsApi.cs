@@ -713,23 +713,5 @@ namespace Org.OpenAPITools.Api
                 (InlineResponse20054) Configuration.ApiClient.Deserialize(localVarResponse, typeof(InlineResponse20054)));
             
         }
-
-        /// <summary>
-        /// Get error counts for each day 
-        /// </summary>
-        /// <exception cref="Org.OpenAPITools.Client.ApiException">Thrown when fails to make API call</exception>
-        /// <param name="errorGroupId">Unique identifier for the error group (default to aa000000-0000-0000-0000-000000000001)</param>
-        /// <param name="start">The start date for the queried period</param>
-        /// <param name="ownerName">Name of the owner of the Xamarin application</param>
-        /// <param name="appName">Name of the Xamarin application as it is uploaded to the store. If not provided, stats from all the applications belonging to the organization is returned. </param>
-        /// <param name="end">The end date for the queried period (optional)</param>
-        /// <returns>InlineResponse20047</returns>
-        public InlineResponse20047 ErrorsGroupErrorFreeDevicePercentages (string errorGroupId, DateTime start, string ownerName, string appName, DateTime end = default(DateTime))
-        {
-            // This returns only Data as InlineResponse20047. End defaults to default(DateTime)
-            // when the caller omits it.
-            ApiResponse<InlineResponse20047> localVarResponse = ErrorsGroupErrorFreeDevicePercentagesWithHttpInfo(errorGroupId, start, ownerName, appName, end);
-            return localVarResponse.Data;
-        }
     }
 }

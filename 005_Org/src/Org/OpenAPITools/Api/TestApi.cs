@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using RestSharp;
 using Newtonsoft.Json;
-using JsonSubTypes;
 
 using Org.OpenAPITools.Client;
 using Org.OpenAPITools.Model;

@@ -5,6 +5,7 @@ using Microsoft.Azure.Storage.Blob;
 using Microsoft.Azure.Storage.Queue;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -56,8 +57,10 @@ namespace RenlaVik.ConX.CustomerSupport
         /// </summary>
         static AzureFeedbackUtils()
         {
-            Microsoft.Azure.Storage.CloudStorageAccount storageAccount = Microsoft.Azure.Storage.CloudStorageAccount.Parse(AZURE_STORAGE_CONNECTION_STRING);
-            var storageCloudAccount = Microsoft.Azure.Cosmos.Table.CloudStorageAccount.Parse(AZURE_STORAGE_CONNECTION_STRING);
+            // The program's config (appSettings) names the account; the constant is the default.
+            string connectionString = ConfigurationManager.AppSettings["FeedbackStorageConnectionString"] ?? AZURE_STORAGE_CONNECTION_STRING;
+            Microsoft.Azure.Storage.CloudStorageAccount storageAccount = Microsoft.Azure.Storage.CloudStorageAccount.Parse(connectionString);
+            var storageCloudAccount = Microsoft.Azure.Cosmos.Table.CloudStorageAccount.Parse(connectionString);
 
             //blob storage
             CloudBlobClient client = storageAccount.CreateCloudBlobClient();

@@ -142,7 +142,8 @@ namespace RenlaVik.ConX.CustomerSupport
          }
 
          var higestUpdate = GetFirstHigers(new[] { localUpdateData, globalUpdateData });
-         var localVersion = Assembly.GetExecutingAssembly().GetName().Version;
+         // The running program's version (its entry assembly), not this library's.
+         var localVersion = Assembly.GetEntryAssembly().GetName().Version;
 
          if (higestUpdate == null)
          {

@@ -1,0 +1,8 @@
+using Org.OpenAPITools.Client;
+
+namespace Org.OpenAPITools.Api
+{
+    public interface ITestApi : IApiAccessor
+    {
+    }
+}
