@@ -13,9 +13,12 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using Newtonsoft.Json;
+
+[assembly: AssemblyVersion("1.0.0.0")]
 
 namespace UpdateServer
 {
