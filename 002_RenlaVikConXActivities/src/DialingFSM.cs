@@ -2,6 +2,7 @@ using RenlaVik.ConX.Model;
 using RenlaVik.ConX.Model.FSM;
 using System.Collections.Generic;
 using System.Windows.Threading;
+using Dispatcher = System.Windows.Threading.Dispatcher;
 
 namespace RenlaVik.ConX.Activities
 {

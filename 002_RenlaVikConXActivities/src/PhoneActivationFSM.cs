@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Threading;
+using Dispatcher = System.Windows.Threading.Dispatcher;
 using RenlaVik.ConX.Model;
 using RenlaVik.ConX.Model.FSM;
 

@@ -2,6 +2,7 @@ using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.Threading.Tasks;
 using System.Windows.Threading;
+using Dispatcher = System.Windows.Threading.Dispatcher;
 using RenlaVik.ConX.Infrastructure.Interfaces;
 using RenlaVik.ConX.Model;
 using RenlaVik.ConX.Model.Config;

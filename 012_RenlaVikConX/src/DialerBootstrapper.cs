@@ -5,7 +5,6 @@ using RenlaVik.ConX.Assets.Resources;
 using RenlaVik.ConX.Infrastructure;
 using RenlaVik.ConX.Infrastructure.Exports;
 using RenlaVik.ConX.Infrastructure.Interfaces;
-using RenlaVik.ConX.Infrastructure.Utilities;
 using RenlaVik.ConX.Model;
 using RenlaVik.ConX.Model.Config;
 using RenlaVik.ConX.Model.CustomerSupport;
@@ -20,6 +19,8 @@ using Application = System.Windows.Application;
 using Environment = System.Environment;
 using Process = System.Diagnostics.Process;
 using Task = System.Threading.Tasks.Task;
+using Requests = RenlaVik.ConX.Infrastructure.Requests;
+using DialogOptions = RenlaVik.ConX.Infrastructure.DialogOptions;
 
 namespace RenlaVik.ConX
 {

@@ -7,6 +7,7 @@ using RenlaVik.ConX.Conversation.Utils;
 using RenlaVik.ConX.Conversation.ViewModels;
 using MediaEngineLib;
 using static RenlaVik.ConX.Model.WinAPI.UnsafeNativeMethods;
+using Requests = RenlaVik.ConX.Infrastructure.Requests;
 
 namespace RenlaVik.ConX.Conversation.Controllers
 {

@@ -1,6 +1,5 @@
 using RenlaVik.ConX.Infrastructure;
 using RenlaVik.ConX.Infrastructure.Events;
-using RenlaVik.ConX.Infrastructure.Extensions;
 using RenlaVik.ConX.Infrastructure.Interfaces;
 using RenlaVik.ConX.Infrastructure.Requests;
 using RenlaVik.ConX.Model;

@@ -2,7 +2,6 @@ using Prism.Regions;
 using Prism.Events;
 using RenlaVik.ConX.Infrastructure;
 using RenlaVik.ConX.Infrastructure.Interfaces;
-using RenlaVik.ConX.Infrastructure.Logger;
 using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Model;
 using System;

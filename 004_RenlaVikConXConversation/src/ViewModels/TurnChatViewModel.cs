@@ -7,6 +7,8 @@ using Prism.Commands;
 using Prism.Events;
 using System;
 using System.ComponentModel.Composition;
+using Requests = RenlaVik.ConX.Infrastructure.Requests;
+using Events = RenlaVik.ConX.Infrastructure.Events;
 
 namespace RenlaVik.ConX.Conversation.ViewModels
 {

@@ -14,9 +14,7 @@ using Prism.Regions;
 using RenlaVik.ConX.Conversation.Utils;
 using RenlaVik.ConX.Infrastructure;
 using RenlaVik.ConX.Infrastructure.Annotation;
-using RenlaVik.ConX.Infrastructure.Helpers;
 using RenlaVik.ConX.Infrastructure.AnotationElementsViewModels;
-using RenlaVik.ConX.Infrastructure.ViewModels;
 
 namespace RenlaVik.ConX.Conversation.ViewModels.AnotationToolsViewModels
 {

@@ -1,7 +1,6 @@
 using System.ComponentModel.Composition;
 using System.Windows;
 using System.Windows.Controls;
-using RenlaVik.ConX.Infrastructure.Constants;
 using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Interfaces;
 using RenlaVik.ConX.PartMan.ViewModels;
