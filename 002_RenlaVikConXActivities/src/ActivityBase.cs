@@ -68,7 +68,7 @@ namespace RenlaVik.ConX.Activities
 
         public object Context { get; set; }
 
-        public virtual Task Execute(object param, Action<Exception, object> onComplete = null)
+        public virtual Task Execute(object param = null, Action<Exception, object> onComplete = null)
         {
             return null;
         }

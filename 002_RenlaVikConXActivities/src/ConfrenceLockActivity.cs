@@ -59,5 +59,10 @@ namespace RenlaVik.ConX.Activities
                 }
             });
         }
+
+        protected override void DoComplitActivityOnConversationFinished()
+        {
+            CompletionEventSetWithParams(ConferenceLockChangedEventKey);
+        }
     }
 }

@@ -50,5 +50,10 @@ namespace RenlaVik.ConX.Activities
                 }
             });
         }
+
+        protected override void DoComplitActivityOnConversationFinished()
+        {
+            CompletionEventSetWithParams(MuteAllChangedEventKey);
+        }
     }
 }

@@ -25,13 +25,28 @@ namespace RenlaVik.ConX.Activities
             var isOn = Convert.ToBoolean(param);
             return Task.Run(() =>
             {
-                // Highlighting only changes on a connected call; otherwise nothing happens and the
-                // returned task completes normally.
-                if (_conversation!=null && _conversation.State == ConversationState.Established)
+                try
                 {
-                    _conversation.SetSpeakerHighlightSetting(isOn);
+                    // Applied only while the call is connected (established or in a conference);
+                    // otherwise it is skipped and the completion still reports the requested value.
+                    if (_conversation.IsActive())
+                    {
+                        _conversation.SetSpeakerHighlightSetting(isOn);
+                    }
+                    DoCompletionAction(null, isOn, onComplete);
+                }
+                catch (Exception ex)
+                {
+                    ErrorHandler(ex, isOn, onComplete);
                 }
             });
+        }
+
+        /// <summary>
+        /// Nothing waits for the call here: the setting completes as soon as it is applied.
+        /// </summary>
+        protected override void DoComplitActivityOnConversationFinished()
+        {
         }
     }
 }

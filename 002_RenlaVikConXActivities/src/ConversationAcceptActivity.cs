@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using RenlaVik.ConX.Infrastructure;
 using RenlaVik.ConX.Model;
-using Res = RenlaVik.ConX.Assets.ConX;
 
 namespace RenlaVik.ConX.Activities
 {
@@ -124,6 +123,10 @@ namespace RenlaVik.ConX.Activities
             _conversation.StateChangedEvent -= _conversation_StateChangedEvent;
             Infrastructure.Events.ConversationFinishedState.PublishEvent(null);
         }
+
+        private string _regionName;
+        private Uri _targetView;
+        private readonly IDictionary<ConversationState, Action<ConversationState, MediaEngineLib.DVCallReasonCode>> _conversationStateActions;
     }
 
 }

@@ -99,6 +99,8 @@ namespace RenlaVik.ConX.Activities
                 }
             }
         }
+
+        private readonly bool _isPublishingFinishedStateRequired;
     }
 
 }

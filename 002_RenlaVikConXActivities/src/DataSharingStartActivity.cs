@@ -119,7 +119,7 @@ namespace RenlaVik.ConX.Activities
                 CompletionEventSetWithParams(DataSharingStartEventKey, null, args.Target);
 
             }
-            else if (!Disposed && args.State == DataSharingState.Inactive && args.Code != Code.None)
+            else if (!Disposed && args.State == DataSharingState.Inactive && args.Code != MediaEngineLib.DVPresentationReasonCode.DVPR_Success)
             {
                 ICause cause = PresentationReasonCodes.GetCause(args.Code);
                 CompletionEventSetWithLogError(DataSharingStartEventKey, new Exception(cause.Message), cause);

@@ -45,9 +45,7 @@ namespace RenlaVik.ConX.Activities
                             conversation.SendMsg(param as string);
                         }
 
-                        // Completion goes through the handler given to the constructor, not the
-                        // one passed here; that one is used only on failure.
-                        DoCompletionAction(null, param, null);
+                        DoCompletionAction(null, param, onComplete);
                     }
                 }
                 catch (Exception ex)

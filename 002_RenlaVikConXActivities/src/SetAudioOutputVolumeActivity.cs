@@ -33,12 +33,11 @@ namespace RenlaVik.ConX.Activities
                {
                    lock (_syncRoot)
                    {
-                       // When the volume is unchanged, the return skips DoCompletionAction, so
-                       // onComplete is never called for a no-op request.
-                       if (_services.AvPhone.AudioOutputVolume == volume)
-                           return;
-
-                       _services.AvPhone.AudioOutputVolume = volume;
+                       // An unchanged volume is not written again, but still completes.
+                       if (_services.AvPhone.AudioOutputVolume != volume)
+                       {
+                           _services.AvPhone.AudioOutputVolume = volume;
+                       }
 
                        this.DoCompletionAction(null, volume, onComplete);
                    }

@@ -37,14 +37,15 @@ namespace RenlaVik.ConX.Activities
                         // other effect; none goes through DisablePersonify.
                         switch (personifyParams.Style)
                         {
-                            case PersonifyParams.PersonifyStyle.blur:
+                            case PersonifyParams.PersonifyStyle.Blur:
                                 _services.AvPhone.IsBlurBackground = true;
                                 break;
-                            case PersonifyParams.PersonifyStyle.image:
+                            case PersonifyParams.PersonifyStyle.ImageBackgroung:
                                 // Image may be null, because PersonifyParams defaults it to null.
                                 _services.AvPhone.ImageBackground = personifyParams.Image;
                                 break;
-                            case PersonifyParams.PersonifyStyle.none:
+                            case PersonifyParams.PersonifyStyle.Normal:
+                            case PersonifyParams.PersonifyStyle.Disabled:
                                 _services.AvPhone.DisablePersonify();
                                 break;
                         }

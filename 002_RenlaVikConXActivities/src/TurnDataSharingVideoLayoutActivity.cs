@@ -63,6 +63,11 @@ namespace RenlaVik.ConX.Activities
                     {
                         TurnON(info);
                     }
+                    else
+                    {
+                        // Turning the layout off prepares no surface and completes with false.
+                        CompletionEventSetWithParams(TurnDataSharingVideoLayoutActivityEventKey, null, false);
+                    }
 
                     DoCompletionOnEvent(TurnDataSharingVideoLayoutActivityEventKey, onComplete, DEFAULT_ACTIVITY_TIMEOUT);
                 }

@@ -20,10 +20,29 @@ namespace RenlaVik.ConX.Activities.ConversationActivities
 
         public override Task Execute(object param, Action<Exception, object> onComplete = null)
         {
-            // A parameter of another type becomes null, and the task then faults with a
-            // NullReferenceException when it reads the values.
+            // A parameter of another type becomes null, and reading its values fails into the
+            // error callback. The languages are the local participant's own.
             var languageParameters = param as ParticipantLanguageParameters;
-            return Task.Run(() => _conversation.ConferenceSetParticipantLanguage(languageParameters.ParticipantPhoneUri, languageParameters.ParticipantPhoneName, languageParameters.LanguageName));
+            return Task.Run(() =>
+            {
+                try
+                {
+                    var self = _conversation.SelfParticipant;
+                    _conversation.ConferenceSetParticipantLanguage(self?.URI, self?.DisplayName, languageParameters.Speaking);
+                    DoCompletionAction(null, languageParameters, onComplete);
+                }
+                catch (Exception ex)
+                {
+                    ErrorHandler(ex, param, onComplete);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Nothing waits for the call here: the language completes as soon as it is set.
+        /// </summary>
+        protected override void DoComplitActivityOnConversationFinished()
+        {
         }
     }
 }

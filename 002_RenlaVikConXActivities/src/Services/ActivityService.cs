@@ -1,8 +1,4 @@
-using RenlaVik.ConX.Activities.AddressBookManagment;
-using RenlaVik.ConX.Activities.AppComponents;
-using RenlaVik.ConX.Activities.ControlActivities;
 using RenlaVik.ConX.Activities.ConversationActivities;
-using RenlaVik.ConX.Activities.ServiceActivities;
 using RenlaVik.ConX.Infrastructure.Activity;
 using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Interfaces;
@@ -579,8 +575,8 @@ namespace RenlaVik.ConX.Activities.Services
         }
 
         /// <summary>
-        /// Started at construction and after each finished conversation. Dispatcher.Run creates the
-        /// dispatcher for this thread and loops until it is shut down. The thread is a foreground
+        /// Started at construction and after each finished conversation. Dispatcher.Run loops on
+        /// this thread's dispatcher until it is shut down. The thread is a foreground
         /// thread, so it keeps the process alive until its dispatcher stops.
         /// </summary>
         private void SpawnDispatcherThread()
@@ -590,8 +586,9 @@ namespace RenlaVik.ConX.Activities.Services
             var t = new Thread(() =>
             {
                 // The handler for this request is subscribed with ThreadOption.UIThread, so it
-                // runs later on the UI thread, not inline on this thread. Dispatcher.FromThread in
-                // that handler returns null for a thread that has not yet created a dispatcher.
+                // runs later on the UI thread, not inline on this thread. The thread's dispatcher
+                // is made first, so Dispatcher.FromThread in that handler finds it.
+                var dispatcher = Dispatcher.CurrentDispatcher;
                 CreateActivityServiceDispatcherRequest.PublishRequest(Thread.CurrentThread);
                 Dispatcher.Run();
             });
@@ -599,16 +596,15 @@ namespace RenlaVik.ConX.Activities.Services
         }
 
         /// <summary>
-        /// Replaces the service dispatcher. The old one is shut down with BeginInvokeShutdown at
+        /// Replaces the service dispatcher. The old one is shut down by a shutdown posted at
         /// Normal priority. That shutdown queues behind in-call requests already posted at Normal
         /// priority, so those still run before the old loop exits.
         /// </summary>
         private void OnRequest_CreateActivityServiceDispatcher(Thread t)
         {
             // The previous dispatcher may be null at the first report, which makes this a no-op.
-            _serviceDisp?.BeginInvokeShutdown(DispatcherPriority.Normal);
-            // If the new thread has not yet created its dispatcher, this stores null and in-call
-            // requests are dropped until the next thread reports in.
+            var previous = _serviceDisp;
+            previous?.BeginInvoke(DispatcherPriority.Normal, new Action(previous.InvokeShutdown));
             _serviceDisp = Dispatcher.FromThread(t);
         }
 
@@ -618,7 +614,7 @@ namespace RenlaVik.ConX.Activities.Services
         /// </summary>
         private void BeginInvoke<T1>(Action<T1> callback, T1 p1)
         {
-            _serviceDisp?.BeginInvoke(callback, p1);
+            _serviceDisp?.BeginInvoke(DispatcherPriority.Normal, callback, p1);
         }
 
         #endregion

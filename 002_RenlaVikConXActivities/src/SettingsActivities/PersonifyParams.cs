@@ -5,11 +5,15 @@ namespace RenlaVik.ConX.Activities.SettingsActivities
     /// </summary>
     public class PersonifyParams
     {
+        /// <summary>
+        /// Normal and Disabled both mean no background effect.
+        /// </summary>
         public enum PersonifyStyle
         {
-            none,
-            blur,
-            image
+            Normal,
+            Blur,
+            ImageBackgroung,
+            Disabled
         }
 
         /// <summary>
