@@ -333,9 +333,8 @@ namespace RenlaVik.ConX.Conversation.Controllers
 
         private void OnEvent_ConversationStateExChanged( Model.IAvConversation c )
         {
-            // Only the OnCall state passes this guard, so the OnHold branch below is never reached
-            // from here.
-            if( c.StateEx != Model.ConversationStateEx.EstablishedEx )
+            // Only an established call, on hold or not, passes this guard.
+            if( c.StateEx != Model.ConversationStateEx.EstablishedEx && c.StateEx != Model.ConversationStateEx.EstablishedOnHoldEx )
                 return; // we do not care other states in this method right now since this method is basically to respond what is video sink view.
                         
             // Forcing the video sink view to update after receiving state change to OnCall.

@@ -89,7 +89,7 @@ namespace RenlaVik.ConX.Conversation.Controllers
 
         /// <summary>
         /// Applies the current call state to the toolbar. While the call is on hold, conference,
-        /// recording and media commands are disabled. Video and background commands are enabled
+        /// recording and media commands (the microphone and speaker among them) are disabled. Video and background commands are enabled
         /// only in the Connected extended state, so every other state disables them.
         /// </summary>
         private void UpdateConversationControlStates(ConversationStateEx stateEx, bool isCallOnHold)
@@ -98,6 +98,8 @@ namespace RenlaVik.ConX.Conversation.Controllers
             EnableConversationControl.PublishRequest(!isCallOnHold);
             EnableRecording.PublishRequest(!isCallOnHold);
             EnableMediaControl.PublishRequest(!isCallOnHold);
+            EnableMicControl.PublishRequest(!isCallOnHold);
+            EnableSpeakerControl.PublishRequest(!isCallOnHold);
 
             // Video commands control state 
             var hasConnectedState = stateEx == ConversationStateEx.EstablishedEx;

@@ -7,6 +7,7 @@ using RenlaVik.ConX.Model.Activities;
 using Prism.Mvvm;
 using RenlaVik.ConX.Infrastructure;
 using RenlaVik.ConX.Infrastructure.Interfaces;
+using RenlaVik.ConX.Infrastructure.Requests;
 
 namespace RenlaVik.ConX.Conversation.ViewModels
 {
@@ -22,6 +23,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels
         #region Constructors
         public HoldStateViewModel()
         {
+            LeaveConversationCommand = new DelegateCommand(() => Conversation_Leave.PublishRequest(null));
         }
 
         ~HoldStateViewModel()

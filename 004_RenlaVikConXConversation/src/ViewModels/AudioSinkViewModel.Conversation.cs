@@ -1,0 +1,12 @@
+using RenlaVik.ConX.Model;
+
+namespace RenlaVik.ConX.Conversation.ViewModels
+{
+    public partial class AudioSinkViewModel
+    {
+        /// <summary>
+        /// The phone's active conversation, taken when the view model is initialized.
+        /// </summary>
+        private IAvConversation _conversation;
+    }
+}
