@@ -3,6 +3,7 @@ namespace RenlaVik.ConX
     using RenlaVik.ConX.Infrastructure;
     using RenlaVik.ConX.Model;
     using RenlaVik.ConX.Model.Remoting;
+    using RenlaVik.ConX.Remoting;
     using System;
     using System.ServiceModel;
     using System.ServiceModel.Description;
