@@ -1,7 +1,6 @@
 using System.ComponentModel.Composition.Hosting;
 using System.Linq;
 using System.Windows;
-using RenlaVik.ConX.Assets.Resources;
 using RenlaVik.ConX.Infrastructure;
 using RenlaVik.ConX.Infrastructure.Exports;
 using RenlaVik.ConX.Infrastructure.Interfaces;
@@ -166,6 +165,9 @@ namespace RenlaVik.ConX
         protected override void ConfigureContainer()
         {
             base.ConfigureContainer();
+
+            // ShellViewModel restarts the program through this after a language change.
+            Container.ComposeExportedValue<System.Action>("AppRestart", AppRestart);
         }
 
 
@@ -316,7 +318,7 @@ namespace RenlaVik.ConX
             catch (System.Exception ex)
             {
                 Requests.ShowDialog.PublishRequest(
-                    new DialogOptions.WarningDialogOptionsEx(message: ex.Message, closeAction: null, showIcon: true));
+                    new DialogOptions.WarningDialogOptionsEx(ex.Message, null, true));
             }
 
             return path;

@@ -1,0 +1,36 @@
+using System.ComponentModel.Composition;
+using System.Windows;
+using System.Windows.Controls;
+using Prism.Regions;
+using RenlaVik.ConX.Infrastructure.Interfaces;
+
+namespace RenlaVik.ConX.Views
+{
+    /// <summary>
+    /// The dialog that shows the licence agreement. The view model is imported by contract name and set as
+    /// DataContext; the view is NonShared, so each dialog gets a new view.
+    /// </summary>
+    [Export("EulaView")]
+    [PartCreationPolicy(System.ComponentModel.Composition.CreationPolicy.NonShared)]
+    public partial class EulaView : UserControl
+    {
+        [ImportingConstructor]
+        public EulaView(
+            [Import("EulaViewModel")] INavigationAware vm
+            )
+        {
+            InitializeComponent();
+            DataContext = vm;
+
+            this.Unloaded += EulaView_Unloaded;
+        }
+
+        /// <summary>
+        /// Tells the view model it is leaving when the dialog unloads.
+        /// </summary>
+        private void EulaView_Unloaded(object sender, RoutedEventArgs e)
+        {
+            ((IPageNavigationAware)DataContext).OnDisappearing();
+        }
+    }
+}
