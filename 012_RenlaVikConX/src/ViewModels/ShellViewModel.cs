@@ -142,6 +142,8 @@ namespace RenlaVik.ConX.ViewModels
             services.ProductInfo = this;
             services.DialogService = new DialogService(services);
             services.RegistrationStateTrackingService = new RegistrationStateTrackingService(services.AvPhone);
+            // The licence server's stand-in (stubs/LicenseServer): it refuses every key.
+            services.LicensingService = new LicenseServerStandIn.LicensingService();
             // The update check and the crash reports know the program by this id.
             services.CustomerSupport?.Configure(Environment.Is64BitProcess ? Resources.AppID_x64 : Resources.AppID_x32);
             services.RemotingServiceHost?.Open(true);
