@@ -12,6 +12,7 @@ using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Interfaces;
 using RenlaVik.ConX.Infrastructure.Requests;
 using RenlaVik.ConX.Model;
+using RenlaVik.ConX.Model.Causes;
 using RenlaVik.ConX.Model.Config;
 using Prism.Commands;
 using Prism.Events;
@@ -22,9 +23,9 @@ namespace RenlaVik.ConX.Conversation.ViewModels
     /// <summary>
     /// The conversation screen. Navigated to (ConversationView) with the conversation under
     /// "CONVERSATION", it tracks that conversation's state, creates the controllers that lay out
-    /// the screen for it, keeps the chat and the speech-to-text lines, and turns the keypad and
-    /// the settings panel. ChatViewModel and ConversationToolbarViewModel resolve the same shared
-    /// instance by its contract name.
+    /// the screen for it, keeps the chat and the speech-to-text lines, turns the keypad and the
+    /// settings panel, and goes back home when the conversation has finished. ChatViewModel and
+    /// ConversationToolbarViewModel resolve the same shared instance by its contract name.
     /// </summary>
     [Export("VideoCallConversationViewModel", typeof(INavigationAware))]
     public class ConversationViewModel : ObservableObject, IEventSubscriber
@@ -44,8 +45,8 @@ namespace RenlaVik.ConX.Conversation.ViewModels
 
         public ConversationViewModel()
         {
-            Messages = new ObservableCollection<ChatMessageViewModel>();
-            SpeechToTextMessages = new ObservableCollection<SpeechToTextMessageViewModel>();
+            Messages = new ObservableCollection<ObservableObject>();
+            SpeechToTextMessages = new ObservableCollection<ObservableObject>();
             SendMessageCommand = new DelegateCommand<string>(OnCommand_SendMessage);
             SettingsPanelOpenCommand = new DelegateCommand(OnCommand_SettingsPanelOpen);
             SaveSpeechToTextCommand = new DelegateCommand(() => SaveTranscript(false));
@@ -74,11 +75,14 @@ namespace RenlaVik.ConX.Conversation.ViewModels
 
         #region Properties
 
-        /// <summary>The chat lines, sent and received, oldest first.</summary>
-        public ObservableCollection<ChatMessageViewModel> Messages { get; }
+        /// <summary>The chat lines (ChatMessageViewModel), sent and received, oldest first.</summary>
+        public ObservableCollection<ObservableObject> Messages { get; }
 
-        /// <summary>The lines received while speech to text is on, oldest first.</summary>
-        public ObservableCollection<SpeechToTextMessageViewModel> SpeechToTextMessages { get; }
+        /// <summary>
+        /// The lines (SpeechToTextMessageViewModel) received while speech to text is on, oldest
+        /// first.
+        /// </summary>
+        public ObservableCollection<ObservableObject> SpeechToTextMessages { get; }
 
         public string ChatText
         {
@@ -174,6 +178,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             IncomingMsg.SubscribeTo(OnEvent_IncomingMsg, ThreadOption.UIThread);
             EditMsg.SubscribeTo(OnEvent_EditMsg, ThreadOption.UIThread);
             SendTextMessageComplite.SubscribeTo(OnActivity_SendTextMessageComplite, ThreadOption.UIThread);
+            ConversationFinishedState.SubscribeTo(OnEvent_ConversationFinishedState, ThreadOption.UIThread);
         }
 
         public virtual void UnsubscribeSelf()
@@ -187,6 +192,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             IncomingMsg.UnsubscribeFrom(OnEvent_IncomingMsg);
             EditMsg.UnsubscribeFrom(OnEvent_EditMsg);
             SendTextMessageComplite.UnsubscribeFrom(OnActivity_SendTextMessageComplite);
+            ConversationFinishedState.UnsubscribeFrom(OnEvent_ConversationFinishedState);
         }
 
         /// <summary>
@@ -321,6 +327,18 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             });
         }
 
+        /// <summary>
+        /// Once this screen's conversation has finished (and its closing dialogs are done), the
+        /// workplace goes back to the home view. Another conversation finishing (an incoming call
+        /// turned down) leaves it.
+        /// </summary>
+        private void OnEvent_ConversationFinishedState(ICause cause)
+        {
+            if (_conversation != null && _conversation.State != ConversationState.Finished)
+                return;
+            WellKnownServices.RegionManager.RequestNavigate(RegionNames.WorkplaceRegion, new Uri("HomeView", UriKind.Relative));
+        }
+
         private void OnEvent_IncomingMsg(TextMessageReceivedEventArgs e)
         {
             if (e == null || _conversation == null)
@@ -373,7 +391,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels
                     return;
                 Directory.CreateDirectory(root);
                 var file = Path.Combine(root, $"Transcription {DateTime.Now:yyyy-MM-dd HH-mm-ss}.txt");
-                File.WriteAllLines(file, SpeechToTextMessages.Select(m => $"[{m.Time:HH:mm:ss}] {m.Author}: {m.Text}"));
+                File.WriteAllLines(file, SpeechToTextMessages.OfType<SpeechToTextMessageViewModel>().Select(m => $"[{m.Time:HH:mm:ss}] {m.Author}: {m.Text}"));
                 SpeechToTextMessages.Clear();
             }
             catch (Exception ex)
