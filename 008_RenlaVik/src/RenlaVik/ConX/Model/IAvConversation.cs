@@ -190,6 +190,14 @@ namespace RenlaVik.ConX.Model
         /// </summary>
         IAvMediaStatsReport QueryMediaStatsReport();
 
+        void ConferenceSetParticipantLanguage(string uri, string name, string language);
+
+        void SetSpeakerHighlightSetting(bool isOn);
+
+        bool ParticipantTaggingSetting { get; set; }
+
+        MediaEngineLib.Conference Conference { get; }
+
         // Remote Participant's DisplayName. If not available, the SIP URI of the remote participant is returned.
         string RemoteDisplayName { get; }    
         

@@ -208,7 +208,7 @@ namespace RenlaVik.ConX.Model
         /// <param name="profile">The profile.</param>
         /// <param name="licenseString">The license used by the phone.</param>
         /// <param name="sipTransport">Transport protocol used</param>
-        void Activate(PhoneMode mode, bool audioOnly, string profile, string licenseString, PhoneSipTransport? sipTransport);
+        void Activate(PhoneMode mode, bool audioOnly, string profile, string licenseString, PhoneSipTransport? sipTransport = null);
 
         /// <summary>
         /// Dials sip contact.

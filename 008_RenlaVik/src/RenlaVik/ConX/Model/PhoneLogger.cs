@@ -58,7 +58,9 @@ namespace RenlaVik.ConX.Model
 				// unmanaged resources here.
 				// If disposing is false,
 				// only the following code is executed.
-				_disp?.InvokeShutdown();
+				// The shutdown is posted to the logger's own thread: on Mono a shutdown asked from
+				// another thread does not wake the waiting loop, and the Join below never returns.
+				_logDisp?.BeginInvoke((Action)(() => _disp.InvokeShutdown()));
 
 				_workThread?.Join();
 
