@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;
+using Monitor = RenlaVik.ConX.Conversation.Utils.Monitor;
 
 namespace RenlaVik.ConX.Conversation.ViewModels
 {
@@ -28,7 +29,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels
 
         protected override void PrefetchAction()
         {
-            ShareableObjects?.ToList().ForEach(so => { (so as SharableApp)?.Hide(); });
+            ShareableObjects?.ToList().ForEach(so => { (so as Monitor)?.Hide(); });
         }
 
         private class MonitorFactory : IShareableObjectFactory
