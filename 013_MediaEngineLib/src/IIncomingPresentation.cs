@@ -10,5 +10,8 @@ namespace MediaEngineLib {
         /// </summary>
         [DispId(6), MethodImpl(MethodImplOptions.InternalCall)]
         void StopPresentation();
+        // Where the received presentation is drawn, as ICall.VideoTarget for the call's video; its
+        // DispId is not known, so it is bound by name.
+        IVideoTarget VideoTarget { [return: MarshalAs(UnmanagedType.Interface)] get; [param: In, MarshalAs(UnmanagedType.Interface)] set; }
     }
 }

@@ -16,6 +16,7 @@ namespace MediaEngineLib
 	{
 		[DispId(6)]
 		public virtual extern void StopPresentation();
+		public virtual extern IVideoTarget VideoTarget { [return: MarshalAs(UnmanagedType.Interface)] get; [param: In, MarshalAs(UnmanagedType.Interface)] set; }
 		/// <summary>
 		/// This member has no DispId and enumerates the validation errors it takes from
 		/// IValidationErrors.

@@ -144,6 +144,8 @@ namespace MediaEngineStandIn
                 End();
             }
         }
+
+        public IVideoTarget VideoTarget { get; set; }
     }
 
     /// <summary>

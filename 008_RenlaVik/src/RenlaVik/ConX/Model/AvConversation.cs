@@ -381,9 +381,8 @@ namespace RenlaVik.ConX.Model
             get { return _dataSharingVideoTarget; }
             set
             {
-                // The engine's incoming presentation takes no video target in this interop, so
-                // the target is only kept.
                 _dataSharingVideoTarget = value;
+                _call.IncomingPresentation.VideoTarget = value == null ? null : value.LowLevelTarget;
             }
         }
 
