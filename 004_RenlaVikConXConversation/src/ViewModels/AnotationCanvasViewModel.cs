@@ -5,34 +5,34 @@ using System.Collections.Specialized;
 using System.ComponentModel.Composition;
 using System.Windows.Ink;
 using System.Windows.Input;
-using Prism.Regions;
 using RenlaVik.ConX.Conversation.Utils;
 using RenlaVik.ConX.Infrastructure;
 using RenlaVik.ConX.Infrastructure.Annotation;
 using RenlaVik.ConX.Infrastructure.AnotationElementsViewModels;
 using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Interfaces;
+using Prism.Regions;
 
 namespace RenlaVik.ConX.Conversation.ViewModels
 {
     /// <summary>
-    /// The annotation canvas shared by its view, the toolbar, the tools and the thumbs: it holds
-    /// the elements, runs every change as an annotation action kept for undo and redo, and hands
-    /// the view's pointer input on to the active tool through its events.
+    /// The annotation canvas shared by the canvas view, the toolbar, the tools and the thumbs: the
+    /// elements drawn, the steps that drew them (undo and redo), and the pointer input that the
+    /// view forwards to the active tool.
     /// </summary>
     [Export("AnotationCanvasViewModel", typeof(INavigationAware))]
     public class AnotationCanvasViewModel : ObservableObject, IAnotationCanvasControl, IEventSubscriber
     {
+        private readonly Stack<AnnotationAction> _unDoList = new Stack<AnnotationAction>();
+        private readonly Stack<AnnotationAction> _reDoList = new Stack<AnnotationAction>();
         private ObservableCollection<AnnotationElementViewModel> _elements;
-        private readonly Stack<AnnotationAction> _unDoActions = new Stack<AnnotationAction>();
-        private readonly Stack<AnnotationAction> _reDoActions = new Stack<AnnotationAction>();
-        private readonly DrawingAttributes _defaultDrawingAttributes = new DrawingAttributes();
         private AnnotationElementViewModel _selectedValue;
         private EditingMode _editingMode = EditingMode.None;
         private Cursor _cursor;
 
         public AnotationCanvasViewModel()
         {
+            DefaultDrawingAttributes = new DrawingAttributes();
             Elements = new ObservableCollection<AnnotationElementViewModel>();
             SubscribeSelf();
         }
@@ -42,11 +42,32 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             Dispose(false);
         }
 
-        #region Events
+        protected override void Dispose(bool disposing)
+        {
+            if (!Disposed)
+            {
+                if (disposing)
+                    UnsubscribeSelf();
+                Elements = null;
+                Disposed = true;
+            }
+        }
 
-        public event EventHandler<bool> UnDoListHasElements;
-        public event EventHandler<bool> ReDoListHasElements;
-        public event EventHandler<bool> HasDrawedElements;
+        #region IAnotationCanvasControl
+
+        public DrawingAttributes DefaultDrawingAttributes { get; }
+
+        public EditingMode EditingMode
+        {
+            get => _editingMode;
+            set => SetProperty(ref _editingMode, value);
+        }
+
+        public Cursor Cursor
+        {
+            get => _cursor;
+            set => SetProperty(ref _cursor, value);
+        }
 
         public event MouseButtonEventHandler MouseDown;
         public event MouseEventHandler MouseMove;
@@ -56,13 +77,9 @@ namespace RenlaVik.ConX.Conversation.ViewModels
         public event EventHandler<TouchEventArgs> TouchUp;
         public event MouseButtonEventHandler ElementMouseDoubleClick;
 
-        #endregion
-
-        #region Properties
-
         public ObservableCollection<AnnotationElementViewModel> Elements
         {
-            get { return _elements; }
+            get => _elements;
             set
             {
                 if (_elements != null)
@@ -73,142 +90,95 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             }
         }
 
-        /// <summary>
-        /// The element selected in the view's list.
-        /// </summary>
-        public AnnotationElementViewModel SelectedValue
-        {
-            get { return _selectedValue; }
-            set { SetProperty(ref _selectedValue, value); }
-        }
-
-        public EditingMode EditingMode
-        {
-            get { return _editingMode; }
-            set { SetProperty(ref _editingMode, value); }
-        }
-
-        public Cursor Cursor
-        {
-            get { return _cursor; }
-            set { SetProperty(ref _cursor, value); }
-        }
-
-        public DrawingAttributes DefaultDrawingAttributes
-        {
-            get { return _defaultDrawingAttributes; }
-        }
-
-        #endregion
-
-        #region Actions, undo and redo
-
         public void RunAction<T>(T element, bool isAdding = true) where T : AnnotationElementViewModel
         {
             RunAction(new AnnotationActionElement<T>(ref _elements, element, isAdding));
         }
 
         /// <summary>
-        /// Applies the action and keeps it for undo; a new action ends what could be redone.
+        /// Does the step and makes it the one to undo next; what was undone can no longer be redone.
         /// </summary>
         public void RunAction<T>(T action) where T : AnnotationAction
         {
             action.Do();
-            _unDoActions.Push(action);
-            _reDoActions.Clear();
-            RaiseUnDoReDoState();
+            _unDoList.Push(action);
+            _reDoList.Clear();
+            UpdateUnDoReDo();
+        }
+
+        #endregion
+
+        /// <summary>True while something can be undone.</summary>
+        public event EventHandler<bool> UnDoListHasElements;
+
+        /// <summary>True while something undone can be redone.</summary>
+        public event EventHandler<bool> ReDoListHasElements;
+
+        /// <summary>True while the canvas holds elements.</summary>
+        public event EventHandler<bool> HasDrawedElements;
+
+        public AnnotationElementViewModel SelectedValue
+        {
+            get => _selectedValue;
+            set => SetProperty(ref _selectedValue, value);
         }
 
         public void UnDo()
         {
-            if (_unDoActions.Count == 0)
+            if (_unDoList.Count == 0)
                 return;
-
-            var action = _unDoActions.Pop();
+            var action = _unDoList.Pop();
             action.UnDo();
-            _reDoActions.Push(action);
-            RaiseUnDoReDoState();
+            _reDoList.Push(action);
+            UpdateUnDoReDo();
         }
 
         public void ReDo()
         {
-            if (_reDoActions.Count == 0)
+            if (_reDoList.Count == 0)
                 return;
-
-            var action = _reDoActions.Pop();
+            var action = _reDoList.Pop();
             action.Do();
-            _unDoActions.Push(action);
-            RaiseUnDoReDoState();
+            _unDoList.Push(action);
+            UpdateUnDoReDo();
         }
 
+        /// <summary>Clears the canvas as one step, so it can be undone.</summary>
         public void OnClearAll()
         {
+            if (Elements.Count == 0)
+                return;
+            SelectedValue = null;
             RunAction(new AnnotationActionClearAll(ref _elements));
         }
 
-        private void RaiseUnDoReDoState()
-        {
-            UnDoListHasElements?.Invoke(this, _unDoActions.Count > 0);
-            ReDoListHasElements?.Invoke(this, _reDoActions.Count > 0);
-        }
+        #region Pointer input from the view, passed on to the active tool
 
-        private void Elements_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
-        {
-            HasDrawedElements?.Invoke(this, _elements.Count > 0);
-        }
+        public void OnMouseDown(object sender, MouseButtonEventArgs e) => MouseDown?.Invoke(sender, e);
 
-        #endregion
+        public void OnMouseMove(object sender, MouseEventArgs e) => MouseMove?.Invoke(sender, e);
 
-        #region Pointer input from the view
+        public void OnMouseUp(object sender, MouseButtonEventArgs e) => MouseUp?.Invoke(sender, e);
 
-        public void OnMouseDown(object sender, MouseButtonEventArgs e)
-        {
-            MouseDown?.Invoke(sender, e);
-        }
+        public void OnTouchDown(object sender, TouchEventArgs e) => TouchDown?.Invoke(sender, e);
 
-        public void OnMouseMove(object sender, MouseEventArgs e)
-        {
-            MouseMove?.Invoke(sender, e);
-        }
+        public void OnTouchMove(object sender, TouchEventArgs e) => TouchMove?.Invoke(sender, e);
 
-        public void OnMouseUp(object sender, MouseButtonEventArgs e)
-        {
-            MouseUp?.Invoke(sender, e);
-        }
+        public void OnTouchUp(object sender, TouchEventArgs e) => TouchUp?.Invoke(sender, e);
 
-        public void OnTouchDown(object sender, TouchEventArgs e)
-        {
-            TouchDown?.Invoke(sender, e);
-        }
-
-        public void OnTouchMove(object sender, TouchEventArgs e)
-        {
-            TouchMove?.Invoke(sender, e);
-        }
-
-        public void OnTouchUp(object sender, TouchEventArgs e)
-        {
-            TouchUp?.Invoke(sender, e);
-        }
-
-        public void OnElementMouseDoubleClick(object sender, MouseButtonEventArgs e)
-        {
-            ElementMouseDoubleClick?.Invoke(sender, e);
-        }
+        public void OnElementMouseDoubleClick(object sender, MouseButtonEventArgs e) => ElementMouseDoubleClick?.Invoke(sender, e);
 
         #endregion
-
-        #region IEventSubscriber
 
         /// <summary>
-        /// The toolbar publishes Ctrl+Z and Ctrl+Y as AnnotationKeyDow.
+        /// The toolbar publishes Ctrl+Z and Ctrl+Y as AnnotationKeyDow: undo and redo here.
         /// </summary>
-        public virtual void SubscribeSelf()
+        public void SubscribeSelf()
         {
             AnnotationKeyDow.SubscribeTo(OnEvent_AnnotationKeyDown);
         }
 
-        public virtual void UnsubscribeSelf()
+        public void UnsubscribeSelf()
         {
             AnnotationKeyDow.UnsubscribeFrom(OnEvent_AnnotationKeyDown);
         }
@@ -221,32 +191,28 @@ namespace RenlaVik.ConX.Conversation.ViewModels
                 ReDo();
         }
 
-        #endregion
-
-        #region Navigation and dispose
-
         /// <summary>
-        /// The canvas view is gone: its drawing and history go with it.
+        /// The canvas leaves with the share it annotates: what was drawn and its steps go.
         /// </summary>
         public override void OnDisappearing()
         {
             SelectedValue = null;
-            _unDoActions.Clear();
-            _reDoActions.Clear();
-            _elements.Clear();
-            RaiseUnDoReDoState();
+            EditingMode = EditingMode.None;
+            Elements.Clear();
+            _unDoList.Clear();
+            _reDoList.Clear();
+            UpdateUnDoReDo();
         }
 
-        protected override void Dispose(bool disposing)
+        private void UpdateUnDoReDo()
         {
-            if (!Disposed)
-            {
-                if (disposing)
-                    UnsubscribeSelf();
-                Disposed = true;
-            }
+            UnDoListHasElements?.Invoke(this, _unDoList.Count > 0);
+            ReDoListHasElements?.Invoke(this, _reDoList.Count > 0);
         }
 
-        #endregion
+        private void Elements_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            HasDrawedElements?.Invoke(this, _elements.Count > 0);
+        }
     }
 }

@@ -1,25 +1,29 @@
 using System.ComponentModel.Composition;
 using System.Windows.Media;
-using Prism.Regions;
 using RenlaVik.ConX.Infrastructure;
+using Prism.Regions;
 
 namespace RenlaVik.ConX.Conversation.ViewModels
 {
     /// <summary>
-    /// The annotation colour, shared by the toolbar and the tools: each new pencil stroke or text
-    /// element takes the colour selected here.
+    /// The annotation colour: the annotation tools draw their next element in SelectedColor and
+    /// follow its changes.
     /// </summary>
     [Export("ColorSelectorViewModel", typeof(INavigationAware))]
     public class ColorSelectorViewModel : ObservableObject
     {
-        public static readonly Color DefaultColor = Colors.Red;
-
         private Color _selectedColor = DefaultColor;
+
+        /// <summary>The colour a new annotation session starts with.</summary>
+        public static Color DefaultColor
+        {
+            get { return Colors.Red; }
+        }
 
         public Color SelectedColor
         {
-            get { return _selectedColor; }
-            set { SetProperty(ref _selectedColor, value); }
+            get => _selectedColor;
+            set => SetProperty(ref _selectedColor, value);
         }
     }
 }
