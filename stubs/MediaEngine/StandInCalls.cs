@@ -180,7 +180,7 @@ namespace MediaEngineStandIn
         public string CallID { get; private set; }
         public DVCallState State { get { lock (_engine.Sync) return _state; } }
         public bool HasVideo { get { lock (_engine.Sync) return _hasVideo; } }
-        public DVMediaMode VideoMode { get { lock (_engine.Sync) return _hasVideo ? DVMediaMode.DVMM_SENDRECV : DVMediaMode.DVMM_INACTIVE; } }
+        public DVMediaMode VideoMode { get { lock (_engine.Sync) return _hasVideo ? _allowedVideoMode : DVMediaMode.DVMM_INACTIVE; } }
         public DVMediaMode TextMode { get { lock (_engine.Sync) return _offerText ? DVMediaMode.DVMM_SENDRECV : DVMediaMode.DVMM_INACTIVE; } }
         public DVRemotePeerType RemotePeerType { get { lock (_engine.Sync) return Conference != null ? DVRemotePeerType.DV_REMOTE_PEER_C3C_CONFERENCE : DVRemotePeerType.DV_REMOTE_PEER_UNKNOWN; } }
         public SIPSubType SubType { get { return SIPSubType.SIP_STANDARD; } }

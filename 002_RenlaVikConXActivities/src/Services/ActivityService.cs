@@ -195,15 +195,17 @@ namespace RenlaVik.ConX.Activities.Services
         #region Private Methods
 
         /// <summary>
-        /// InvokeShutdown stops the service loop synchronously. Clearing the field means later
-        /// in-call requests are dropped by BeginInvoke rather than posted to a stopped dispatcher.
+        /// The shutdown is posted at Send priority, as InvokeShutdown itself does, so the service
+        /// loop stops once the request it runs is done. Clearing the field means later in-call
+        /// requests are dropped by BeginInvoke rather than posted to a stopped dispatcher.
         /// Unsubscribing comes last.
         /// </summary>
         private void Cleanup()
         {
             // With no service thread reported yet, only the field reset and unsubscription take
             // effect.
-            _serviceDisp?.InvokeShutdown();
+            var serviceDisp = _serviceDisp;
+            serviceDisp?.BeginInvoke(DispatcherPriority.Send, new Action(serviceDisp.InvokeShutdown));
             _serviceDisp = null;
             // After this call no further requests reach the instance, including dispatcher reports
             // from threads still starting.
@@ -575,8 +577,9 @@ namespace RenlaVik.ConX.Activities.Services
         }
 
         /// <summary>
-        /// Started at construction and after each finished conversation. Dispatcher.Run loops on
-        /// this thread's dispatcher until it is shut down. The thread is a foreground
+        /// Started at construction and after each finished conversation. The thread runs its
+        /// dispatcher's loop (what Dispatcher.Run does, on a frame of its own, which Mono's Run
+        /// does not give) until it is shut down. The thread is a foreground
         /// thread, so it keeps the process alive until its dispatcher stops.
         /// </summary>
         private void SpawnDispatcherThread()
@@ -590,7 +593,7 @@ namespace RenlaVik.ConX.Activities.Services
                 // is made first, so Dispatcher.FromThread in that handler finds it.
                 var dispatcher = Dispatcher.CurrentDispatcher;
                 CreateActivityServiceDispatcherRequest.PublishRequest(Thread.CurrentThread);
-                Dispatcher.Run();
+                Dispatcher.PushFrame(new DispatcherFrame());
             });
             t.Start();
         }
