@@ -34,7 +34,7 @@ namespace RenlaVik.ConX.Activities
             }
         }
 
-        public override Task Execute(object param, Action<Exception, object> onComplete = null)
+        public override Task Execute(object param = null, Action<Exception, object> onComplete = null)
         {
             // Only a boxed true selects Reject; null, false or a non-bool param all lead to Leave.
             var useReject = param as bool?;

@@ -138,7 +138,7 @@ namespace RenlaVik.ConX.Activities
                         var cause = error.Error.Data["Cause"] as ICause;
                         if ( ( cause != null ) && ( cause.IsFailure ) )
                         {
-                            ShowDialog.PublishRequest(new WarningDialogOptionsEx(cause.Message, null, true));
+                            ShowWarning(cause.Message);
                         }
                     }
                 }
@@ -149,6 +149,15 @@ namespace RenlaVik.ConX.Activities
             // Set before Dispose releases the waiting Execute task.
             _completionEvent.Set();
             _completionEvent.Dispose();
+        }
+
+        /// <summary>
+        /// Kept apart from OnFinishedState, so the dialog's type is loaded only when a dialog is
+        /// shown.
+        /// </summary>
+        private static void ShowWarning(string message)
+        {
+            ShowDialog.PublishRequest(new WarningDialogOptionsEx(message, null, true));
         }
 
         private IAsyncStateMachine _fsm;
