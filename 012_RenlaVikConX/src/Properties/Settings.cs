@@ -15,6 +15,25 @@ namespace RenlaVik.ConX.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Every value is read and marked as set before the store writes them, so each is written as
+        /// it stands (Mono's store writes a value never read, or still at its default, as an empty
+        /// text, and reads that text back as the value).
+        /// </summary>
+        public override void Save()
+        {
+            foreach (global::System.Configuration.SettingsProperty property in Properties)
+            {
+                var value = this[property.Name];
+            }
+            foreach (global::System.Configuration.SettingsPropertyValue value in PropertyValues)
+            {
+                if (value.UsingDefaultValue)
+                    value.PropertyValue = value.PropertyValue;
+            }
+            base.Save();
+        }
+
 
         /// <summary>
         /// Set before a restart; the new copy waits for the old one to let go of the single-instance mutex.

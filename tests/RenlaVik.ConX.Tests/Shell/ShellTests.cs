@@ -1,0 +1,153 @@
+using System;
+using System.Linq;
+using System.Windows.Input;
+using Prism.Regions;
+using RenlaVik.ConX.Infrastructure.Events;
+using RenlaVik.ConX.Infrastructure.Requests;
+using RenlaVik.ConX.Model;
+using RenlaVik.ConX.ViewModels;
+using Xunit;
+using UserSettings = RenlaVik.ConX.Properties.Settings;
+
+namespace RenlaVik.ConX.Tests.Shell
+{
+    [Collection("ServiceLocator")]
+    public class ShellTests
+    {
+        private static void Run(ICommand command)
+        {
+            command.Execute(null);
+        }
+
+        private static NavigationContext To(string view, params object[] nameValues)
+        {
+            var parameters = new NavigationParameters();
+            for (int i = 0; i < nameValues.Length; i += 2)
+                parameters.Add((string)nameValues[i], nameValues[i + 1]);
+            return new NavigationContext(new Uri(view, UriKind.Relative), parameters);
+        }
+
+        [Fact]
+        public void The_settings_answer_every_name_the_parts_ask_for_and_keep_what_is_updated()
+        {
+            var config = new GlobalConfigService(new AppSettings());
+            var errors = 0;
+            config.ConfigIoErrorEvent += (s, e) => errors++;
+
+            foreach (var name in new[] { "CallTargets", "CultureInfo", "TranslationCultureInfo", "UserName", "FeedbackUserName",
+                "FeedbackUserEMail", "SIPAddressOfRecord", "SIPRegistrarUser", "SIPRegistrarP", "SIPRegistrarURL", "SIPProxyAddress",
+                "SIPProxyPort", "TranscriptionAutosaveRootPath", "ImageBackground", "ImageBackgroundList", "PreDefImageBackgroundList",
+                "ConversationLatestLayout", "RandomCallCountBeforeFeedback", "LastRegistrationAttemptTypeIsManual", "IncomingCallSupport",
+                "TracePostTime", "PipOriginX", "PipOriginY", "IsCheckForUpdateAllowed", "IsDataSharingWarningDialogOn", "IsJoinMutedOn",
+                "IsAboutEnabled", "IsEULAEnabled", "IsRegistrationEnabled", "IsCameraMirror", "IsSpeechToTextEnabled" })
+                config.Get(name);
+            Assert.Equal(0, errors);
+            Assert.Equal("Images/Backgrounds/Background1.png;Images/Backgrounds/Background2.png", config.Get("PreDefImageBackgroundList"));
+            Assert.Equal((int)ConversationVideoLayouts.Grid, config.Get("ConversationLatestLayout"));
+            Assert.Null(config.Get("PipOriginX"));
+
+            Assert.Null(config.Get("NoSuchSetting"));
+            Assert.Equal(1, errors);
+
+            var user = "Ann " + Guid.NewGuid().ToString("N");
+            config.Update("UserName", user);
+            config.Update("CallTargets", new CallTargetsCollection { new CallTarget { Uri = "room42@conx.example.com", Pin = "1234" } });
+            var stored = new UserSettings();
+            Assert.Equal(user, stored.UserName);
+            Assert.Equal("room42@conx.example.com", stored.CallTargets.Single().Uri);
+        }
+
+        [Fact]
+        public void The_app_log_lists_the_records_of_the_application_logger()
+        {
+            var parts = new ShellParts(typeof(AppLogViewModel));
+            parts.Services.Logger.Info("Started");
+            parts.Services.Logger.Warning("Low bandwidth");
+            parts.Services.Logger.Exception(new InvalidOperationException("first\r\nsecond"));
+            var log = parts.ViewModel<AppLogViewModel>("AppLogViewModel");
+
+            log.OnNavigatedTo(To("AppLogView"));
+            var records = log.ApplicationLogRecords;
+
+            Assert.Equal(new[] { "INFO", "WARN", "EXCEPTION", "DEBUG" }, records.Select(r => r.Category));
+            Assert.Equal(new[] { "2", "1", "0", "4" }, records.Select(r => r.Priority));
+            Assert.Equal("Started", records[0].Message);
+            Assert.Equal("Low bandwidth", records[1].Message);
+            Assert.StartsWith("System.InvalidOperationException: first\nsecond", records[2].Message);
+            Assert.Equal("AppLogViewModel.Activate()", records[3].Message);
+            Assert.All(records, r => Assert.InRange(r.Timestamp, DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow));
+        }
+
+        /// <summary>
+        /// ShellViewModel hands its Restart to the language change dialog (the options' RESTART_ACTION).
+        /// </summary>
+        [Fact]
+        public void The_language_change_restart_saves_the_restart_flag_restarts_and_closes()
+        {
+            var parts = new ShellParts(typeof(ShellViewModel), typeof(ApplyLanguageChangeDialogViewModel));
+            var closes = parts.Listen<Application_Close, object>();
+            var shell = parts.Container.GetExportedValue<ShellViewModel>("ShellViewModel");
+            UserSettings.Default.IsRestart = false;
+            UserSettings.Default.Save();
+            var dialog = parts.ViewModel<ApplyLanguageChangeDialogViewModel>("ApplyLanguageChangeDialogViewModel");
+            dialog.OnNavigatedTo(To("ApplyLanguageChangeDialogView", "RESTART_ACTION", (Action)shell.Restart));
+
+            Run(dialog.CloseCommand);
+            Assert.False(new UserSettings().IsRestart);
+
+            Run(dialog.RestartCommand);
+            try
+            {
+                Assert.True(new UserSettings().IsRestart);
+                Assert.Equal(1, parts.Restarts);
+                Assert.Single(closes);
+            }
+            finally
+            {
+                UserSettings.Default.IsRestart = false;
+                UserSettings.Default.Save();
+            }
+        }
+
+        [Fact]
+        public void The_warning_dialogs_show_their_message_and_close_and_the_data_sharing_choice_is_kept()
+        {
+            var parts = new ShellParts(typeof(WarningDialogViewModel), typeof(SimpleWarningDialogViewModel),
+                typeof(DataSharingWarningDialogViewModel), typeof(StartRecordingErrorDialogViewModel));
+            var closes = parts.Listen<Dialog_Close, object>();
+            var settingsTurns = parts.Listen<SettingsPanel_Turn, object>();
+            var shares = parts.Listen<DataSharing_Start, object>();
+
+            var warning = parts.ViewModel<WarningDialogViewModel>("WarningDialogViewModel");
+            warning.OnNavigatedTo(To("WarningDialogView", "WARNING_MESSAGE", "No camera", "WARNING", true, "IS_FEEDBACK_ENABLED", false));
+            Assert.Equal(new object[] { "No camera", true, false }, new object[] { warning.WarningMessage, warning.IsWarning, warning.IsFeedbackEnabled });
+            Run(warning.CloseCommand);
+
+            var simple = parts.ViewModel<SimpleWarningDialogViewModel>("SimpleWarningDialogViewModel");
+            simple.OnNavigatedTo(To("SimpleWarningDialogView", "WARNING_TITLE", "Sharing", "WARNING_MESSAGE", "Try later", "WARNING", false));
+            Assert.Equal(new object[] { "Sharing", "Try later", false }, new object[] { simple.WarningTitle, simple.WarningMessage, simple.IsWarning });
+            Run(simple.CloseCommand);
+
+            var recording = parts.ViewModel<StartRecordingErrorDialogViewModel>("StartRecordingErrorDialogViewModel");
+            recording.OnNavigatedTo(To("StartRecordingErrorDialogView", "WARNING_MESSAGE", "Disk full", "WARNING", true));
+            Assert.Equal("Disk full", recording.WarningMessage);
+            Run(recording.ChoosePathCommand);
+            Assert.Equal(new object[] { 0 }, settingsTurns);
+
+            parts.Services.GlobalConfig.Update("IsDataSharingWarningDialogOn", true);
+            var sharing = parts.ViewModel<DataSharingWarningDialogViewModel>("DataSharingWarningDialogViewModel");
+            sharing.OnNavigatedTo(To("DataSharingWarningDialogView", "NAV_PARAM", null));
+            Assert.False(sharing.DontShowThisAgain);
+            sharing.DontShowThisAgain = true;
+            Run(sharing.CancelCommand);
+            Assert.Equal(true, parts.Services.GlobalConfig.Get("IsDataSharingWarningDialogOn"));
+            sharing.OnNavigatedTo(To("DataSharingWarningDialogView", "NAV_PARAM", null));
+            sharing.DontShowThisAgain = true;
+            Run(sharing.OkCommand);
+            Assert.Equal(false, parts.Services.GlobalConfig.Get("IsDataSharingWarningDialogOn"));
+
+            Assert.Equal(5, closes.Count);
+            Assert.Empty(shares);
+        }
+    }
+}
