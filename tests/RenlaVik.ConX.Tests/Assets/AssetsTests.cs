@@ -79,7 +79,25 @@ namespace RenlaVik.ConX.Tests.Assets
             stats_item_limited_by_resolutionConstraint_CPUSpeed
             stats_item_limited_by_resolutionConstraint_Camera stats_item_limited_by_resolutionConstraint_Codec
             stats_item_limited_by_resolutionConstraint_Mask stats_item_limited_by_resolutionConstraint_None
-            stats_item_limited_by_resolutionConstraint_RemoteCapability stats_item_not_available_abbr";
+            stats_item_limited_by_resolutionConstraint_RemoteCapability stats_item_not_available_abbr
+            AllowHostToUnmuteMyself_Text BuyNowButton_Text DeviceSettingsAudioControl_Label_Text DeviceSettingsBestEffort_Label_Text
+            DeviceSettingsCameraSection_Label_Text DeviceSettingsEchoCancellation_Label_Text DeviceSettingsHighlightActiveSpeaker_Label_Text DeviceSettingsInputVolume_Label_Text
+            DeviceSettingsMicrophoneSection_Label_Text DeviceSettingsOutputVolume_Label_Text DeviceSettingsSpeakerSection_Label_Text DeviceSettingsTaggingUsers_Label_Text
+            DeviceSettingsTestSoundToggleButton_ToolTip DeviceSettingsTestSound_Label_Text DeviceSettingsTimeCounter_Label_Text DeviceSettings_MonochromaticErrorCorrection_Label_Text
+            Enter_LicenseKey_Hint_Text HID_ToMakeChanges_Text MainSettingsBackgroundSettings_Label_Text MainSettingsBlurBackgroundAlertText_Text
+            MainSettingsBlurBackgroundSettings_Label_Text MainSettingsCallSettings_Label_Text MainSettingsLanguageSection_Label_Text MainSettingsRecordingSettings_Label_Text
+            MainSettingsSaveRecordingsTo_Label_Text MainSettingsTranscriptionAutosave_Label_Text MainSettingsTranscriptionSettings_Label_Text MainSettingsTranslationLanguage_Label_Text
+            ManualRegistration_Password_Text ManualRegistration_ProxyAddress_Text ManualRegistration_ProxyPort_Text ManualRegistration_Registrar_Text
+            ManualRegistration_SignInAddress_Text ManualRegistration_UserName_Text MirrorCameraFeedLabel RecordingChoosePath_Text
+            Registration_ClearAll_Button_Text Registration_RegisterlButton_Text Registration_SipTransport_Label_Text Registration_Status_Label_Text
+            Registration_StopRegistrationButton_Text Registration_Title_Label_Text Registration_UnregisterlButton_Text SettingsButton_ToolTip
+            SettingsPanelCaption_Text Settings_BuyApp_SiteURI Settings_DeviceTab_Header_Text Settings_Device_HardwareAcceleration
+            Settings_MainTab_Header_Text Settings_SipRegTab_Header_Text Settings_SupportTab_Header_Text SupportAboutButton_ToolTip
+            SupportCheckNetworkButton_ToolTip SupportEulaButton_ToolTip SupportSettingsFeedbackAttachLogs_Label_Text SupportSettingsFeedbackEmail_Hint
+            SupportSettingsFeedbackMessage_Hint SupportSettingsFeedbackRoomNumber_Hint SupportSettingsFeedbackSection_Label_Text SupportSettingsFeedbackUserName_Hint
+            SupportSettingsRecallLicenseKeyButton_Text SupportSettingsSendFeedbackButton_Text SupportSettingsSubmitLicenseButton_Text SupportSettingsTechSupportLabel_II_Text
+            SupportSettingsTechSupportLabel_I_Text SupportSettingsTopic_Hint SupportSettingsUploadFilesLabel_Text SupportSettings_UploadFilesButton_Title
+            SupportSettings_UploadFilesError_Size_Text TransportProtocolAlert_Text";
 
         [Fact]
         public void Every_key_the_parts_use_returns_text_and_formats_keep_their_placeholder()
@@ -87,7 +105,7 @@ namespace RenlaVik.ConX.Tests.Assets
             var keys = UsedKeys.Split(new[] { ' ', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             var empty = keys.Where(k => string.IsNullOrEmpty((string) typeof(Resources).GetProperty(k)?.GetValue(null))).ToList();
 
-            Assert.Equal(165, keys.Length);
+            Assert.Equal(235, keys.Length);
             Assert.Empty(empty);
             Assert.Equal("Screen 2", string.Format(Resources.ShareMonitor_MaskFormat, 2));
             Assert.Contains("7.1", string.Format(Resources.UpToDate_Label_II, "7.1"));

@@ -49,6 +49,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
         private bool _isAttachLogFilesOn = true;
         private bool _isSendFeedbackEnabled = true;
         private bool _isTechSupportEnabled = true;
+        private string _licenseKey = string.Empty;
         #endregion
 
         public SupportSettingsViewModel()
@@ -56,6 +57,8 @@ namespace RenlaVik.ConX.Settings.ViewModels
             this.SendFeedbackCommand = new DelegateCommand(OnCommand_SendFeedback);
             this.UploadFilesCommand = new DelegateCommand(OnCommand_UploadFiles);
             this.RemoveFileCommand = new DelegateCommand<object>(OnCommand_RemoveFile);
+            this.SubmitLicenseKeyCommand = new DelegateCommand(OnCommand_SubmitLicenseKey);
+            this.RecallLicenseKeyCommand = new DelegateCommand(OnCommand_RecallLicenseKey);
 
             this.UploadedFiles = new ObservableCollection<IUploadedFileInfo>();
 
@@ -100,6 +103,8 @@ namespace RenlaVik.ConX.Settings.ViewModels
             EventBase<SettingsPanelClosed, object>.SubscribeTo(OnEvent_SettingsPanelClosed, ThreadOption.UIThread);
             ActivityRequestBase<SendFeedbackRequest, object>.SubscribeTo(OnActivity_SendFeedbackRequest, ThreadOption.UIThread);
             ActivityRequestBase<SendFeedbackComplite, ICompliteParams>.SubscribeTo(OnActivity_SendFeedbackComplite, ThreadOption.UIThread);
+            ActivityRequestBase<SubmitLicenseKeyComplite, ICompliteParams>.SubscribeTo(OnActivity_LicenseKeyComplite, ThreadOption.UIThread);
+            ActivityRequestBase<RecallLicenseKeyComplite, ICompliteParams>.SubscribeTo(OnActivity_LicenseKeyComplite, ThreadOption.UIThread);
         }
 
         public void UnsubscribeSelf()
@@ -107,6 +112,8 @@ namespace RenlaVik.ConX.Settings.ViewModels
             EventBase<SettingsPanelClosed, object>.UnsubscribeFrom(OnEvent_SettingsPanelClosed);
             ActivityRequestBase<SendFeedbackRequest, object>.UnsubscribeFrom(OnActivity_SendFeedbackRequest);
             ActivityRequestBase<SendFeedbackComplite, ICompliteParams>.UnsubscribeFrom(OnActivity_SendFeedbackComplite);
+            ActivityRequestBase<SubmitLicenseKeyComplite, ICompliteParams>.UnsubscribeFrom(OnActivity_LicenseKeyComplite);
+            ActivityRequestBase<RecallLicenseKeyComplite, ICompliteParams>.UnsubscribeFrom(OnActivity_LicenseKeyComplite);
         }
         #endregion
 
@@ -246,6 +253,15 @@ namespace RenlaVik.ConX.Settings.ViewModels
             get => _sendingFeedback;
             set => SetProperty(ref _sendingFeedback, value);
         }
+
+        /// <summary>
+        /// The key typed on the support page; the licensing service checks it when it is submitted.
+        /// </summary>
+        public string LicenseKey
+        {
+            get => _licenseKey;
+            set => SetProperty(ref _licenseKey, value);
+        }
         #endregion
 
         #region Commands
@@ -255,6 +271,9 @@ namespace RenlaVik.ConX.Settings.ViewModels
         public ICommand UploadFilesCommand { get; }
 
         public DelegateCommand<object> RemoveFileCommand { get; }
+
+        public ICommand SubmitLicenseKeyCommand { get; }
+        public ICommand RecallLicenseKeyCommand { get; }
 
         #endregion
 
@@ -465,6 +484,29 @@ namespace RenlaVik.ConX.Settings.ViewModels
             }
 
             SendStatusMemo = isSent ? ARProperties.Feedback_SendingSuccessfullyCompleted_Text : ARProperties.Feedback_SendingCompletedWithError_Text;
+        }
+
+        private void OnCommand_SubmitLicenseKey()
+        {
+            ActivityRequestBase<SubmitLicenseKeyRequest, string>.PublishRequest(LicenseKey);
+        }
+
+        private void OnCommand_RecallLicenseKey()
+        {
+            ActivityRequestBase<RecallLicenseKeyRequest, object>.PublishRequest(null);
+        }
+
+        private void OnActivity_LicenseKeyComplite(ICompliteParams e)
+        {
+            // A refused key, or a failed recall, is shown with its message and the key stays in
+            // the field; once stored or recalled, the field is emptied.
+            if (e.Exception != null)
+            {
+                RequestBase<ShowDialog, IDialogOptionsEx>.PublishRequest(new WarningDialogOptionsEx(e.Exception.Message, null, true));
+                return;
+            }
+
+            LicenseKey = string.Empty;
         }
 
         private void OnEvent_SettingsPanelClosed(object o)
