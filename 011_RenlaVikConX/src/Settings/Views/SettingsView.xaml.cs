@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Prism.Regions;
 using RenlaVik.ConX.Infrastructure.Interfaces;
-using RenlaVik.ConX.Assets.Properties;
 
 namespace RenlaVik.ConX.Settings.Views
 {
@@ -24,7 +23,7 @@ namespace RenlaVik.ConX.Settings.Views
 
         private void BuyNow_Click(object sender, RoutedEventArgs e)
         {
-            Process.Start(Resources.Settings_BuyApp_SiteURI);
+            Process.Start(Assets.Properties.Resources.Settings_BuyApp_SiteURI);
         }
     }
 }
