@@ -12,7 +12,6 @@ using RenlaVik.ConX.Infrastructure.Requests;
 using RenlaVik.ConX.Model;
 using RenlaVik.ConX.Model.Activities;
 using RenlaVik.ConX.Model.Config;
-using MahApps.Metro.Controls.Dialogs;
 using Microsoft.Practices.ServiceLocation;
 using Prism.Commands;
 using Prism.Events;
