@@ -1,10 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using Prism.Regions;
 using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Requests;
+using MediaEngineStandIn;
 using RenlaVik.ConX.Model;
+using RenlaVik.ConX.Settings.ViewModels;
+using RenlaVik.ConX.Tests.TestSupport;
 using RenlaVik.ConX.ViewModels;
 using Xunit;
 using UserSettings = RenlaVik.ConX.Properties.Settings;
@@ -148,6 +152,73 @@ namespace RenlaVik.ConX.Tests.Shell
 
             Assert.Equal(5, closes.Count);
             Assert.Empty(shares);
+        }
+
+        /// <summary>
+        /// The shell as its Shell starts it, over a phone on the engine stand-in.
+        /// </summary>
+        private static ShellViewModel StartedShell(ShellParts parts, AvPhone phone)
+        {
+            parts.Services.AvPhone = phone;
+            var shell = parts.Container.GetExportedValue<ShellViewModel>("ShellViewModel");
+            shell.Activate();
+            return shell;
+        }
+
+        [Fact]
+        public void The_settings_panel_opens_on_the_tab_asked_for_and_closes_on_its_close_command()
+        {
+            var parts = new ShellParts(typeof(ShellViewModel), typeof(HomeViewModel), typeof(SettingsViewModel));
+            var closed = parts.Listen<SettingsPanelClosed, object>();
+            using (var phone = new AvPhone(parts.Services.Dispatcher, parts.Services.Logger))
+            {
+                var shell = StartedShell(parts, phone);
+                Assert.Equal("HomeView", parts.Regions.Last("WorkplaceRegion").Item2);
+                Assert.Equal("DialView", parts.Regions.Last("DialRegion").Item2);
+
+                SettingsPanel_Turn.PublishRequest("Devices");
+                Assert.True(DispatcherPump.Until(() => shell.IsSettingsPanelOpen));
+                var settings = parts.ViewModel<SettingsViewModel>("SettingsViewModel");
+                Assert.Equal("Devices", parts.Regions.Last("SettingsRegion").Item3["tab"]);
+                Assert.Equal(1, settings.SelectedGroupIndex);
+                Assert.Equal("DeviceSettingsView", parts.Regions.Last("DeviceSettingsRegion").Item2);
+
+                Run(settings.SettingsCloseCommand);
+                Assert.True(DispatcherPump.Until(() => !shell.IsSettingsPanelOpen));
+                Assert.Equal("DummyView", parts.Regions.Last("SettingsRegion").Item2);
+                Assert.Single(closed);
+                shell.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Closing_the_window_during_a_call_asks_first()
+        {
+            var parts = new ShellParts(typeof(ShellViewModel));
+            StandInLicensing.GrantForTest();
+            using (var phone = new AvPhone(parts.Services.Dispatcher, parts.Services.Logger))
+            {
+                var shell = StartedShell(parts, phone);
+                var asked = new List<string>();
+                var answer = false;
+                Func<string, string, bool> ask = (text, title) => { asked.Add(title + ": " + text); return answer; };
+
+                Assert.True(shell.ConfirmClose(ask));
+                Assert.Empty(asked);
+
+                phone.Activate(PhoneMode.VideoAndShare, false, string.Empty, string.Empty);
+                Assert.True(DispatcherPump.Until(() => phone.State == PhoneState.Ready));
+                var call = phone.Dial("Me", "sip:room@example.org", false, false, false);
+                call.Initialize();
+                Assert.True(DispatcherPump.Until(() => call.State == ConversationState.Established));
+
+                Assert.False(shell.ConfirmClose(ask));
+                answer = true;
+                Assert.True(shell.ConfirmClose(ask));
+                Assert.Equal(2, asked.Count);
+                Assert.Equal(RenlaVik.ConX.Assets.Properties.Resources.AppClose_ActiveCallConfirmation_Title + ": " + RenlaVik.ConX.Assets.Properties.Resources.AppClose_ActiveCallConfirmation_Text, asked[0]);
+                shell.Dispose();
+            }
         }
     }
 }
