@@ -6,6 +6,9 @@ using Prism.Regions;
 using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Requests;
 using MediaEngineStandIn;
+using RenlaVik.ConX.Activities;
+using RenlaVik.ConX.CustomerSupport;
+using RenlaVik.ConX.Tests.CustomerSupport;
 using RenlaVik.ConX.Model;
 using RenlaVik.ConX.Settings.ViewModels;
 using RenlaVik.ConX.Tests.TestSupport;
@@ -217,6 +220,44 @@ namespace RenlaVik.ConX.Tests.Shell
                 Assert.True(shell.ConfirmClose(ask));
                 Assert.Equal(2, asked.Count);
                 Assert.Equal(RenlaVik.ConX.Assets.Properties.Resources.AppClose_ActiveCallConfirmation_Title + ": " + RenlaVik.ConX.Assets.Properties.Resources.AppClose_ActiveCallConfirmation_Text, asked[0]);
+                shell.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// About's check for update, as AboutViewModel asks it (its callback takes objects), against
+        /// the release server's stand-in, for the app id that the shell gives customer support.
+        /// </summary>
+        [Fact]
+        public void The_update_check_asks_for_the_programs_app_id_and_tells_up_to_date_from_update_available()
+        {
+            Servers.Start();
+            Org.OpenAPITools.Client.Configuration.Default.BasePath = Servers.UpdateServerUrl;
+            var parts = new ShellParts(typeof(ShellViewModel));
+            parts.Services.CustomerSupport = new CustomerSupportDesktop();
+            var appId = Environment.Is64BitProcess ? RenlaVik.ConX.Assets.Properties.Resources.AppID_x64 : RenlaVik.ConX.Assets.Properties.Resources.AppID_x32;
+            var running = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
+            Servers.AddRelease(appId, running.ToString(), "ConX.msi", new byte[] { 1 });
+            object offered = null;
+            Func<object> check = () =>
+            {
+                object result = null;
+                new CheckForUpdateActivity(parts.Services).Execute(new Action<object, object, bool, bool>((v, url, mandatory, appCenter) => offered = v),
+                    (ex, data) => result = ex ?? data);
+                DispatcherPump.Until(() => result != null, 10000);
+                return result;
+            };
+            using (var phone = new AvPhone(parts.Services.Dispatcher, parts.Services.Logger))
+            {
+                var shell = StartedShell(parts, phone);
+
+                Assert.Equal(false, check());
+                Assert.Null(offered);
+
+                var newer = new Version(running.Major, running.Minor, running.Build, running.Revision + 1).ToString();
+                Servers.AddRelease(appId, newer, "ConX.msi", new byte[] { 2 });
+                Assert.Equal(true, check());
+                Assert.Equal(newer, offered);
                 shell.Dispose();
             }
         }
