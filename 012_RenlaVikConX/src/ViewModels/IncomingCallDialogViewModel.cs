@@ -197,7 +197,7 @@ namespace RenlaVik.ConX.ViewModels
                 Convert.ToBoolean(this.WellKnownServices.GlobalConfig.Get("IsJoinMutedOn"))));
 
                 Dialog_Close.PublishRequest(null);
-            }).Execute(null);
+            }).Execute();
         }
         #endregion
     }

@@ -6,7 +6,9 @@ using Prism.Regions;
 using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Requests;
 using MediaEngineStandIn;
-using RenlaVik.ConX.Activities;
+using RenlaVik.ConX.Activities.Services;
+using RenlaVik.ConX.Infrastructure.Activity;
+using RenlaVik.ConX.Infrastructure.Interfaces;
 using RenlaVik.ConX.CustomerSupport;
 using RenlaVik.ConX.Tests.CustomerSupport;
 using RenlaVik.ConX.Model;
@@ -225,8 +227,9 @@ namespace RenlaVik.ConX.Tests.Shell
         }
 
         /// <summary>
-        /// About's check for update, as AboutViewModel asks it (its callback takes objects), against
-        /// the release server's stand-in, for the app id that the shell gives customer support.
+        /// About's check for update: the request its command publishes (its callback takes objects),
+        /// carried out by the ActivityService against the release server's stand-in, for the app
+        /// id that the shell gives customer support.
         /// </summary>
         [Fact]
         public void The_update_check_asks_for_the_programs_app_id_and_tells_up_to_date_from_update_available()
@@ -238,25 +241,24 @@ namespace RenlaVik.ConX.Tests.Shell
             var appId = Environment.Is64BitProcess ? RenlaVik.ConX.Assets.Properties.Resources.AppID_x64 : RenlaVik.ConX.Assets.Properties.Resources.AppID_x32;
             var running = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
             Servers.AddRelease(appId, running.ToString(), "ConX.msi", new byte[] { 1 });
+            var completions = parts.Listen<CheckForUpdateComplite, ICompliteParams>();
             object offered = null;
-            Func<object> check = () =>
-            {
-                object result = null;
-                new CheckForUpdateActivity(parts.Services).Execute(new Action<object, object, bool, bool>((v, url, mandatory, appCenter) => offered = v),
-                    (ex, data) => result = ex ?? data);
-                DispatcherPump.Until(() => result != null, 10000);
-                return result;
-            };
+            Action<object, object, bool, bool> updateAvailable = (v, url, mandatory, appCenter) => offered = v;
             using (var phone = new AvPhone(parts.Services.Dispatcher, parts.Services.Logger))
+            using (var activities = new ActivityService(parts.Services))
             {
                 var shell = StartedShell(parts, phone);
 
-                Assert.Equal(false, check());
+                CheckForUpdateRequest.PublishRequest(updateAvailable);
+                Assert.True(DispatcherPump.Until(() => completions.Count == 1, 10000));
+                Assert.Equal(false, completions[0].Data);
                 Assert.Null(offered);
 
                 var newer = new Version(running.Major, running.Minor, running.Build, running.Revision + 1).ToString();
                 Servers.AddRelease(appId, newer, "ConX.msi", new byte[] { 2 });
-                Assert.Equal(true, check());
+                CheckForUpdateRequest.PublishRequest(updateAvailable);
+                Assert.True(DispatcherPump.Until(() => completions.Count == 2, 10000));
+                Assert.Equal(true, completions[1].Data);
                 Assert.Equal(newer, offered);
                 shell.Dispose();
             }
