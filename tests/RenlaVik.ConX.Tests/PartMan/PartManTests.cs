@@ -1,61 +1,98 @@
 using System;
+using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.Linq;
-using System.ComponentModel.Composition;
-using Dispatcher = System.Windows.Threading.Dispatcher;
+using System.Windows.Input;
 using MediaEngineLib;
-using MediaEngineStandIn;
-using Microsoft.Practices.ServiceLocation;
-using Prism.Events;
-using Prism.Mef;
 using Prism.Regions;
-using RenlaVik.ConX.Infrastructure;
 using RenlaVik.ConX.Model;
 using RenlaVik.ConX.PartMan.ViewModels;
-using RenlaVik.ConX.Tests.TestSupport;
+using RenlaVik.ConX.Tests.Activities;
 using Xunit;
 
 namespace RenlaVik.ConX.Tests.PartMan
 {
-    [Collection("ServiceLocator")]
-    public class PartManTests
+    /// <summary>
+    /// The participants panel over a call that the far end takes into the engine stand-in's
+    /// conference, with the services that ActivityTestBase fills; the panel's model is composed
+    /// as the bootstrapper composes it and navigated to as its view would have it.
+    /// </summary>
+    public class PartManTests : ActivityTestBase
     {
+        private Conference _conference;
+
+        private PartManViewModel InConference()
+        {
+            Activate();
+            var call = Dial();
+            _conference = Remote.CallIntoConference(call.LowLevelCall, "conf42", "4321");
+            Until(() => call.IsAConference() && call.ConnectedParticipants.Count == 2);
+
+            var parts = new CompositionContainer(new TypeCatalog(typeof(PartManViewModel)));
+            parts.ComposeExportedValue("Services", Services);
+            var panel = (PartManViewModel)parts.GetExportedValue<INavigationAware>("ParticipantsManagementViewModel");
+            panel.OnNavigatedTo(new NavigationContext(new Uri("ParticipantsManagementView", UriKind.Relative), null));
+            return panel;
+        }
+
+        private static void Run(ICommand command)
+        {
+            command.Execute(null);
+        }
+
         [Fact]
         public void Participants_appear_and_leave()
         {
-            StandInLicensing.GrantForTest();
-            var container = new CompositionContainer(new TypeCatalog(typeof(WellKnownServices), typeof(PartManViewModel)));
-            container.ComposeExportedValue<IEventAggregator>(new EventAggregator());
-            var locator = new MefServiceLocator(container);
-            ServiceLocator.SetLocatorProvider(() => locator);
-            var services = container.GetExportedValue<WellKnownServices>("Services");
-            services.Dispatcher = Dispatcher.CurrentDispatcher;
-            services.Logger = new ApplicationLogger();
-            var phone = new AvPhone(services.Dispatcher, services.Logger);
-            services.AvPhone = phone;
-            using (phone)
-            {
-                phone.Activate(PhoneMode.VideoAndShare, false, string.Empty, string.Empty);
-                Assert.True(DispatcherPump.Until(() => phone.State == PhoneState.Ready));
-                var conversation = phone.Dial("Me", "sip:room@example.org", false, false, false);
-                conversation.Initialize();
-                Assert.True(DispatcherPump.Until(() => conversation.State == ConversationState.Established));
-                var remote = StandInMediaEngine.Find(phone.MEInstanceID).RemoteParty;
-                var conference = remote.CallIntoConference(conversation.LowLevelCall, "conf1", "4321");
-                Assert.True(DispatcherPump.Until(() => conversation.IsAConference() && conversation.ConnectedParticipants.Count == 2));
+            var panel = InConference();
+            Assert.Equal(2, panel.Participants.Count);
+            Assert.Contains(panel.Participants, p => p.DisplayName.EndsWith(" (me)"));
 
-                var vm = (PartManViewModel)container.GetExportedValue<INavigationAware>("ParticipantsManagementViewModel");
-                vm.OnNavigatedTo(new NavigationContext(new Uri("ParticipantsManagementView", UriKind.Relative), null));
-                Assert.Equal(2, vm.Participants.Count);
+            var bob = Remote.JoinConference(_conference, "sip:bob@conx.example.org", "Bob");
+            Until(() => panel.Participants.Any(p => p.DisplayName == "Bob"));
+            Remote.LeaveConference(_conference, bob);
+            Until(() => panel.Participants.Count == 2);
+            Assert.DoesNotContain(panel.Participants, p => p.DisplayName == "Bob");
+            panel.Dispose();
+        }
 
-                var bob = remote.JoinConference(conference, "sip:bob@example.org", "Bob");
-                Assert.True(DispatcherPump.Until(() => vm.Participants.Count == 3));
-                Assert.Contains(vm.Participants, p => p.DisplayName == "Bob");
-                Assert.Contains(vm.Participants, p => p.DisplayName.EndsWith(" (me)"));
-                remote.LeaveConference(conference, bob);
-                Assert.True(DispatcherPump.Until(() => vm.Participants.Count == 2));
-                Assert.DoesNotContain(vm.Participants, p => p.DisplayName == "Bob");
-            }
+        [Fact]
+        public void A_participant_is_muted_then_everyone_and_everyone_unmuted()
+        {
+            var panel = InConference();
+            Remote.JoinConference(_conference, "sip:bob@conx.example.org", "Bob");
+            Until(() => panel.Participants.Count == 3);
+            var bob = panel.Participants.Single(p => p.DisplayName == "Bob");
+            var me = panel.Participants.Single(p => p.DisplayName.EndsWith(" (me)"));
+
+            Run(bob.MuteCommand);
+            Until(() => bob.IsMuted && !bob.IsMuteUnmuteInProgres);
+            Run(me.MuteCommand);
+            Until(() => me.IsMuted && !me.IsMuteUnmuteInProgres);
+            Assert.True(Conversation.MicMute);
+
+            Run(panel.MuteAllCommand);
+            Until(() => panel.AllMuted && panel.IsMuteAllControlEnabled);
+            Assert.True(_conference.IsMuteAll);
+            Run(panel.MuteAllCommand);
+            Until(() => !panel.AllMuted && !_conference.IsMuteAll);
+            panel.Dispose();
+        }
+
+        [Fact]
+        public void The_room_is_locked_and_unlocked_and_follows_a_lock_by_the_host()
+        {
+            var panel = InConference();
+
+            Run(panel.LockRoomCommand);
+            Until(() => panel.IsRoomLocked && panel.IsRoomLockControlEnabled);
+            Assert.True(_conference.IsLocked);
+            Run(panel.UnlockRoomCommand);
+            Until(() => !panel.IsRoomLocked && panel.IsRoomLockControlEnabled);
+            Assert.False(_conference.IsLocked);
+
+            Remote.LockConference(_conference, true);
+            Until(() => panel.IsRoomLocked);
+            panel.Dispose();
         }
     }
 }

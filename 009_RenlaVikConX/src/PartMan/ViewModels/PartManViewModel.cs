@@ -334,7 +334,7 @@ namespace RenlaVik.ConX.PartMan.ViewModels
             Exception error = e.Exception;
             if (error != null)
             {
-                ShowDialog.PublishRequest(new WarningDialogOptionsEx(error.Message, null, true));
+                ShowWarning(error.Message);
                 return;
             }
         }
@@ -346,9 +346,18 @@ namespace RenlaVik.ConX.PartMan.ViewModels
             Exception error = e.Exception;
             if (error != null)
             {
-                ShowDialog.PublishRequest(new WarningDialogOptionsEx(error.Message, null, true));
+                ShowWarning(error.Message);
                 return;
             }
+        }
+
+        /// <summary>
+        /// Kept apart from the completion handlers, so the dialog's type is loaded only when a
+        /// dialog is shown.
+        /// </summary>
+        private static void ShowWarning(string message)
+        {
+            ShowDialog.PublishRequest(new WarningDialogOptionsEx(message, null, true));
         }
 
         private void OnEvent_ConversationActiveConferenceState(object o)
