@@ -7,6 +7,8 @@ using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Requests;
 using MediaEngineStandIn;
 using RenlaVik.ConX.Activities.Services;
+using RenlaVik.ConX.Dial.ViewModels;
+using RenlaVik.ConX.Infrastructure;
 using RenlaVik.ConX.Infrastructure.Activity;
 using RenlaVik.ConX.Infrastructure.Interfaces;
 using RenlaVik.ConX.CustomerSupport;
@@ -260,6 +262,40 @@ namespace RenlaVik.ConX.Tests.Shell
                 Assert.True(DispatcherPump.Until(() => completions.Count == 2, 10000));
                 Assert.Equal(true, completions[1].Data);
                 Assert.Equal(newer, offered);
+                shell.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The start: a link on the command line (App hands ArgsParser's launch parameters to the
+        /// bootstrapper, which puts them in the services), the shell's first page with its dial
+        /// page (whose view activates the phone when it appears), and the dial once the activation
+        /// enables dialling.
+        /// </summary>
+        [Fact]
+        public void A_link_on_the_command_line_is_dialled_from_the_first_page_once_dialling_is_enabled()
+        {
+            StandInLicensing.GrantForTest();
+            var parts = new ShellParts(typeof(ShellViewModel), typeof(HomeViewModel), typeof(DialViewModel), typeof(CallDestinationViewModel));
+            parts.Services.LaunchParameters = new ArgsParser(new[] { "sydenix-conx://room42:1234@conx.example.com;fromuser=Ann" }, parts.Services.Logger).Parse();
+            var phone = new AvPhone(parts.Services.Dispatcher, parts.Services.Logger);
+            parts.Services.AvPhone = phone;
+            using (phone)
+            using (var activities = new ActivityService(parts.Services))
+            using (var devices = new DeviceService(parts.Services))
+            {
+                var shell = StartedShell(parts, phone);
+                Assert.Equal("DialView", parts.Regions.Last("DialRegion").Item2);
+                var dial = parts.ViewModel<DialViewModel>("DialViewModel");
+                Run(dial.ActivatePhoneCommand);
+
+                Assert.True(DispatcherPump.Until(() => phone.ActiveConversation?.State == ConversationState.Established, 10000), parts.Services.Logger.ToString());
+                Assert.Equal("sip:room42:1234@conx.example.com", phone.ActiveConversation.TargetUri);
+                Assert.Null(parts.Services.LaunchParameters);
+                Assert.Equal("ConversationView", parts.Regions.Last("WorkplaceRegion").Item2);
+                DispatcherPump.Until(() => parts.Services.DialingTask.IsCompleted);
+                parts.Services.DisposeDialingActivity();
+                dial.Dispose();
                 shell.Dispose();
             }
         }
