@@ -201,9 +201,8 @@ namespace RenlaVik.ConX.PartMan.ViewModels
 
             if (SelectedImage == null)
             {
-                // Precondition: the list holds at least one picture, because First throws on an
-                // empty sequence.
-                SelectedImage = ImageList.First();
+                // With no picture there is nothing to select; the panel shows its empty list.
+                SelectedImage = ImageList.FirstOrDefault();
             }
 
             IsPanelBackgroundEnabled = true;
