@@ -348,10 +348,11 @@ namespace RenlaVik.ConX.PartMan.ViewModels
             if (data is ITestVideoActivityResult result)
             {
                 // Completions for other preview targets reach this handler too, so only the
-                // matching key sets the texture.
+                // matching key sets the texture. The holder is announced again so the preview
+                // shows the new texture.
                 if (result.TargetKey == VideoTargetKey)
                 {
-                    SelfViewVideoSourceHolder?.SetTexture(result.Texture);
+                    SelfViewVideoSourceHolder?.SetTexture(result.Texture, () => RaisePropertyChanged(nameof(SelfViewVideoSourceHolder)));
                 }
             }
         }
