@@ -89,8 +89,9 @@ namespace RenlaVik.ConX.Conversation.Controllers
 
         /// <summary>
         /// Applies the current call state to the toolbar. While the call is on hold, conference,
-        /// recording and media commands (the microphone and speaker among them) are disabled. Video and background commands are enabled
-        /// only in the Connected extended state, so every other state disables them.
+        /// recording and media commands (the microphone and speaker among them) are disabled.
+        /// Video and background commands are enabled only in the Connected extended state, so
+        /// every other state disables them.
         /// </summary>
         private void UpdateConversationControlStates(ConversationStateEx stateEx, bool isCallOnHold)
         {
