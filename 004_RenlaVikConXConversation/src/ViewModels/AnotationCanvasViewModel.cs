@@ -9,6 +9,7 @@ using RenlaVik.ConX.Conversation.Utils;
 using RenlaVik.ConX.Infrastructure;
 using RenlaVik.ConX.Infrastructure.Annotation;
 using RenlaVik.ConX.Infrastructure.AnotationElementsViewModels;
+using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Interfaces;
 using Prism.Regions;
 
@@ -33,6 +34,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels
         {
             DefaultDrawingAttributes = new DrawingAttributes();
             Elements = new ObservableCollection<AnnotationElementViewModel>();
+            SubscribeSelf();
         }
 
         ~AnotationCanvasViewModel()
@@ -44,6 +46,8 @@ namespace RenlaVik.ConX.Conversation.ViewModels
         {
             if (!Disposed)
             {
+                if (disposing)
+                    UnsubscribeSelf();
                 Elements = null;
                 Disposed = true;
             }
@@ -166,12 +170,25 @@ namespace RenlaVik.ConX.Conversation.ViewModels
 
         #endregion
 
+        /// <summary>
+        /// The toolbar publishes Ctrl+Z and Ctrl+Y as AnnotationKeyDow: undo and redo here.
+        /// </summary>
         public void SubscribeSelf()
         {
+            AnnotationKeyDow.SubscribeTo(OnEvent_AnnotationKeyDown);
         }
 
         public void UnsubscribeSelf()
         {
+            AnnotationKeyDow.UnsubscribeFrom(OnEvent_AnnotationKeyDown);
+        }
+
+        private void OnEvent_AnnotationKeyDown(KeyEventArgs e)
+        {
+            if (e.Key == Key.Z)
+                UnDo();
+            else if (e.Key == Key.Y)
+                ReDo();
         }
 
         /// <summary>
