@@ -201,9 +201,8 @@ namespace RenlaVik.ConX.PartMan.ViewModels
 
             if (SelectedImage == null)
             {
-                // Precondition: the list holds at least one picture, because First throws on an
-                // empty sequence.
-                SelectedImage = ImageList.First();
+                // With no picture there is nothing to select; the panel shows its empty list.
+                SelectedImage = ImageList.FirstOrDefault();
             }
 
             IsPanelBackgroundEnabled = true;
@@ -349,10 +348,11 @@ namespace RenlaVik.ConX.PartMan.ViewModels
             if (data is ITestVideoActivityResult result)
             {
                 // Completions for other preview targets reach this handler too, so only the
-                // matching key sets the texture.
+                // matching key sets the texture. The holder is announced again so the preview
+                // shows the new texture.
                 if (result.TargetKey == VideoTargetKey)
                 {
-                    SelfViewVideoSourceHolder?.SetTexture(result.Texture);
+                    SelfViewVideoSourceHolder?.SetTexture(result.Texture, () => RaisePropertyChanged(nameof(SelfViewVideoSourceHolder)));
                 }
             }
         }
