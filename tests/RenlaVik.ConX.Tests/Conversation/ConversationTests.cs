@@ -33,7 +33,7 @@ namespace RenlaVik.ConX.Tests.Conversation
     /// toggle (its toolbar service holds a window), whose place in the catalog a plain object
     /// takes; the toolbar's `as` passes over it as it does any export of another type.
     /// </summary>
-    public class ConversationTests : ActivityTestBase, IDisposable
+    public partial class ConversationTests : ActivityTestBase, IDisposable
     {
         private static readonly Type[] ViewModels =
         {
