@@ -34,6 +34,8 @@ namespace RenlaVik.ConX.Activities
             var session = param as IAvRecordingSession;
             return Task.Run(() =>
             {
+                // Held here: the completion disposes the activity, possibly before the finally runs.
+                var phone = _services.AvPhone;
                 try
                 {
                     RegistrCompletionEvent(ContinueRecordingStateChangedEventKey, new ManualResetEvent(false));
@@ -49,7 +51,7 @@ namespace RenlaVik.ConX.Activities
                         {
                             // Subscribe before Start so a fast Recording state change is not
                             // missed.
-                            _services.AvPhone.RecordingStateChangedEvent += AvPhoneOnRecordingStateChangedEvent;
+                            phone.RecordingStateChangedEvent += AvPhoneOnRecordingStateChangedEvent;
                             session.Start();
                         }
                     }
@@ -64,7 +66,7 @@ namespace RenlaVik.ConX.Activities
                 {
                     // Unsubscribing again is harmless, and it makes sure a timeout or an error
                     // never leaves the handler attached.
-                    _services.AvPhone.RecordingStateChangedEvent -= AvPhoneOnRecordingStateChangedEvent;
+                    phone.RecordingStateChangedEvent -= AvPhoneOnRecordingStateChangedEvent;
                 }
             });
         }

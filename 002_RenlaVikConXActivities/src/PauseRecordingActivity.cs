@@ -34,7 +34,9 @@ namespace RenlaVik.ConX.Activities
             var session = param as IAvRecordingSession;
             return Task.Run(() =>
             {
-                _services.AvPhone.RecordingStateChangedEvent += AvPhoneOnRecordingStateChangedEvent;
+                // Held here: the completion disposes the activity, possibly before the finally runs.
+                var phone = _services.AvPhone;
+                phone.RecordingStateChangedEvent += AvPhoneOnRecordingStateChangedEvent;
                 try
                 {
                     RegistrCompletionEvent(PauseRecordingStateChangedEventKey, new ManualResetEvent(false));
@@ -59,7 +61,7 @@ namespace RenlaVik.ConX.Activities
                 }
                 finally
                 {
-                    _services.AvPhone.RecordingStateChangedEvent -= AvPhoneOnRecordingStateChangedEvent;
+                    phone.RecordingStateChangedEvent -= AvPhoneOnRecordingStateChangedEvent;
                 }
             });
         }

@@ -38,9 +38,11 @@ namespace RenlaVik.ConX.Activities
             var session = param as Model.IAvRecordingSession;
             return Task.Run(() =>
             {
+                // Held here: the completion disposes the activity, possibly before the finally runs.
+                var phone = _services.AvPhone;
                 // Subscribed before the session is stopped so a stop reported immediately is not
                 // missed; the finally block removes it on every path.
-                _services.AvPhone.RecordingStateChangedEvent += AvPhone_RecordingStateChangedEvent;
+                phone.RecordingStateChangedEvent += AvPhone_RecordingStateChangedEvent;
                 try
                 {
                     // The wait handle must be registered before anything can signal it, including
@@ -74,7 +76,7 @@ namespace RenlaVik.ConX.Activities
                 }
                 finally
                 {
-                    _services.AvPhone.RecordingStateChangedEvent -= AvPhone_RecordingStateChangedEvent;
+                    phone.RecordingStateChangedEvent -= AvPhone_RecordingStateChangedEvent;
                 }
             });
         }

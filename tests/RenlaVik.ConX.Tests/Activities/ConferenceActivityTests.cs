@@ -1,0 +1,78 @@
+using System;
+using System.Linq;
+using RenlaVik.ConX.Activities;
+using RenlaVik.ConX.Infrastructure.Activity;
+using RenlaVik.ConX.Infrastructure.Interfaces;
+using RenlaVik.ConX.Model;
+using Xunit;
+
+namespace RenlaVik.ConX.Tests.Activities
+{
+    /// <summary>
+    /// The in-call requests that wait for the engine's answer, published as the participants
+    /// panel and the recording toolbar publish them.
+    /// </summary>
+    public class ConferenceActivityTests : ActivityTestBase
+    {
+        [Fact]
+        public void In_a_conference_a_participant_is_muted_then_all_and_the_room_is_locked()
+        {
+            Activate();
+            var call = Dial();
+            var conference = Remote.CallIntoConference(call.LowLevelCall, "room42");
+            Until(() => call.IsAConference());
+            Remote.JoinConference(conference, "sip:bob@conx.example.org", "Bob");
+            Until(() => call.ConnectedParticipants.Any(p => p.DisplayName == "Bob"));
+            var bob = call.ConnectedParticipants.First(p => p.DisplayName == "Bob");
+
+            Assert.Null(Request<ParticipantMuteRequest, ParticipantMuteComplite>(new ParticipantMuteActivityParams(bob, true)).Exception);
+            Until(() => call.ConnectedParticipants.Single(p => p.Id == bob.Id).IsMuted);
+            Assert.Equal(true, Request<ConfrenceMuteAllRequest, ConfrenceMuteAllComplite>(true).Data);
+            Assert.Equal(true, Request<ConfrenceLockRequest, ConfrenceLockComplite>(true).Data);
+            Until(() => call.IsAllMuted && call.IsLocked);
+            Assert.Equal(false, Request<ConfrenceLockRequest, ConfrenceLockComplite>(false).Data);
+            Until(() => !call.IsLocked);
+        }
+
+        [Fact]
+        public void A_recording_starts_pauses_continues_and_stops()
+        {
+            Activate();
+            Dial();
+
+            var session = Request<TurnRecordingRequest, TurnRecordingComplite>(true).Data as IAvRecordingSession;
+            Assert.True(session.IsActive);
+            Assert.Equal(RecordingSessionState.Paused, State(Request<PauseRecordingRequest, PauseRecordingComplite>(session)));
+            Assert.Equal(RecordingSessionState.Recording, State(Request<ContinueRecordingRequest, ContinueRecordingComplite>(session)));
+            Assert.Equal(RecordingSessionState.Stopped, State(Request<StopRecordingRequest, StopRecordingComplite>(session)));
+            Assert.False(session.IsActive);
+        }
+
+        [Fact]
+        public void A_call_that_ends_releases_the_request_waiting_on_it()
+        {
+            Activate();
+            var call = Dial();
+            // A session never started: stopping it is never reported, so the request waits.
+            var idle = Services.AvPhone.RecordingManager.CreateSession(call);
+            ICompliteParams done = null;
+            Action<ICompliteParams> stopped = p => done = p;
+            StopRecordingComplite.SubscribeTo(stopped);
+            StopRecordingRequest.PublishRequest(idle);
+            Until(() => Services.Logger.ToString().Contains("StopRecordingStateChangedEventKey"));
+
+            Remote.Hangup(call.LowLevelCall);
+            // Released by the end of the call, long before the activity's own timeout.
+            Until(() => done != null);
+            Assert.Null(done.Exception);
+            Assert.Null(done.Data);
+            StopRecordingComplite.UnsubscribeFrom(stopped);
+        }
+
+        private static RecordingSessionState State(ICompliteParams done)
+        {
+            Assert.Null(done.Exception);
+            return ((RecordingStateChangedEventArgs)done.Data).State;
+        }
+    }
+}
