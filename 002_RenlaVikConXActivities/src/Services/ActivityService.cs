@@ -578,9 +578,9 @@ namespace RenlaVik.ConX.Activities.Services
 
         /// <summary>
         /// Started at construction and after each finished conversation. The thread runs its
-        /// dispatcher's loop (what Dispatcher.Run does, on a frame of its own, which Mono's Run
-        /// does not give) until it is shut down. The thread is a foreground
-        /// thread, so it keeps the process alive until its dispatcher stops.
+        /// dispatcher's loop until it is shut down: what Dispatcher.Run does, on a frame of its
+        /// own (Mono's Run shares one frame between threads). The thread is a foreground thread,
+        /// so it keeps the process alive until its dispatcher stops.
         /// </summary>
         private void SpawnDispatcherThread()
         {
