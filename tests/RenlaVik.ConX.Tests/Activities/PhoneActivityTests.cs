@@ -6,7 +6,10 @@ using Xunit;
 
 namespace RenlaVik.ConX.Tests.Activities
 {
-    /// <summary>The dial page's activities: activation, reconfiguration and the three ways of dialing.</summary>
+    /// <summary>
+    /// The dial page's activities that its own tests (Dial) do not reach: reconfiguration without a
+    /// call, dialing on a phone not ready, and a failed activation.
+    /// </summary>
     public class PhoneActivityTests : ActivityTestBase
     {
         private static readonly Uri ConversationView = new Uri("ConversationView", UriKind.Relative);
@@ -24,20 +27,18 @@ namespace RenlaVik.ConX.Tests.Activities
         }
 
         [Fact]
-        public void Each_dialing_activity_connects_a_call_and_leaving_ends_it()
+        public void Dialing_on_a_phone_not_ready_activates_it_first_and_leaving_ends_the_call()
         {
-            StandInLicensingGrant();
-            // Not ready: activation and dialing in one machine.
+            MediaEngineStandIn.StandInLicensing.GrantForTest();
             Finish(new PhoneActivationAndDialingActivity(Services, PhoneMode.VideoAndShare, false, false, "Ann", "sip:room42@conx.example.org", "WorkplaceRegion", ConversationView, false));
-            Leave(Connected());
+            var call = Conversation;
+            Assert.Equal(ConversationState.Established, call.State);
 
-            // Ready in another mode: reconfiguration, then dialing.
-            Finish(new PhoneReconfigAndDialingActivity(Services, PhoneMode.ShareAndView, false, true, "Ann", "sip:room42@conx.example.org", "WorkplaceRegion", ConversationView, true));
-            Assert.Equal(PhoneMode.ShareAndView, Connected().ConversationPhoneMode);
-            Leave(Conversation);
-
-            // Ready in the mode asked for: dialing alone.
-            Leave(Dial());
+            // As the conversation toolbar leaves: the activity completes through its callback.
+            var left = false;
+            new ConversationLeaveActivity(Services, null, false, (ex, o) => left = ex == null).Execute();
+            Until(() => left);
+            Assert.Equal(ConversationState.Finished, call.State);
         }
 
         [Fact]
@@ -54,26 +55,6 @@ namespace RenlaVik.ConX.Tests.Activities
             Assert.IsAssignableFrom<LicenseException>(cause);
             Assert.NotEqual(PhoneState.Ready, Services.AvPhone.State);
             PhoneActivationFailed.UnsubscribeFrom(failed);
-        }
-
-        private static void StandInLicensingGrant()
-        {
-            MediaEngineStandIn.StandInLicensing.GrantForTest();
-        }
-
-        private IAvConversation Connected()
-        {
-            Assert.Equal(ConversationState.Established, Conversation.State);
-            return Conversation;
-        }
-
-        /// <summary>As the conversation toolbar leaves: the activity completes through its callback.</summary>
-        private void Leave(IAvConversation conversation)
-        {
-            var left = false;
-            new ConversationLeaveActivity(Services, null, false, (ex, o) => left = ex == null).Execute();
-            Until(() => left);
-            Assert.Equal(ConversationState.Finished, conversation.State);
         }
     }
 }

@@ -1,7 +1,4 @@
 using System;
-using System.Reflection;
-using Org.OpenAPITools.Client;
-using Prism.Events;
 using RenlaVik.ConX.Activities;
 using RenlaVik.ConX.Activities.SettingsActivities;
 using RenlaVik.ConX.Infrastructure.Activity;
@@ -9,12 +6,11 @@ using RenlaVik.ConX.Infrastructure.Interfaces;
 using RenlaVik.ConX.Model;
 using RenlaVik.ConX.Model.Licensing;
 using RenlaVik.ConX.Settings.Utils;
-using RenlaVik.ConX.Tests.CustomerSupport;
 using Xunit;
 
 namespace RenlaVik.ConX.Tests.Activities
 {
-    /// <summary>The requests of the settings, background, about and support panels.</summary>
+    /// <summary>The requests of the settings, background and support panels.</summary>
     public class SettingsActivityTests : ActivityTestBase
     {
         [Fact]
@@ -97,22 +93,9 @@ namespace RenlaVik.ConX.Tests.Activities
         }
 
         [Fact]
-        public void The_update_check_and_the_feedback_go_through_customer_support()
+        public void Feedback_goes_through_customer_support()
         {
             Activate();
-            Servers.Start();
-            Configuration.Default.BasePath = Servers.UpdateServerUrl;
-            var running = Assembly.GetEntryAssembly().GetName().Version;
-            string newer = new Version(running.Major, running.Minor, running.Build, running.Revision + 1).ToString();
-            Servers.AddRelease("app-activities", newer, "ConX.msi", new byte[] { 1 });
-            Services.CustomerSupport.Configure("app-activities");
-            string offered = null;
-
-            // As the about box asks.
-            var check = Request<CheckForUpdateRequest, CheckForUpdateComplite>(new Action<object, object, bool, bool>((v, url, mandatory, center) => offered = (string)v));
-            Assert.Equal(true, check.Data);
-            Assert.Equal(newer, offered);
-
             var feedback = new SendFeedbackActivityParams("Ann", "ann@example.org", "no sound " + Guid.NewGuid(), false, "Audio");
             Assert.Equal(true, Request<SendFeedbackRequest, SendFeedbackComplite>(feedback).Data);
         }

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using RenlaVik.ConX.Activities;
 using RenlaVik.ConX.Infrastructure.Activity;
 using RenlaVik.ConX.Infrastructure.Interfaces;
@@ -9,31 +8,11 @@ using Xunit;
 namespace RenlaVik.ConX.Tests.Activities
 {
     /// <summary>
-    /// The in-call requests that wait for the engine's answer, published as the participants
-    /// panel and the recording toolbar publish them.
+    /// The recording requests, published as the recording buttons publish them, which wait for the
+    /// engine's answer, and the end of a call releasing such a wait.
     /// </summary>
-    public class ConferenceActivityTests : ActivityTestBase
+    public class RecordingActivityTests : ActivityTestBase
     {
-        [Fact]
-        public void In_a_conference_a_participant_is_muted_then_all_and_the_room_is_locked()
-        {
-            Activate();
-            var call = Dial();
-            var conference = Remote.CallIntoConference(call.LowLevelCall, "room42");
-            Until(() => call.IsAConference());
-            Remote.JoinConference(conference, "sip:bob@conx.example.org", "Bob");
-            Until(() => call.ConnectedParticipants.Any(p => p.DisplayName == "Bob"));
-            var bob = call.ConnectedParticipants.First(p => p.DisplayName == "Bob");
-
-            Assert.Null(Request<ParticipantMuteRequest, ParticipantMuteComplite>(new ParticipantMuteActivityParams(bob, true)).Exception);
-            Until(() => call.ConnectedParticipants.Single(p => p.Id == bob.Id).IsMuted);
-            Assert.Equal(true, Request<ConfrenceMuteAllRequest, ConfrenceMuteAllComplite>(true).Data);
-            Assert.Equal(true, Request<ConfrenceLockRequest, ConfrenceLockComplite>(true).Data);
-            Until(() => call.IsAllMuted && call.IsLocked);
-            Assert.Equal(false, Request<ConfrenceLockRequest, ConfrenceLockComplite>(false).Data);
-            Until(() => !call.IsLocked);
-        }
-
         [Fact]
         public void A_recording_starts_pauses_continues_and_stops()
         {
