@@ -25,7 +25,9 @@ namespace RenlaVik.ConX.Model
 				{
 					_disp = System.Windows.Threading.Dispatcher.CurrentDispatcher;
 					dispatcherReadyEvent.Set();
-					System.Windows.Threading.Dispatcher.Run();
+					// A frame of its own rather than Dispatcher.Run(): Mono's Run shares one frame
+					// between threads, so a second phone's logger loop would end the first.
+					System.Windows.Threading.Dispatcher.PushFrame(new DispatcherFrame());
 				});
 				_workThread.Start();
 				// Block until the worker has captured its dispatcher, or _disp could still be null
