@@ -5,6 +5,7 @@ using System.ComponentModel.Composition;
 using System.Threading;
 using System.Threading.Tasks;
 using RenlaVik.ConX.Infrastructure;
+using RenlaVik.ConX.Settings.Utils;
 using RenlaVik.ConX.Infrastructure.Activity;
 using RenlaVik.ConX.Infrastructure.DialogOptions;
 using RenlaVik.ConX.Infrastructure.Events;
@@ -674,7 +675,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             var ex = e.Exception;
             if (ex != null)
             {
-                ShowDialog.PublishRequest(new WarningDialogOptionsEx(ex.Message, null, true));
+                WarningDialog.Show(ex.Message);
                 return;
             }
 
@@ -694,7 +695,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             var ex = e.Exception;
             if (ex != null)
             {
-                ShowDialog.PublishRequest(new WarningDialogOptionsEx(ex.Message, null, true));
+                WarningDialog.Show(ex.Message);
                 return;
             }
 
@@ -718,7 +719,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             var ex = e.Exception;
             if (ex != null)
             {
-                ShowDialog.PublishRequest(new WarningDialogOptionsEx(ex.Message, null, true));
+                WarningDialog.Show(ex.Message);
                 return;
             }
 
@@ -736,7 +737,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             var ex = e.Exception;
             if (ex != null)
             {
-                ShowDialog.PublishRequest(new WarningDialogOptionsEx(ex.Message, null, true));
+                WarningDialog.Show(ex.Message);
                 // On failure the field is left unchanged and PropertyChanged is raised, so the
                 // bound toggle reads the old value again and flips back.
                 OnPropertyChanged(new PropertyChangedEventArgs("IsMicrophoneAutoControlOn"));
@@ -756,7 +757,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             var ex = e.Exception;
             if (ex != null)
             {
-                ShowDialog.PublishRequest(new WarningDialogOptionsEx(ex.Message, null, true));
+                WarningDialog.Show(ex.Message);
                 OnPropertyChanged(new PropertyChangedEventArgs("IsEchoCancelationOn"));
                 return;
             }
@@ -772,7 +773,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             var ex = e.Exception;
             if (ex != null)
             {
-                ShowDialog.PublishRequest(new WarningDialogOptionsEx(ex.Message, null, true));
+                WarningDialog.Show(ex.Message);
                 OnPropertyChanged(new PropertyChangedEventArgs("IsTestingSound"));
                 return;
             }
@@ -790,7 +791,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             var ex = e.Exception;
             if (ex != null)
             {
-                ShowDialog.PublishRequest(new WarningDialogOptionsEx(ex.Message, null, true));
+                WarningDialog.Show(ex.Message);
                 OnPropertyChanged(new PropertyChangedEventArgs("AudioInputVolume"));
                 return;
             }
@@ -806,7 +807,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             var ex = e.Exception;
             if (ex != null)
             {
-                ShowDialog.PublishRequest(new WarningDialogOptionsEx(ex.Message, null, true));
+                WarningDialog.Show(ex.Message);
                 OnPropertyChanged(new PropertyChangedEventArgs("AudioOutputVolume"));
                 return;
             }

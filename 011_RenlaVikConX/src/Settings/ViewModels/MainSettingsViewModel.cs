@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Input;
 using System.ComponentModel.Composition;
 using RenlaVik.ConX.Infrastructure;
+using RenlaVik.ConX.Settings.Utils;
 using RenlaVik.ConX.Infrastructure.Requests;
 using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Activity;
@@ -248,7 +249,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
 				{
 					// The setter throws before SetProperty runs, so the shown path stays as it was
 					// and only the warning appears.
-					RequestBase<ShowDialog, IDialogOptionsEx>.PublishRequest(new WarningDialogOptionsEx(ex.Message, null, true));
+					WarningDialog.Show(ex.Message);
 				}
 			}
 		}
@@ -312,7 +313,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
 				}
 				catch (Exception ex)
 				{
-					RequestBase<ShowDialog, IDialogOptionsEx>.PublishRequest(new WarningDialogOptionsEx(ex.Message, null, true));
+					WarningDialog.Show(ex.Message);
 				}
 			}
 		}
@@ -578,7 +579,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
 			}
 			else
 			{
-				RequestBase<ShowDialog, IDialogOptionsEx>.PublishRequest(new WarningDialogOptionsEx(exception.Message, null, true));
+				WarningDialog.Show(exception.Message);
 			}
 		}
 		void OnActivity_TurnBestEffortsComplite(ICompliteParams e)
@@ -590,7 +591,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             }
 			else
             {
-				RequestBase<ShowDialog, IDialogOptionsEx>.PublishRequest(new WarningDialogOptionsEx(exception.Message, null, true));
+				WarningDialog.Show(exception.Message);
                 // The value is left as it was. Raising the notification makes a bound toggle read
                 // it again and snap back to the unchanged state.
                 OnPropertyChanged(new PropertyChangedEventArgs(nameof(IsBestEffortsOn)));
@@ -608,7 +609,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             }
             else
             {
-                RequestBase<ShowDialog, IDialogOptionsEx>.PublishRequest(new WarningDialogOptionsEx(exception.Message, null, true));
+                WarningDialog.Show(exception.Message);
             }
         }
 		
@@ -623,7 +624,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             }
             else
             {
-                RequestBase<ShowDialog, IDialogOptionsEx>.PublishRequest(new WarningDialogOptionsEx(exception.Message, null, true));
+                WarningDialog.Show(exception.Message);
             }
         }
 
@@ -649,7 +650,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
 			var exception = e.Exception;
 			if (exception != null)
 			{
-				RequestBase<ShowDialog, IDialogOptionsEx>.PublishRequest(new WarningDialogOptionsEx(exception.Message, null, true));
+				WarningDialog.Show(exception.Message);
 			}
 			else
 			{

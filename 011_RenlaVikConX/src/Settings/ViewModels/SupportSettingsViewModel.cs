@@ -10,6 +10,7 @@ using System.Windows.Input;
 using RenlaVik.ConX.Activities;
 using RenlaVik.ConX.Assets.Helpers;
 using RenlaVik.ConX.Infrastructure;
+using RenlaVik.ConX.Settings.Utils;
 using RenlaVik.ConX.Infrastructure.Activity;
 using RenlaVik.ConX.Infrastructure.DialogOptions;
 using RenlaVik.ConX.Infrastructure.Events;
@@ -50,6 +51,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
         private bool _isSendFeedbackEnabled = true;
         private bool _isTechSupportEnabled = true;
         private string _licenseKey = string.Empty;
+        private string _licenseStatusMemo = string.Empty;
         #endregion
 
         public SupportSettingsViewModel()
@@ -262,6 +264,15 @@ namespace RenlaVik.ConX.Settings.ViewModels
             get => _licenseKey;
             set => SetProperty(ref _licenseKey, value);
         }
+
+        /// <summary>
+        /// Why the last key was refused, or why its recall failed; empty otherwise.
+        /// </summary>
+        public string LicenseStatusMemo
+        {
+            get => _licenseStatusMemo;
+            set => SetProperty(ref _licenseStatusMemo, value);
+        }
         #endregion
 
         #region Commands
@@ -430,8 +441,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
                 {
                     // A failure affects only this file; the loop goes on with the remaining
                     // selections.
-                    RequestBase<ShowDialog, IDialogOptionsEx>.PublishRequest(
-                        new WarningDialogOptionsEx(exc.Message, null, true));
+                    WarningDialog.Show(exc.Message);
                 }
             }
         }
@@ -502,10 +512,11 @@ namespace RenlaVik.ConX.Settings.ViewModels
             // the field; once stored or recalled, the field is emptied.
             if (e.Exception != null)
             {
-                RequestBase<ShowDialog, IDialogOptionsEx>.PublishRequest(new WarningDialogOptionsEx(e.Exception.Message, null, true));
+                LicenseStatusMemo = e.Exception.Message;
                 return;
             }
 
+            LicenseStatusMemo = string.Empty;
             LicenseKey = string.Empty;
         }
 
