@@ -98,6 +98,26 @@ namespace RenlaVik.ConX.Tests.Settings
         }
 
         [Fact]
+        public void A_blurred_background_reaches_the_phone_and_is_saved_and_leaving_stops_the_test_video()
+        {
+            var page = Page<MainSettingsViewModel>("MainSettingsView");
+
+            Run(page.SetBlurBackgroundCommand, true);
+            Until(() => Settings.ContainsKey("IsBlurBackground") && Equals(Settings["IsBlurBackground"], true));
+            Assert.True(page.IsBlurBackground && page.IsBlurBackgroundEnabled && page.IsTextForBlurVisible);
+            Assert.True(Services.AvPhone.IsBlurBackground);
+            Run(page.SetBlurBackgroundCommand, false);
+            Until(() => Equals(Settings["IsBlurBackground"], false));
+            Assert.False(Services.AvPhone.IsBlurBackground);
+
+            ICompliteParams stopped = null;
+            TestVideoComplite.SubscribeTo(p => stopped = p);
+            page.OnDisappearing();
+            Until(() => stopped != null);
+            Assert.Equal("MainSettingsVideoTargetKey", ((RenlaVik.ConX.Activities.TestVideoActivityResult)stopped.Data).TargetKey);
+        }
+
+        [Fact]
         public void Recording_and_transcription_folders_are_taken_and_a_missing_one_shows_its_error()
         {
             var page = Page<MainSettingsViewModel>("MainSettingsView");
@@ -329,11 +349,10 @@ namespace RenlaVik.ConX.Tests.Settings
             DynamicTableEntity row = null;
             Until(() => (row = table.ExecuteQuery(new TableQuery<DynamicTableEntity>().Where(TableQuery.GenerateFilterCondition("message", QueryComparisons.Equal, message))).FirstOrDefault()) != null);
             Assert.Equal("Other", row["topic"].StringValue);
-            var files = Microsoft.Azure.Storage.CloudStorageAccount.Parse(storage).CreateCloudBlobClient().GetContainerReference("conx-feedbacks")
-                .ListBlobs("win/" + row.RowKey + "/", true, BlobListingDetails.Metadata).Cast<CloudBlockBlob>().Select(b => b.Metadata["OriginalFileName"]).ToList();
-            Assert.Contains(files, f => f.StartsWith("Attachments.zip"));
-            Assert.Contains(files, f => f.StartsWith(Resources.ME_ZipLogFilesSuffix_Text));
-            Assert.Contains(files, f => f.StartsWith(Resources.App_ZipLogFileSuffix_Text));
+            // The files are uploaded after the row (the upload is not awaited).
+            var folder = Microsoft.Azure.Storage.CloudStorageAccount.Parse(storage).CreateCloudBlobClient().GetContainerReference("conx-feedbacks");
+            Until(() => new[] { "Attachments.zip", Resources.ME_ZipLogFilesSuffix_Text, Resources.App_ZipLogFileSuffix_Text }.All(prefix =>
+                folder.ListBlobs("win/" + row.RowKey + "/", true, BlobListingDetails.Metadata).Cast<CloudBlockBlob>().Any(b => b.Metadata["OriginalFileName"].StartsWith(prefix))));
         }
 
         [Fact]
