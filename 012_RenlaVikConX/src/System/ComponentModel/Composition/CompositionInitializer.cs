@@ -61,6 +61,7 @@ namespace System.ComponentModel.Composition
 namespace System.ComponentModel.Composition
 {
     using System;
+    using System.CodeDom.Compiler;
     using System.Diagnostics;
     using System.Diagnostics.CodeAnalysis;
     using System.Globalization;
