@@ -183,8 +183,8 @@ namespace RenlaVik.ConX.Conversation.ViewModels.AnotationToolsViewModels
 
         public override void OnNavigatedTo(NavigationContext nc)
         {
-            // Activation runs only when navigation targets "DummyView", while leaving any view
-            // always cleans up.
+            // Activation is skipped for a navigation to "DummyView" (the placeholder of a region
+            // inside this view), while leaving any view always cleans up.
             ConditionalInvoke(Activate, nc, "DummyView");
         }
 
