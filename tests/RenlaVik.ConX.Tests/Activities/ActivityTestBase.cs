@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel.Composition.Hosting;
 using System.Windows.Threading;
 using Dispatcher = System.Windows.Threading.Dispatcher;
@@ -15,8 +14,6 @@ using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Interfaces;
 using RenlaVik.ConX.Model;
 using RenlaVik.ConX.Model.Activities;
-using RenlaVik.ConX.Model.Config;
-using RenlaVik.ConX.Tests.CustomerSupport;
 using RenlaVik.ConX.Tests.Infrastructure;
 using RenlaVik.ConX.Tests.TestSupport;
 using Xunit;
@@ -25,15 +22,15 @@ namespace RenlaVik.ConX.Tests.Activities
 {
     /// <summary>
     /// The services as DialerBootstrapper.CreateShell fills them (the aggregator made on this
-    /// thread, the phone over the engine stand-in, ActivityService and DeviceService), the
-    /// licence-server stand-in where the shell assigns it, and the steps the dial page and the
-    /// view models take.
+    /// thread, the phone over the engine stand-in, the user settings through AppSettings and
+    /// GlobalConfigService, ActivityService and DeviceService), the licence-server stand-in where
+    /// the shell assigns it, and the steps the dial page and the view models take. Each test
+    /// starts from the settings' defaults, as on a first start.
     /// </summary>
     [Collection("ServiceLocator")]
     public abstract class ActivityTestBase : IDisposable
     {
         protected readonly WellKnownServices Services = new WellKnownServices();
-        protected readonly IDictionary<string, object> Settings = new Dictionary<string, object>();
         private int _threadsStarted = 1, _threadsReported;
 
         protected ActivityTestBase()
@@ -44,7 +41,8 @@ namespace RenlaVik.ConX.Tests.Activities
             Services.Logger = new ApplicationLogger();
             Services.CustomerSupport = new CustomerSupportDesktop();
             Services.AvPhone = new AvPhone(Services.Dispatcher, Services.Logger) { IsIncomingCallsEnabled = true };
-            Services.GlobalConfig = new GlobalConfigService(Values<ISettings>.Of(Settings));
+            RenlaVik.ConX.Properties.Settings.Default.Reset();
+            Services.GlobalConfig = new GlobalConfigService(new AppSettings());
             Services.LicensingService = new LicenseServerStandIn.LicensingService();
             // Counted behind the service's own handlers: it starts a worker thread as it is made
             // and after every finished conversation, and each thread reports in.

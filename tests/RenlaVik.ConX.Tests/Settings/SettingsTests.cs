@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
-using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Windows.Input;
 using MediaEngineStandIn;
-using Microsoft.Azure.Cosmos.Table;
-using Microsoft.Azure.Storage.Blob;
 using Prism.Regions;
 using RenlaVik.ConX.Assets.Properties;
 using RenlaVik.ConX.Infrastructure;
@@ -38,9 +35,6 @@ namespace RenlaVik.ConX.Tests.Settings
         {
             // As ShellViewModel.Activate: the phone's registration state goes out as an event.
             Services.RegistrationStateTrackingService = new RegistrationStateTrackingService(Services.AvPhone);
-            // The program's defaults of the registration fields.
-            foreach (var name in new[] { "SIPAddressOfRecord", "SIPRegistrarUser", "SIPRegistrarP", "SIPRegistrarURL", "SIPProxyAddress", "SIPProxyPort" })
-                Settings[name] = string.Empty;
             Activate();
         }
 
@@ -53,6 +47,11 @@ namespace RenlaVik.ConX.Tests.Settings
             var page = container.GetExportedValue<INavigationAware>(typeof(T).Name);
             page.OnNavigatedTo(new NavigationContext(new Uri(view, UriKind.Relative), null));
             return (T)page;
+        }
+
+        private object Setting(string name)
+        {
+            return Services.GlobalConfig.Get(name);
         }
 
         private static void Run(ICommand command, object parameter = null)
@@ -79,7 +78,7 @@ namespace RenlaVik.ConX.Tests.Settings
 
             Run(page.SetLanguageMainCommand, page.Languages.Single(l => l.Key == "fr"));
 
-            Assert.Equal("fr", Settings["CultureInfo"]);
+            Assert.Equal("fr", Setting("CultureInfo"));
             Until(() => announced == "fr");
         }
 
@@ -103,11 +102,11 @@ namespace RenlaVik.ConX.Tests.Settings
             var page = Page<MainSettingsViewModel>("MainSettingsView");
 
             Run(page.SetBlurBackgroundCommand, true);
-            Until(() => Settings.ContainsKey("IsBlurBackground") && Equals(Settings["IsBlurBackground"], true));
+            Until(() => Equals(Setting("IsBlurBackground"), true));
             Assert.True(page.IsBlurBackground && page.IsBlurBackgroundEnabled && page.IsTextForBlurVisible);
             Assert.True(Services.AvPhone.IsBlurBackground);
             Run(page.SetBlurBackgroundCommand, false);
-            Until(() => Equals(Settings["IsBlurBackground"], false));
+            Until(() => Equals(Setting("IsBlurBackground"), false));
             Assert.False(Services.AvPhone.IsBlurBackground);
 
             ICompliteParams stopped = null;
@@ -215,14 +214,14 @@ namespace RenlaVik.ConX.Tests.Settings
         [Fact]
         public void The_camera_mirror_is_saved_and_set_on_the_phone()
         {
-            Settings["IsCameraMirror"] = true;
+            Services.GlobalConfig.Update("IsCameraMirror", true);
             var page = Page<DeviceSettingsViewModel>("DeviceSettingsView");
             Assert.True(page.IsCameraMirrorOn);
             Assert.True(Services.AvPhone.CameraMirror);
 
             page.IsCameraMirrorOn = false;
 
-            Assert.Equal(false, Settings["IsCameraMirror"]);
+            Assert.Equal(false, Setting("IsCameraMirror"));
             Assert.False(Services.AvPhone.CameraMirror);
         }
 
@@ -237,10 +236,10 @@ namespace RenlaVik.ConX.Tests.Settings
             page.Password = "s3cret";
             page.Registrar = "registrar.conx.example.org";
             page.Port = "5061";
-            Assert.Equal("sip:ann@conx.example.org", Settings["SIPAddressOfRecord"]);
-            Assert.Equal("registrar.conx.example.org", Settings["SIPRegistrarURL"]);
-            Assert.Equal("5061", Settings["SIPProxyPort"]);
-            var stored = (string)Settings["SIPRegistrarP"];
+            Assert.Equal("sip:ann@conx.example.org", Setting("SIPAddressOfRecord"));
+            Assert.Equal("registrar.conx.example.org", Setting("SIPRegistrarURL"));
+            Assert.Equal("5061", Setting("SIPProxyPort"));
+            var stored = (string)Setting("SIPRegistrarP");
             Assert.DoesNotContain("s3cret", stored);
             Assert.Equal("s3cret", SecureIt.DecryptString(stored).ToInsecureString());
 
@@ -249,7 +248,7 @@ namespace RenlaVik.ConX.Tests.Settings
             Assert.Equal(Resources.RegistrationState_Registered, status.RegistrationStatusMemo);
             Assert.Equal(Resources.Registration_MadeSuccessfully_Label_Text, status.ServiceMessage);
             Assert.False(page.IsFieldsEditable);
-            Assert.Equal(true, Settings["LastRegistrationAttemptTypeIsManual"]);
+            Assert.Equal(true, Setting("LastRegistrationAttemptTypeIsManual"));
 
             Run(page.StopRegistrationCommand);
             Until(() => !page.IsRegistered && status.RegistrationState == PhoneRegistrationState.Disabled);
@@ -257,8 +256,8 @@ namespace RenlaVik.ConX.Tests.Settings
             Assert.True(page.IsFieldsEditable);
 
             Run(page.ClearAllFieldsCommand);
-            Assert.Equal("", Settings["SIPAddressOfRecord"]);
-            Assert.Equal("", SecureIt.DecryptString((string)Settings["SIPRegistrarP"]).ToInsecureString());
+            Assert.Equal("", Setting("SIPAddressOfRecord"));
+            Assert.Equal("", SecureIt.DecryptString((string)Setting("SIPRegistrarP")).ToInsecureString());
             Assert.False(page.HasErrors);
         }
 
@@ -321,11 +320,7 @@ namespace RenlaVik.ConX.Tests.Settings
         public void Feedback_goes_out_with_the_logs_and_the_attached_files_and_the_form_is_emptied()
         {
             Servers.Start();
-            // A log of the engine's, in its profile folder under %TEMP% (the stand-in writes none).
-            if (Environment.GetEnvironmentVariable("TEMP") == null)
-                Environment.SetEnvironmentVariable("TEMP", Path.GetTempPath());
-            string logs = Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("TEMP"), Services.AvPhone.Profile)).FullName;
-            File.WriteAllText(Path.Combine(logs, "engine.log"), "engine log");
+            Servers.WriteEngineLog(Services.AvPhone);
             var page = Page<SupportSettingsViewModel>("SupportSettingsView");
             string message = "no sound " + Guid.NewGuid();
             page.UserName = "Ann";
@@ -343,16 +338,10 @@ namespace RenlaVik.ConX.Tests.Settings
             Assert.True(page.IsSendFeedbackEnabled);
             Assert.Equal(string.Empty, page.FeedbackMessage);
             Assert.Empty(page.UploadedFiles);
-            Assert.Equal("Ann", Settings["FeedbackUserName"]);
-            string storage = ConfigurationManager.AppSettings["FeedbackStorageConnectionString"];
-            var table = Microsoft.Azure.Cosmos.Table.CloudStorageAccount.Parse(storage).CreateCloudTableClient().GetTableReference("callqualityfeedback");
-            DynamicTableEntity row = null;
-            Until(() => (row = table.ExecuteQuery(new TableQuery<DynamicTableEntity>().Where(TableQuery.GenerateFilterCondition("message", QueryComparisons.Equal, message))).FirstOrDefault()) != null);
-            Assert.Equal("Other", row["topic"].StringValue);
-            // The files are uploaded after the row (the upload is not awaited).
-            var folder = Microsoft.Azure.Storage.CloudStorageAccount.Parse(storage).CreateCloudBlobClient().GetContainerReference("conx-feedbacks");
-            Until(() => new[] { "Attachments.zip", Resources.ME_ZipLogFilesSuffix_Text, Resources.App_ZipLogFileSuffix_Text }.All(prefix =>
-                folder.ListBlobs("win/" + row.RowKey + "/", true, BlobListingDetails.Metadata).Cast<CloudBlockBlob>().Any(b => b.Metadata["OriginalFileName"].StartsWith(prefix))));
+            Assert.Equal("Ann", Setting("FeedbackUserName"));
+            var row = Servers.Feedback(message, Services.AvPhone, "Attachments.zip", Resources.ME_ZipLogFilesSuffix_Text,
+                Resources.ME_ZipInmemoryLogFilesSuffix_Text, Resources.App_ZipLogFileSuffix_Text);
+            Assert.Equal(new[] { "Other", "Ann" }, new[] { row["topic"].StringValue, row["username"].StringValue });
         }
 
         [Fact]
