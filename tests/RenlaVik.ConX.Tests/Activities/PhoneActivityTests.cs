@@ -7,40 +7,11 @@ using Xunit;
 namespace RenlaVik.ConX.Tests.Activities
 {
     /// <summary>
-    /// The dial page's activities that its own tests (Dial) do not reach: reconfiguration without a
-    /// call, dialing on a phone not ready, and a failed activation.
+    /// The branch of the dial page's activation that its own tests (Dial), over a licensed engine,
+    /// do not reach: a failed activation.
     /// </summary>
     public class PhoneActivityTests : ActivityTestBase
     {
-        private static readonly Uri ConversationView = new Uri("ConversationView", UriKind.Relative);
-
-        [Fact]
-        public void Activation_then_reconfiguration_switches_between_video_and_presentation()
-        {
-            Activate();
-
-            Finish(new PhoneReconfigActivity(Services, PhoneMode.ShareAndView));
-            Assert.True(Services.AvPhone.IsInMode(PhoneMode.ShareAndView));
-
-            Finish(new PhoneReconfigActivity(Services, PhoneMode.VideoAndShare));
-            Assert.True(Services.AvPhone.IsInMode(PhoneMode.VideoAndShare));
-        }
-
-        [Fact]
-        public void Dialing_on_a_phone_not_ready_activates_it_first_and_leaving_ends_the_call()
-        {
-            MediaEngineStandIn.StandInLicensing.GrantForTest();
-            Finish(new PhoneActivationAndDialingActivity(Services, PhoneMode.VideoAndShare, false, false, "Ann", "sip:room42@conx.example.org", "WorkplaceRegion", ConversationView, false));
-            var call = Conversation;
-            Assert.Equal(ConversationState.Established, call.State);
-
-            // As the conversation toolbar leaves: the activity completes through its callback.
-            var left = false;
-            new ConversationLeaveActivity(Services, null, false, (ex, o) => left = ex == null).Execute();
-            Until(() => left);
-            Assert.Equal(ConversationState.Finished, call.State);
-        }
-
         [Fact]
         public void A_failed_activation_reports_its_cause_and_enables_dialing_again()
         {

@@ -173,16 +173,26 @@ namespace RenlaVik.ConX.Tests.Dial
         }
 
         [Fact]
-        public void Launch_parameters_dial_once_dialling_is_enabled_and_a_new_call_request_dials_at_once()
+        public void Dialing_before_the_phone_is_ready_activates_it_and_dials()
         {
-            // Given at the start, they wait for the activation to enable dialling.
-            Services.LaunchParameters = new DialerLaunchParameters { Room = "room42", Pin = "1234", Host = "conx.example.org", UserName = "Ann", Mode = DialerLaunchParameters.LAUNCH_MODE_AUDIO_VIDEO };
-            ShowDialPage();
-            Assert.Equal("sip:room42:1234@conx.example.org", Connected().TargetUri);
-            Assert.Null(Services.LaunchParameters);
-            Leave();
+            _page.OnNavigatedTo(To("DialView"));
+            _destination.OnNavigatedTo(To("CallDestinationView"));
+            Enter("room42", "1234", "conx.example.org");
 
-            // Sent by another instance or a web page while the page is shown.
+            Assert.Equal("sip:room42:1234@conx.example.org", DialAndConnect(PhoneMode.VideoAndShare).TargetUri);
+            Assert.True(Services.AvPhone.IsInMode(PhoneMode.VideoAndShare));
+        }
+
+        /// <summary>
+        /// Launch parameters given at the start are dialled from the shell's first page (Shell);
+        /// here they come while the page is shown.
+        /// </summary>
+        [Fact]
+        public void A_new_call_request_sent_while_the_page_is_shown_dials_at_once()
+        {
+            ShowDialPageAndWait();
+
+            // Sent by another instance or a web page.
             NewCall_Start.PublishRequest(new DialerLaunchParameters { Room = "room7", Pin = string.Empty, UserName = "Ann", Mode = DialerLaunchParameters.LAUCNH_MODE_PRESENTATION_ONLY });
             var call = Connected();
             Assert.Equal(PhoneMode.ShareAndView, call.ConversationPhoneMode);

@@ -170,6 +170,12 @@ namespace RenlaVik.ConX.Tests.Settings
             Assert.Equal(input, Services.AvPhone.AudioInputVolume);
             Assert.Equal(output, Services.AvPhone.AudioOutputVolume);
             Assert.True(page.IsAudioInputVolumeChangedCommandEnabled && page.IsAudioOutputVolumeChangedCommandEnabled);
+
+            // The same volume again is not written, but its request still completes.
+            var completed = false;
+            SetAudioOutputVolumeComplite.SubscribeTo(p => completed = p.Exception == null && Equals(p.Data, output));
+            Run(page.SetAudioOutputVolumeCommand, output);
+            Until(() => completed);
         }
 
         [Fact]
