@@ -8,7 +8,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using System.Windows.Threading;
 using Microsoft.Practices.ServiceLocation;
 using Prism.Events;
 using Prism.Mef;
@@ -21,8 +20,8 @@ using RenlaVik.ConX.Infrastructure.Annotation;
 using RenlaVik.ConX.Infrastructure.AnotationElementsViewModels;
 using RenlaVik.ConX.Infrastructure.Requests;
 using RenlaVik.ConX.Model;
-using Dispatcher = System.Windows.Threading.Dispatcher;
 using RenlaVik.ConX.Settings.ViewModels;
+using RenlaVik.ConX.Tests.TestSupport;
 using RenlaVik.ConX.ViewModels;
 using Xunit;
 
@@ -50,20 +49,6 @@ namespace RenlaVik.ConX.Tests.Infrastructure
             var locator = new MefServiceLocator(container);
             ServiceLocator.SetLocatorProvider(() => locator);
             return aggregator;
-        }
-
-        /// <summary>Pumps this thread's dispatcher until the condition holds or ten seconds pass.</summary>
-        internal static void PumpUntil(Func<bool> done)
-        {
-            var dispatcher = Dispatcher.CurrentDispatcher;
-            var end = DateTime.UtcNow.AddSeconds(10);
-            while (!done() && DateTime.UtcNow < end)
-            {
-                var frame = new DispatcherFrame();
-                var timer = new Timer(_ => dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => frame.Continue = false)), null, 50, Timeout.Infinite);
-                Dispatcher.PushFrame(frame);
-                timer.Dispose();
-            }
         }
 
         [Fact]
@@ -154,7 +139,7 @@ namespace RenlaVik.ConX.Tests.Infrastructure
 
             Task.Run(() => NewCall_Start.PublishRequest(sent)).Wait();
             Assert.Null(received);
-            PumpUntil(() => received != null);
+            DispatcherPump.Until(() => received != null, 10000);
 
             Assert.Same(sent, received);
             Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread);

@@ -8,6 +8,7 @@ using RenlaVik.ConX.Infrastructure.Requests;
 using RenlaVik.ConX.Model;
 using RenlaVik.ConX.Remoting;
 using RenlaVik.ConX.Tests.Infrastructure;
+using RenlaVik.ConX.Tests.TestSupport;
 using Xunit;
 
 namespace RenlaVik.ConX.Tests.Remoting
@@ -33,7 +34,7 @@ namespace RenlaVik.ConX.Tests.Remoting
 
             // WCF calls the operation on one of its own threads.
             Task.Run(() => new RemoteActivation { Logger = logger }.ActivateEx(launch));
-            InfrastructureTests.PumpUntil(() => received != null && shown);
+            DispatcherPump.Until(() => received != null && shown, 10000);
 
             Assert.Same(launch, received);
             Assert.True(shown);
@@ -62,7 +63,7 @@ namespace RenlaVik.ConX.Tests.Remoting
                         return client.ResponseHeaders["Access-Control-Allow-Origin"];
                     }
                 });
-                InfrastructureTests.PumpUntil(() => received != null && request.IsCompleted);
+                DispatcherPump.Until(() => received != null && request.IsCompleted, 10000);
 
                 Assert.Equal("*", request.Result);
             }
