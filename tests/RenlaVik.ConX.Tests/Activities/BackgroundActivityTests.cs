@@ -10,7 +10,7 @@ namespace RenlaVik.ConX.Tests.Activities
     /// its pictures with WPF images, which Mono cannot load). The settings pages' requests are
     /// tested through their view models (Settings).
     /// </summary>
-    public class SettingsActivityTests : ActivityTestBase
+    public class BackgroundActivityTests : ActivityTestBase
     {
         [Fact]
         public void An_image_background_reaches_the_phone_and_disabling_the_effect_removes_it()
