@@ -15,7 +15,7 @@ namespace RenlaVik.ConX.Conversation.Services
 	{
 		private readonly IGlobalConfigService _config;
 		private readonly ILogger _logger;
-		private StaticsticView _window;
+		private StatisticView _window;
 
 		public StatisticWindowService(IGlobalConfigService config, ILogger logger)
 		{
@@ -38,7 +38,7 @@ namespace RenlaVik.ConX.Conversation.Services
 				if (_window == null || _window.IsClosing)
 				{
 					var viewModel = ServiceLocator.Current.GetInstance<INavigationAware>("StatisticViewModel");
-					_window = new StaticsticView(viewModel);
+					_window = new StatisticView(viewModel);
 					(viewModel as StatisticViewModel)?.Activate();
 				}
 				_window.Show();

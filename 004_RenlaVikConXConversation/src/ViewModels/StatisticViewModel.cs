@@ -153,6 +153,19 @@ namespace RenlaVik.ConX.Conversation.ViewModels
         /// </summary>
         private void OnEvent_StatsReportUpdated(StatsReportUpdatedEventArgs e)
         {
+            // The conversation hands each report on undisposed: it is released once read.
+            try
+            {
+                ShowStatsReport(e);
+            }
+            finally
+            {
+                e.StatsReport?.Dispose();
+            }
+        }
+
+        private void ShowStatsReport(StatsReportUpdatedEventArgs e)
+        {
             ICallRTPStreamInfo audioInfo = e.StatsReport.AudioStreamInfo;
             ICallRTPStreamInfo videoInfo = e.StatsReport.VideoStreamInfo;
             ICallRTPStreamInfo dataInfo = e.StatsReport.DataSharingStreamInfo;

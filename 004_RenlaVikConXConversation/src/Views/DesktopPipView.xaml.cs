@@ -19,6 +19,17 @@ namespace RenlaVik.ConX.Conversation.Views
             // Closing comes before the window is gone, so the service can tell a window that is
             // already closing.
             Closing += (o, args) => IsClosing = true;
+            Loaded += DesktopPipView_Loaded;
+        }
+
+        /// <summary>
+        /// The service hands the texture to the view model's holder after the window is made and
+        /// before it is shown (and Close clears the video again), so the video is taken once the
+        /// window is up.
+        /// </summary>
+        private void DesktopPipView_Loaded(object sender, RoutedEventArgs e)
+        {
+            MainVideo.Source = ViewModel?.VideoSourceHolder?.Texture?.VideoSource;
         }
 
         public bool IsClosing { get; private set; }

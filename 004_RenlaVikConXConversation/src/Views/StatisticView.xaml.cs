@@ -10,19 +10,20 @@ namespace RenlaVik.ConX.Conversation.Views
     /// Interaction logic for StatisticView.xaml
     /// </summary>
     [Export("StatisticView")]
-    public partial class StaticsticView : Window
+    public partial class StatisticView : Window
     {
         /// <summary>
         /// The view model is resolved by the contract name "StatisticViewModel".
         /// </summary>
-        public StaticsticView([Import("StatisticViewModel")] INavigationAware vm)
+        [ImportingConstructor]
+        public StatisticView([Import("StatisticViewModel")] INavigationAware vm)
         {
             InitializeComponent();
 
             DataContext = vm;
             //Important to call the disappearing on unload. Because unfortunately otherwise the events don't unload since the model is closed bevore and we
             //don't have a chance to close the events. Bad but for now it works.
-            Unloaded += StaticsticView_Unloaded;
+            Unloaded += StatisticView_Unloaded;
             // Closing fires before the window unloads, so callers can tell a window that is
             // shutting down.
             Closing += (o, args) =>
@@ -36,7 +37,7 @@ namespace RenlaVik.ConX.Conversation.Views
         /// </summary>
         public bool IsClosing { get; private set; }
 
-        void StaticsticView_Unloaded(object sender, RoutedEventArgs e)
+        void StatisticView_Unloaded(object sender, RoutedEventArgs e)
         {
             ((IPageNavigationAware)ViewModel).OnDisappearing();
         }

@@ -1183,10 +1183,9 @@ namespace RenlaVik.ConX.Model
             {
                 try
                 {
-                    using (var report = QueryMediaStatsReport())
-                    {
-                        statsReportUpdated(this, new StatsReportUpdatedEventArgs { StatsReport = report });
-                    }
+                    // The report is handed on to the UI thread's subscribers, which read it after
+                    // this returns; its reader disposes it.
+                    statsReportUpdated(this, new StatsReportUpdatedEventArgs { StatsReport = QueryMediaStatsReport() });
                 }
                 catch (Exception ex)
                 {
