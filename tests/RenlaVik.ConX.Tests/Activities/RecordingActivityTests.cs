@@ -8,25 +8,11 @@ using Xunit;
 namespace RenlaVik.ConX.Tests.Activities
 {
     /// <summary>
-    /// The recording requests, published as the recording buttons publish them, which wait for the
-    /// engine's answer, and the end of a call releasing such a wait.
+    /// A recording request waits for the engine's answer; the end of the call releases that wait.
+    /// (The recording toolbar's own test covers start, pause, continue and stop.)
     /// </summary>
     public class RecordingActivityTests : ActivityTestBase
     {
-        [Fact]
-        public void A_recording_starts_pauses_continues_and_stops()
-        {
-            Activate();
-            Dial();
-
-            var session = Request<TurnRecordingRequest, TurnRecordingComplite>(true).Data as IAvRecordingSession;
-            Assert.True(session.IsActive);
-            Assert.Equal(RecordingSessionState.Paused, State(Request<PauseRecordingRequest, PauseRecordingComplite>(session)));
-            Assert.Equal(RecordingSessionState.Recording, State(Request<ContinueRecordingRequest, ContinueRecordingComplite>(session)));
-            Assert.Equal(RecordingSessionState.Stopped, State(Request<StopRecordingRequest, StopRecordingComplite>(session)));
-            Assert.False(session.IsActive);
-        }
-
         [Fact]
         public void A_call_that_ends_releases_the_request_waiting_on_it()
         {
@@ -46,12 +32,6 @@ namespace RenlaVik.ConX.Tests.Activities
             Assert.Null(done.Exception);
             Assert.Null(done.Data);
             StopRecordingComplite.UnsubscribeFrom(stopped);
-        }
-
-        private static RecordingSessionState State(ICompliteParams done)
-        {
-            Assert.Null(done.Exception);
-            return ((RecordingStateChangedEventArgs)done.Data).State;
         }
     }
 }
