@@ -35,6 +35,7 @@ namespace RenlaVik.ConX.ViewModels
         private bool _isBackgroundManagementPanelOpen;
         private int _meetingInformationTabIndex;
         private bool _isActivated;
+        private Activities.PhoneStateTrackingActivity _phoneStateTracking;
 
         public ShellViewModel()
         {
@@ -142,6 +143,9 @@ namespace RenlaVik.ConX.ViewModels
             services.ProductInfo = this;
             services.DialogService = new DialogService(services);
             services.RegistrationStateTrackingService = new RegistrationStateTrackingService(services.AvPhone);
+            // Turns the phone's state changes into PhoneReady/PhoneNotReady for the dial page.
+            _phoneStateTracking = new Activities.PhoneStateTrackingActivity(services);
+            _phoneStateTracking.Execute(null);
             // The licence server's stand-in (stubs/LicenseServer): it refuses every key.
             services.LicensingService = new LicenseServerStandIn.LicensingService();
             // The update check and the crash reports know the program by this id.
@@ -235,6 +239,7 @@ namespace RenlaVik.ConX.ViewModels
             UnsubscribeSelf();
             var services = WellKnownServices;
             services.AvPhone.IncomingCallEvent -= OnPhone_IncomingCall;
+            _phoneStateTracking?.Dispose();
             services.DialogService?.Dispose();
             services.RegistrationStateTrackingService?.Dispose();
             services.RemotingServiceHost?.Dispose();
