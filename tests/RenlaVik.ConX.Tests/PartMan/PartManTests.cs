@@ -41,16 +41,19 @@ namespace RenlaVik.ConX.Tests.PartMan
         }
 
         [Fact]
-        public void Participants_appear_and_leave()
+        public void Participants_appear_and_leave_and_are_counted()
         {
             var panel = InConference();
             Assert.Equal(2, panel.Participants.Count);
+            Assert.Equal("Participants (2)", panel.ParticipantsCountString);
             Assert.Contains(panel.Participants, p => p.DisplayName.EndsWith(" (me)"));
 
             var bob = Remote.JoinConference(_conference, "sip:bob@conx.example.org", "Bob");
             Until(() => panel.Participants.Any(p => p.DisplayName == "Bob"));
+            Assert.Equal("Participants (3)", panel.ParticipantsCountString);
             Remote.LeaveConference(_conference, bob);
             Until(() => panel.Participants.Count == 2);
+            Assert.Equal("Participants (2)", panel.ParticipantsCountString);
             Assert.DoesNotContain(panel.Participants, p => p.DisplayName == "Bob");
             panel.Dispose();
         }
@@ -70,6 +73,7 @@ namespace RenlaVik.ConX.Tests.PartMan
             Until(() => me.IsMuted && !me.IsMuteUnmuteInProgres);
             Assert.True(Conversation.MicMute);
 
+            Assert.True(panel.IsMuteAllControlEnabled);
             Run(panel.MuteAllCommand);
             Until(() => panel.AllMuted && panel.IsMuteAllControlEnabled);
             Assert.True(_conference.IsMuteAll);

@@ -191,6 +191,7 @@ namespace RenlaVik.ConX.PartMan.ViewModels
             // so bindings switch to it.
             Participants = new ObservableCollection<ParticipantViewModel>();
             Participants.AddRange(participantsVM);
+            UpdateParticipantCountString();
 
             _conversation.ParticipantConnectedToConferenceEvent += _conversation_ParticipantConnectedToConferenceEvent;
             _conversation.ParticipantLeaveConferenceEvent += _conversation_ParticipantLeaveConferenceEvent;
@@ -211,11 +212,13 @@ namespace RenlaVik.ConX.PartMan.ViewModels
             if (participant.IsSelf) return;
             // Ids must be unique in the list, or SingleOrDefault throws.
             Participants.Remove(Participants.Where(p => p.Id == participant.Id).SingleOrDefault());
+            UpdateParticipantCountString();
         }
 
         private void _conversation_ParticipantConnectedToConferenceEvent(object sender, EventArgs e)
         {
             Participants.Add(new ParticipantViewModel(WellKnownServices, (e as ParticipantConnectedToConferenceEventArgs).Participant));
+            UpdateParticipantCountString();
             // A join can change whether mute-all is allowed, so the button state is recomputed.
             IsMuteAllControlEnabled = GetIsMuteAllControlEnabled(AllMuted, _conversation);
         }
@@ -367,9 +370,18 @@ namespace RenlaVik.ConX.PartMan.ViewModels
             CopyConversationLinkButtonEnabled = true;
         }
 
+        /// <summary>
+        /// The caption followed by the number of participants listed, e.g. "Participants (3)", as
+        /// the conversation toolbar's participants button shows it.
+        /// </summary>
+        private void UpdateParticipantCountString()
+        {
+            ParticipantsCountString = string.Format("{0} ({1})", Assets.Properties.Resources.ParticipantsPanelCaption_Text, Participants.Count);
+        }
+
         private static bool GetIsMuteAllControlEnabled(bool allMuted, IAvConversation conversation)
         {
-            if (!allMuted) return conversation.CanUnmuteAll;
+            if (!allMuted) return conversation.CanMuteAll;
             return conversation.CanUnmuteAll;
         }
     }
