@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using RenlaVik.ConX.Activities.SettingsActivities;
 using RenlaVik.ConX.Infrastructure;
+using RenlaVik.ConX.Infrastructure.Activity;
 using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Interfaces;
 using RenlaVik.ConX.Infrastructure.Services;
@@ -72,6 +75,15 @@ namespace RenlaVik.ConX.Activities
             PhoneReady.PublishEvent(null);
             // A new tracker is created on every Ready without disposing the previous one.
             _registrationStateTrackingService = new RegistrationStateTrackingService(_phone);
+            // The saved background (blur, or the saved picture while it still exists) is applied on
+            // every Ready through the background request, so the phone starts with it and the
+            // background panel shows it.
+            var isBlurBackground = Convert.ToBoolean(_services.GlobalConfig.Get("IsBlurBackground"));
+            var imageBackground = _services.GlobalConfig.Get("ImageBackground") as string;
+            if (isBlurBackground || File.Exists(imageBackground))
+            {
+                SetBlurBackgroundRequest.PublishRequest(new PersonifyParams(isBlurBackground ? PersonifyParams.PersonifyStyle.Blur : PersonifyParams.PersonifyStyle.ImageBackgroung, imageBackground));
+            }
         }
     }
 }
