@@ -14,7 +14,10 @@ namespace RenlaVik.ConX.Activities
         public ConversationLeaveActivity(WellKnownServices services, IAvConversation conversation = null, bool publishingFinishedState = false, Action<Exception, object> onComplete = null)
             : base(services, onComplete)
         {
-            _conversation = conversation ?? services.AvPhone.ActiveConversation;
+            // With none given, the phone's active call is left, unless it is the call still ringing
+            // (the one being answered).
+            var active = services.AvPhone.ActiveConversation;
+            _conversation = conversation ?? (active?.State == ConversationState.AcceptPending ? null : active);
             _isPublishingFinishedStateRequired = publishingFinishedState;
         }
 

@@ -34,9 +34,11 @@ namespace RenlaVik.ConX.Tests.Activities
             Until(() => finished == 1);
             Assert.Equal(ConversationState.Finished, rejected.State);
 
-            // As the dialog accepts: audio only, with the camera and the microphone muted.
+            // As the dialog accepts with no other call up: the leave step leaves none, then the call
+            // is answered audio only, with the camera and the microphone muted.
             var accepted = Ringing("sip:bob@conx.example.org");
-            new ConversationAcceptActivity(Services, accepted).Execute(new ConversationAcceptActivityParams("WorkplaceRegion", new Uri("ConversationView", UriKind.Relative), true, true, true));
+            new ConversationLeaveActivity(Services, null, false, (ex, o) =>
+                new ConversationAcceptActivity(Services, accepted).Execute(new ConversationAcceptActivityParams("WorkplaceRegion", new Uri("ConversationView", UriKind.Relative), true, true, true))).Execute();
             Until(() => accepted.State == ConversationState.Established);
             Assert.True(accepted.MicMute && accepted.CamMute);
             Assert.False(accepted.HasOutVideo);
