@@ -57,10 +57,12 @@ namespace RenlaVik.ConX.ViewModels
 
         public void SubscribeSelf()
         {
+            this.WellKnownServices.AvPhone.IncomingCallFinishedEvent += this.OnPhone_IncomingCallFinished;
         }
 
         public void UnsubscribeSelf()
         {
+            this.WellKnownServices.AvPhone.IncomingCallFinishedEvent -= this.OnPhone_IncomingCallFinished;
         }
         #endregion
 
@@ -164,6 +166,15 @@ namespace RenlaVik.ConX.ViewModels
         {
             this.Reject();
             Shell_TurnTopmost.PublishRequest(false);
+        }
+
+        /// <summary>
+        /// The caller hung up before an answer: the dialog closes, and its close action (the
+        /// shell's) stops the ringing.
+        /// </summary>
+        void OnPhone_IncomingCallFinished(object sender, EventArgs e)
+        {
+            Dialog_Close.PublishRequest(null);
         }
 
         private void Reject()

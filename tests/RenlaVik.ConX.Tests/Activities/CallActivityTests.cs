@@ -1,4 +1,5 @@
 using System;
+using MediaEngineStandIn;
 using RenlaVik.ConX.Activities;
 using RenlaVik.ConX.Infrastructure.Activity;
 using RenlaVik.ConX.Infrastructure.Events;
@@ -9,10 +10,16 @@ namespace RenlaVik.ConX.Tests.Activities
 {
     /// <summary>
     /// The incoming-call dialog's accept and reject, run as the dialog runs them (its view model
-    /// reads Application.Current, which Mono cannot load), and the self view's completion.
+    /// reads Application.Current, which Mono cannot load), the ringing of a caller who hangs up
+    /// first, and the self view's completion.
     /// </summary>
     public class CallActivityTests : ActivityTestBase
     {
+        private StandInMediaControls Controls
+        {
+            get { return (StandInMediaControls)StandInMediaEngine.Find(Services.AvPhone.MEInstanceID).Endpoint.MediaControls; }
+        }
+
         private IAvConversation Ringing(string uri)
         {
             Remote.IncomingCall(uri, "Bob");
@@ -33,6 +40,17 @@ namespace RenlaVik.ConX.Tests.Activities
             new ConversationLeaveActivity(Services, rejected, true).Execute(true);
             Until(() => finished == 1);
             Assert.Equal(ConversationState.Finished, rejected.State);
+
+            // As the shell rings, and the dialog closes when the caller hangs up first (its close
+            // action stops the ringing).
+            EventHandler closeDialog = (s, e) => RingingRequest.PublishRequest(false);
+            Services.AvPhone.IncomingCallFinishedEvent += closeDialog;
+            var hungUp = Ringing("sip:dave@conx.example.org");
+            RingingRequest.PublishRequest(true);
+            Until(() => Controls.IsRinging);
+            Remote.Hangup(hungUp.LowLevelCall);
+            Until(() => !Controls.IsRinging);
+            Services.AvPhone.IncomingCallFinishedEvent -= closeDialog;
 
             // As the dialog accepts with no other call up: the leave step leaves none, then the call
             // is answered audio only, with the camera and the microphone muted.

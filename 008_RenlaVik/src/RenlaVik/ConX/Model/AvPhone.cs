@@ -1062,6 +1062,14 @@ namespace RenlaVik.ConX.Model
                         ConversationToStart = conversationToStart
                     });
 
+                // A call that rang with no other call up is the active one; when it finishes before
+                // it is answered (its StateEx, updated after this event, still says accepting), the
+                // incoming call has finished too.
+                if ((sender as IAvConversation).StateEx == ConversationStateEx.AcceptingEx)
+                {
+                    IncomingCallFinishedEvent?.Invoke(this, null);
+                }
+
                 using (RecordingManager)
                 {
                     foreach (var session in RecordingManager.QuerySessions(RecordingSessionState.Recording))
