@@ -139,10 +139,11 @@ namespace RenlaVik.ConX.Tests.Dial
         [Fact]
         public void The_five_most_recent_targets_are_kept_most_recent_first()
         {
-            // Each leaving of the page stores the destination shown.
+            // Each leaving of the page stores the destination shown, each room with its own PIN.
             foreach (var room in new[] { "r1", "r2", "r3", "r4", "r5", "r6", "r3" })
             {
                 _destination.URI = room;
+                _destination.PIN = room.Substring(1);
                 _destination.OnDisappearing();
             }
 
@@ -154,6 +155,15 @@ namespace RenlaVik.ConX.Tests.Dial
             _destination.OnNavigatedTo(To("CallDestinationView"));
             Assert.Equal(stored.Select(t => t.Uri), _destination.Targets.Select(t => t.Uri));
             Assert.Equal("r3", _destination.URI);
+
+            // Picked in the room box (its SelectedItem) after another PIN is typed, a target brings
+            // its room and its PIN, and leaving keeps that PIN stored.
+            _destination.PIN = "77";
+            _destination.SelectedCallTarget = _destination.Targets[1];
+            Assert.Equal("r6", _destination.URI);
+            Assert.Equal("6", _destination.PIN);
+            _destination.OnDisappearing();
+            Assert.Equal("6", ((CallTargetsCollection)Services.GlobalConfig.Get("CallTargets")).First().Pin);
         }
 
         [Fact]

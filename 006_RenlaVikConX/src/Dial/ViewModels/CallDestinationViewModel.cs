@@ -152,6 +152,12 @@ namespace RenlaVik.ConX.Dial.ViewModels
                 if (!Equals(_selectedCallTarget, value))
                 {
                     _selectedCallTarget = value;
+                    // A picked target brings its room and its own PIN.
+                    if (value != null)
+                    {
+                        URI = value.Uri;
+                        PIN = value.Pin;
+                    }
                     // An empty property name reports every property as changed, so the view
                     // rereads all bindings.
                     OnPropertyChanged(new PropertyChangedEventArgs(string.Empty));
