@@ -176,7 +176,8 @@ namespace RenlaVik.ConX.Conversation.ViewModels
 
             var isCallConneted = currentConversation.State == ConversationState.AcceptPending
                       || currentConversation.State == ConversationState.InitializationPending
-                      || currentConversation.State == ConversationState.Established;
+                      || currentConversation.State == ConversationState.Established
+                      || currentConversation.State == ConversationState.ActiveConference;
             // Missing call info counts as not sharing. For example, an established call whose
             // remote endpoint is in share mode gives false.
             IsVideoControlEnabled = newValue

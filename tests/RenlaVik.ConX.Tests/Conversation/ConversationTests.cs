@@ -141,6 +141,12 @@ namespace RenlaVik.ConX.Tests.Conversation
             video.StopVideoCommand.Execute(false);
             Until(() => !video.IsVideoStopped && video.IsVideoControlEnabled && selfPip.IsSelfViewEnabled);
             Assert.True(_call.HasOutVideo);
+
+            // In a conference the button comes back too, to start the video again.
+            Remote.CallIntoConference(_call.LowLevelCall, "room42");
+            Until(() => _call.State == ConversationState.ActiveConference);
+            video.StopVideoCommand.Execute(true);
+            Until(() => video.IsVideoStopped && video.IsVideoControlEnabled);
         }
 
         [Fact]
