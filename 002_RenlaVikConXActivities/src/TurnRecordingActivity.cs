@@ -97,9 +97,10 @@ namespace RenlaVik.ConX.Activities
         {
             using (var recordingManager = _services.AvPhone.RecordingManager)
             {
-                // An in-progress session is preferred; a session only created is stopped if none
-                // is running.
-                var sessionInProgress = recordingManager.QuerySessions(RecordingSessionState.Recording).FirstOrDefault();
+                // An in-progress session (recording or paused) is preferred; a session only
+                // created is stopped if none is running.
+                var sessionInProgress = recordingManager.QuerySessions(RecordingSessionState.Recording).FirstOrDefault()
+                    ?? recordingManager.QuerySessions(RecordingSessionState.Paused).FirstOrDefault();
                 var sessionCreated = recordingManager.QuerySessions(RecordingSessionState.Idle).FirstOrDefault();
                 var result = sessionInProgress ?? sessionCreated;
                 if (subscription)

@@ -154,6 +154,19 @@ namespace RenlaVik.ConX.Tests.Conversation
         }
 
         [Fact]
+        public void Rec_off_stops_a_paused_recording()
+        {
+            Open(typeof(TurnRecordingViewModel), typeof(RecordingToolbarViewModel));
+            var toolbar = Get<RecordingToolbarViewModel>("RecordingToolbarViewModel");
+            toolbar.Activate((IAvRecordingSession)Start().Data);
+            Run(toolbar.PauseRecordingCommand);
+            Until(() => Has(RecordingSessionState.Paused));
+
+            Assert.Null(Start(false).Exception);
+            Assert.True(Has(RecordingSessionState.Stopped));
+        }
+
+        [Fact]
         public void A_recording_that_cannot_start_completes_with_the_engines_error()
         {
             Open(typeof(TurnRecordingViewModel));
@@ -169,17 +182,17 @@ namespace RenlaVik.ConX.Tests.Conversation
         }
 
         /// <summary>
-        /// Presses REC and returns the start's completion. REC's own answer to it
+        /// Presses REC (on, or off) and returns its completion. REC's own answer to it
         /// (TurnRecordingViewModel.OnResponse_TurnRecordingComplite) makes dialog options, whose
         /// base holds a WPF enum: Mono cannot compile that method, so REC stops listening first.
         /// </summary>
-        private ICompliteParams Start()
+        private ICompliteParams Start(bool on = true)
         {
             var rec = Get<TurnRecordingViewModel>("TurnRecordingViewModel");
             rec.Initialize();
             var completions = new List<ICompliteParams>();
             TurnRecordingComplite.SubscribeTo(completions.Add);
-            rec.TurnRecordingCommand.Execute(true);
+            rec.TurnRecordingCommand.Execute(on);
             Assert.False(rec.IsRecordingButtonEnabled);
             rec.CleanUp();
             Until(() => completions.Count == 1);
