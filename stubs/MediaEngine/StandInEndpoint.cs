@@ -11,8 +11,8 @@ namespace MediaEngineStandIn
     /// <summary>
     /// The engine's endpoint: the objects the model takes from it, and the endpoint events. After
     /// Initialize it reports the devices enumerated, the networking state, whether new calls are
-    /// allowed and the ICE state; it reports volume and mute changes, incoming calls and calls
-    /// moved into a conference.
+    /// allowed and the ICE state; it reports volume and mute changes, incoming calls, calls
+    /// moved into a conference and a HID plugged in by a test.
     /// </summary>
     public sealed class StandInEndpoint : Endpoint
     {
@@ -31,6 +31,7 @@ namespace MediaEngineStandIn
         private readonly EngineEvent<_IEndpointEvents_OnOutgoingCallEventHandler> _onOutgoingCall;
         private readonly EngineEvent<_IEndpointEvents_OnNewCallAllowedStateEventHandler> _onNewCallAllowedState;
         private readonly EngineEvent<_IEndpointEvents_OnCalledIntoConferenceEventHandler> _onCalledIntoConference;
+        private readonly EngineEvent<_IEndpointEvents_OnDevicePnpEventEventHandler> _onDevicePnpEvent;
 
         internal StandInEndpoint(StandInMediaEngine engine)
         {
@@ -50,6 +51,7 @@ namespace MediaEngineStandIn
             _onOutgoingCall = new EngineEvent<_IEndpointEvents_OnOutgoingCallEventHandler>(thread);
             _onNewCallAllowedState = new EngineEvent<_IEndpointEvents_OnNewCallAllowedStateEventHandler>(thread);
             _onCalledIntoConference = new EngineEvent<_IEndpointEvents_OnCalledIntoConferenceEventHandler>(thread);
+            _onDevicePnpEvent = new EngineEvent<_IEndpointEvents_OnDevicePnpEventEventHandler>(thread);
             InstanceUUID = Guid.NewGuid().ToString();
             StandInCalls = new StandInCalls(engine);
             StandInMediaControls = new StandInMediaControls(engine);
@@ -138,6 +140,7 @@ namespace MediaEngineStandIn
         internal void RaiseCalledIntoConference(Conference conference, Call call) { _onCalledIntoConference.Raise(h => h(conference, call)); }
         internal void RaiseDeviceSelectionChanged() { _onDeviceSelectionChanged.Raise(h => h()); }
         internal void RaiseDeviceAvailabilityChanged() { _onDeviceAvailabilityChanged.Raise(h => h()); }
+        internal void RaiseDevicePnpEvent(bool added, Device device) { _onDevicePnpEvent.Raise(h => h(added, device)); }
         internal void RaiseAudioInputVolumeChanged(int value) { _onAudioInputVolumeChanged.Raise(h => h(value)); }
         internal void RaiseAudioOutputVolumeChanged(int value) { _onAudioOutputVolumeChanged.Raise(h => h(value)); }
         internal void RaiseAudioInputMute(bool muted) { _onAudioInputMute.Raise(h => h(muted)); }
@@ -157,12 +160,12 @@ namespace MediaEngineStandIn
         public event _IEndpointEvents_OnOutgoingCallEventHandler OnOutgoingCall { add { _onOutgoingCall.Add(value); } remove { _onOutgoingCall.Remove(value); } }
         public event _IEndpointEvents_OnNewCallAllowedStateEventHandler OnNewCallAllowedState { add { _onNewCallAllowedState.Add(value); } remove { _onNewCallAllowedState.Remove(value); } }
         public event _IEndpointEvents_OnCalledIntoConferenceEventHandler OnCalledIntoConference { add { _onCalledIntoConference.Add(value); } remove { _onCalledIntoConference.Remove(value); } }
+        public event _IEndpointEvents_OnDevicePnpEventEventHandler OnDevicePnpEvent { add { _onDevicePnpEvent.Add(value); } remove { _onDevicePnpEvent.Remove(value); } }
 
         // Sources the stand-in has nothing behind (H.323, certificates, hook switch, mailbox, CSTA,
         // conference services): never raised.
         public event _IEndpointEvents_OnH323RegistrationStateEventHandler OnH323RegistrationState;
         public event _IEndpointEvents_OnCertificateRetrievalStateEventHandler OnCertificateRetrievalState;
-        public event _IEndpointEvents_OnDevicePnpEventEventHandler OnDevicePnpEvent;
         public event _IEndpointEvents_OnRingingVolumeChangedEventHandler OnRingingVolumeChanged;
         public event _IEndpointEvents_OnOffHookEventHandler OnOffHook;
         public event _IEndpointEvents_OnRedialEventHandler OnRedial;

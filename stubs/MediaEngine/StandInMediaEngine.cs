@@ -227,6 +227,15 @@ namespace MediaEngineStandIn
             }
         }
 
+        /// <summary>For tests: a headset's HID (its buttons) is plugged in; the endpoint reports it.</summary>
+        public void PlugInHID(string name)
+        {
+            lock (Sync)
+            {
+                _endpoint.RaiseDevicePnpEvent(true, new StandInDevice(_endpoint.StandInMediaControls, "hid-" + name, name, DVDeviceType.DVDT_HumanInterface));
+            }
+        }
+
         public void Initialize(string applicationProfile)
         {
             lock (Sync)

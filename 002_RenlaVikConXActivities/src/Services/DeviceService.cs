@@ -1,6 +1,7 @@
 using RenlaVik.ConX.Infrastructure;
 using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Interfaces;
+using RenlaVik.ConX.Infrastructure.Requests;
 using RenlaVik.ConX.Model;
 using System;
 using System.Collections.Generic;
@@ -204,6 +205,15 @@ namespace RenlaVik.ConX.Activities.Services
                     ComposeDevices();
                     WellKnownServices.AvPhone.SetPreferredDevice(pnpEventArgs.Device);
                     SetActiveVideoInputDevice();
+                    break;
+                }
+                case DeviceType.HID:
+                {
+                    // A headset plugged in is announced over the conversation by its name.
+                    if (pnpEventArgs.IsAdded)
+                    {
+                        NewHIDPopup_Turn.PublishRequest(new Tuple<bool, string>(true, pnpEventArgs.Device.Name));
+                    }
                     break;
                 }
             }

@@ -308,15 +308,18 @@ namespace RenlaVik.ConX.Tests.Conversation
         }
 
         [Fact]
-        public void Keypad_settings_and_hid_requests_turn_the_screen_parts()
+        public void Keypad_settings_and_hid_requests_and_a_headset_plugged_in_turn_the_screen_parts()
         {
             OpenScreen();
             DTMFKeypad_Turn.PublishRequest(true);
             DTMFKeypad_Turn.PublishRequest(true);
             SettingsPanel_Turn.PublishRequest("Devices");
             HIDSettings_Turn.PublishRequest(true);
-            NewHIDPopup_Turn.PublishRequest(System.Tuple.Create(true, "Headset"));
+            // A headset plugged in: the device service asks for the popup, with the headset's name.
+            var popups = Record<NewHIDPopup_Turn, System.Tuple<bool, string>>();
+            StandInMediaEngine.Find(Services.AvPhone.MEInstanceID).PlugInHID("Headset");
             Until(() => _screen.IsKeypadVisible && !_screen.IsSettingsPanelClosed && _screen.IsHidSettingsOpen && _screen.IsNewHidPopupOpen);
+            Assert.Equal("Headset", popups.Single().Item2);
 
             DTMFKeypad_Turn.PublishRequest(null);
             Run(_screen.SettingsPanelOpenCommand);

@@ -135,6 +135,8 @@ namespace RenlaVik.ConX.Model
                     return DeviceType.AudioInput;
                 case DVDeviceType.DVDT_AudioRender:
                     return DeviceType.AudioOutput;
+                case DVDeviceType.DVDT_HumanInterface:
+                    return DeviceType.HID;
                 default:
                     return DeviceType.Unknown;
             }
