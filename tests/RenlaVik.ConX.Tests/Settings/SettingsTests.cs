@@ -135,6 +135,12 @@ namespace RenlaVik.ConX.Tests.Settings
             Assert.Equal(new[] { Resources.PathNotFoundValidation_Text }, Errors(page, "TranscriptionAutosaveRootPath"));
             Assert.Equal(recordings, Services.AvPhone.RecordingManager.StorageRoot);
             Assert.Equal(transcripts, Services.AvPhone.TextHistorySettings.HistoryRoot);
+
+            // The transcripts' folder is the setting the conversation screen saves them in, and
+            // the page shows it again after a restart (the engine back at its default root).
+            Assert.Equal(transcripts, Setting("TranscriptionAutosaveRootPath"));
+            Services.AvPhone.TextHistorySettings.HistoryRoot = Services.AvPhone.TextHistorySettings.DefaultHistoryRoot;
+            Assert.Equal(transcripts, Page<MainSettingsViewModel>("MainSettingsView").TranscriptionAutosaveRootPath);
         }
 
         [Fact]

@@ -308,6 +308,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
 					if (ValidateProperty(value))
 					{
 						WellKnownServices.AvPhone.TextHistorySettings.HistoryRoot = value;
+						Config.Update("TranscriptionAutosaveRootPath", value);
 					}
 					SetProperty(ref _transcriptionAutosaveRootPath, value, nameof(TranscriptionAutosaveRootPath));
 				}
@@ -400,7 +401,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
 			// validates.
 			RecordingStoreRootPath = WellKnownServices.AvPhone.RecordingManager.StorageRoot;
 			IsTranscriptionAutosaveOn = WellKnownServices.AvPhone.TextHistorySettings.IsAutosaveEnabled;
-			TranscriptionAutosaveRootPath = WellKnownServices.AvPhone.TextHistorySettings.HistoryRoot;
+			TranscriptionAutosaveRootPath = Convert.ToString(Config.Get("TranscriptionAutosaveRootPath"));
 			IsSpeechToTextEnabled = Convert.ToBoolean(Config.Get("IsSpeechToTextEnabled"));
 			IsPersonifySupported = WellKnownServices.AvPhone.IsPersonifySupported;
 			IsBlurBackground = WellKnownServices.AvPhone.IsBlurBackground;
