@@ -10,6 +10,8 @@ namespace RenlaVik.ConX.Conversation.Controls
     /// <summary>
     /// The resize handles of an annotation element: a ResizeThumb on each corner and side, styled
     /// by the Thumb style in this decorator's resources and shown while ShowDecorator is true.
+    /// A handle's drag ends here: the move thumb whose template holds this decorator would
+    /// otherwise take its DragStarted/DragCompleted as its own and record a move after the resize.
     /// </summary>
     public class ResizeDecorator : Grid
     {
@@ -31,6 +33,8 @@ namespace RenlaVik.ConX.Conversation.Controls
             AddHandle(HorizontalAlignment.Center, VerticalAlignment.Top, Cursors.SizeNS);
             AddHandle(HorizontalAlignment.Center, VerticalAlignment.Bottom, Cursors.SizeNS);
             UpdateHandles();
+            AddHandler(Thumb.DragStartedEvent, new DragStartedEventHandler((s, e) => e.Handled = true));
+            AddHandler(Thumb.DragCompletedEvent, new DragCompletedEventHandler((s, e) => e.Handled = true));
         }
 
         public bool ShowDecorator
