@@ -29,6 +29,7 @@ namespace MediaEngineStandIn
         private readonly EngineEvent<_IConferenceEvents_OnVideoLayoutModeChangedEventHandler> _onVideoLayoutModeChanged;
         private readonly EngineEvent<_IConferenceEvents_OnVideoLayoutsUpdatedEventHandler> _onVideoLayoutsUpdated;
         private readonly EngineEvent<_IConferenceEvents_OnConferenceEndedEventHandler> _onConferenceEnded;
+        private readonly EngineEvent<_IConferenceEvents_OnUnmuteParticipantMicrophoneEventHandler> _onUnmuteMicrophone;
         private DVConferenceConnectionState _connectionState = DVConferenceConnectionState.DVCCS_Connecting;
         private bool _locked, _muteAll;
 
@@ -46,6 +47,7 @@ namespace MediaEngineStandIn
             _onVideoLayoutModeChanged = new EngineEvent<_IConferenceEvents_OnVideoLayoutModeChangedEventHandler>(events);
             _onVideoLayoutsUpdated = new EngineEvent<_IConferenceEvents_OnVideoLayoutsUpdatedEventHandler>(events);
             _onConferenceEnded = new EngineEvent<_IConferenceEvents_OnConferenceEndedEventHandler>(events);
+            _onUnmuteMicrophone = new EngineEvent<_IConferenceEvents_OnUnmuteParticipantMicrophoneEventHandler>(events);
             MuteParticipant = new EngineEvent<_IConferenceEvents_OnMuteParticipantEventHandler>(events);
             UnmuteParticipant = new EngineEvent<_IConferenceEvents_OnUnmuteParticipantEventHandler>(events);
             ParticipantSetting = new EngineEvent<_IConferenceEvents_OnParticipantTaggingSettingChangedEventHandler>(events);
@@ -179,6 +181,21 @@ namespace MediaEngineStandIn
             }
         }
 
+        // Called under the engine's lock, for the host elsewhere: it mutes this end (a remote mute),
+        // or asks it to unmute its microphone (OnUnmuteParticipantMicrophone; this end decides).
+        internal void HostMutesSelf(bool mute)
+        {
+            var self = _participants.Connected.Single(p => p.IsSelf);
+            if (mute)
+            {
+                self.SetMute(true, true);
+            }
+            else
+            {
+                _onUnmuteMicrophone.Raise(h => h(this, self));
+            }
+        }
+
         public void SetVideoLayoutMode(DVConferenceVideoLayoutMode VideoLayoutMode)
         {
             lock (Sync)
@@ -223,6 +240,7 @@ namespace MediaEngineStandIn
         public event _IConferenceEvents_OnVideoLayoutModeChangedEventHandler OnVideoLayoutModeChanged { add { _onVideoLayoutModeChanged.Add(value); } remove { _onVideoLayoutModeChanged.Remove(value); } }
         public event _IConferenceEvents_OnVideoLayoutsUpdatedEventHandler OnVideoLayoutsUpdated { add { _onVideoLayoutsUpdated.Add(value); } remove { _onVideoLayoutsUpdated.Remove(value); } }
         public event _IConferenceEvents_OnConferenceEndedEventHandler OnConferenceEnded { add { _onConferenceEnded.Add(value); } remove { _onConferenceEnded.Remove(value); } }
+        public event _IConferenceEvents_OnUnmuteParticipantMicrophoneEventHandler OnUnmuteParticipantMicrophone { add { _onUnmuteMicrophone.Add(value); } remove { _onUnmuteMicrophone.Remove(value); } }
         public event _IConferenceEvents_OnMuteParticipantEventHandler OnMuteParticipant { add { MuteParticipant.Add(value); } remove { MuteParticipant.Remove(value); } }
         public event _IConferenceEvents_OnUnmuteParticipantEventHandler OnUnmuteParticipant { add { UnmuteParticipant.Add(value); } remove { UnmuteParticipant.Remove(value); } }
         public event _IConferenceEvents_OnParticipantTaggingSettingChangedEventHandler OnParticipantTaggingSettingChanged { add { ParticipantSetting.Add(value); } remove { ParticipantSetting.Remove(value); } }
@@ -247,7 +265,6 @@ namespace MediaEngineStandIn
         public event _IConferenceEvents_OnCustomVideoLayoutChangedEventHandler OnCustomVideoLayoutChanged;
         public event _IConferenceEvents_OnPartiallyInServiceEventHandler OnPartiallyInService;
         public event _IConferenceEvents_OnBackInServiceEventHandler OnBackInService;
-        public event _IConferenceEvents_OnUnmuteParticipantMicrophoneEventHandler OnUnmuteParticipantMicrophone;
         public event _IConferenceEvents_OnHoldParticipantEventHandler OnHoldParticipant;
         public event _IConferenceEvents_OnResumeParticipantEventHandler OnResumeParticipant;
         public event _IConferenceEvents_OnParticipantAudioModeChangedEventHandler OnParticipantAudioModeChanged;

@@ -169,6 +169,19 @@ namespace MediaEngineStandIn
         }
 
         /// <summary>
+        /// The conference's host (elsewhere) mutes this end (OnMuteParticipant, a remote mute of
+        /// the participant IsSelf), or asks it to unmute (OnUnmuteParticipantMicrophone).
+        /// </summary>
+        public void HostMutesSelf(Conference conference, bool mute)
+        {
+            var own = Own(conference);
+            lock (_engine.Sync)
+            {
+                own.HostMutesSelf(mute);
+            }
+        }
+
+        /// <summary>
         /// The conference's host ends it: OnConferenceEnded, then the call finishes with
         /// DVCRC_ConferenceTerminatedByHost and the conference with it.
         /// </summary>

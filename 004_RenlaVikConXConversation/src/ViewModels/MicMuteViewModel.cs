@@ -68,6 +68,9 @@ namespace RenlaVik.ConX.Conversation.ViewModels
 
       ConfrenceMuteAllRequest.SubscribeTo(OnActivity_ConfrenceMuteAllRequest);
       ConfrenceMuteAllComplite.SubscribeTo(OnActivity_ConfrenceMuteAllComplite);
+
+      MicMuteParticipantByHost.SubscribeTo(OnEvent_MicMuteParticipantByHost);
+      MicUnmuteParticipantByHost.SubscribeTo(OnEvent_MicUnmuteParticipantByHost);
     }
 
     virtual public void UnsubscribeSelf()
@@ -83,6 +86,9 @@ namespace RenlaVik.ConX.Conversation.ViewModels
 
       ConfrenceMuteAllRequest.UnsubscribeFrom(OnActivity_ConfrenceMuteAllRequest);
       ConfrenceMuteAllComplite.UnsubscribeFrom(OnActivity_ConfrenceMuteAllComplite);
+
+      MicMuteParticipantByHost.UnsubscribeFrom(OnEvent_MicMuteParticipantByHost);
+      MicUnmuteParticipantByHost.UnsubscribeFrom(OnEvent_MicUnmuteParticipantByHost);
     }
 
     public void Initialize()
@@ -111,6 +117,18 @@ namespace RenlaVik.ConX.Conversation.ViewModels
     private void OnEvent_MicStateChanged(bool isMuted)
     {
       IsMicMuted = isMuted;
+    }
+
+    private void OnEvent_MicMuteParticipantByHost(object o)
+    {
+      MicMuteRequest.PublishRequest(true);
+    }
+
+    private void OnEvent_MicUnmuteParticipantByHost(object o)
+    {
+      // The host's request to unmute is followed only when the user allows it in the settings.
+      if (Convert.ToBoolean(WellKnownServices.GlobalConfig.Get("IsAllowHostToUnmuteMyself")))
+        MicMuteRequest.PublishRequest(false);
     }
 
     private void OnRequest_EnableMicControl(bool enabled)

@@ -14,6 +14,7 @@ using RenlaVik.ConX.Assets.Properties;
 using RenlaVik.ConX.Conversation.ViewModels;
 using RenlaVik.ConX.Infrastructure;
 using RenlaVik.ConX.Infrastructure.Activity;
+using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Interfaces;
 using RenlaVik.ConX.Infrastructure.Requests;
 using RenlaVik.ConX.Model;
@@ -122,6 +123,29 @@ namespace RenlaVik.ConX.Tests.Conversation
             Assert.True(_call.LowLevelMediaControles.AudioInputMute && _call.LowLevelMediaControles.AudioOutputMute);
             Assert.Equal(new[] { false, true }, micEnabled);
             Assert.Equal(new[] { false, true }, speakerEnabled);
+        }
+
+        [Fact]
+        public void The_hosts_mute_mutes_the_mic_and_its_unmute_unmutes_it_only_as_the_settings_allow()
+        {
+            OpenScreen();
+            var mic = _toolbar.MicMuteViewModel;
+            var conference = Remote.CallIntoConference(_call.LowLevelCall, "room42");
+            Until(() => mic.IsMicMuteEnabled);
+            var unmuteAsked = 0;
+            MicUnmuteParticipantByHost.SubscribeTo(o => unmuteAsked++);
+
+            Remote.HostMutesSelf(conference, true);
+            Until(() => mic.IsMicMuted && mic.IsMicMuteEnabled && _call.LowLevelMediaControles.AudioInputMute);
+
+            Services.GlobalConfig.Update("IsAllowHostToUnmuteMyself", false);
+            Remote.HostMutesSelf(conference, false);
+            Until(() => unmuteAsked == 1);
+            Assert.True(mic.IsMicMuted && mic.IsMicMuteEnabled);
+
+            Services.GlobalConfig.Update("IsAllowHostToUnmuteMyself", true);
+            Remote.HostMutesSelf(conference, false);
+            Until(() => !mic.IsMicMuted && mic.IsMicMuteEnabled && !_call.LowLevelMediaControles.AudioInputMute);
         }
 
         [Fact]
