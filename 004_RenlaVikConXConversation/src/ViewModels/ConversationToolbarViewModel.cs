@@ -131,6 +131,20 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             set { SetProperty(ref _isConversationLeaveActivityEnabled, value); }
         }
 
+        private bool _isConversationTimeCounterOn;
+        public bool IsConversationTimeCounterOn
+        {
+            get { return _isConversationTimeCounterOn; }
+            set { SetProperty(ref _isConversationTimeCounterOn, value); }
+        }
+
+        private string _conversationDuration;
+        public string ConversationDuration
+        {
+            get { return _conversationDuration; }
+            set { SetProperty(ref _conversationDuration, value); }
+        }
+
         private bool _isIceStateCompleted;
         public bool IsIceStateCompleted
         {
@@ -216,6 +230,8 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             DesktopPip_ShowVideo.SubscribeTo(OnRequest_DesktopPipShowVideo, ThreadOption.UIThread);
             DesktopPip_Close.SubscribeTo(OnRequest_DesktopPipClose, ThreadOption.UIThread);
             ConversationCallEstablishedState.SubscribeTo(OnEvent_ConversationCallEstablishedState, ThreadOption.UIThread);
+            ConversationDurationChanged.SubscribeTo(OnEvent_ConversationDurationChanged, ThreadOption.UIThread);
+            Conversation_TurnTimeCounter.SubscribeTo(OnRequest_ConversationTurnTimeCounter, ThreadOption.UIThread);
             WellKnownServices.AvPhone.IceStateChanged += AvPhone_IceStateChanged;
         }
         /// <summary>
@@ -231,6 +247,8 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             DesktopPip_ShowVideo.UnsubscribeFrom(OnRequest_DesktopPipShowVideo);
             DesktopPip_Close.UnsubscribeFrom(OnRequest_DesktopPipClose);
             ConversationCallEstablishedState.UnsubscribeFrom(OnEvent_ConversationCallEstablishedState);
+            ConversationDurationChanged.UnsubscribeFrom(OnEvent_ConversationDurationChanged);
+            Conversation_TurnTimeCounter.UnsubscribeFrom(OnRequest_ConversationTurnTimeCounter);
             WellKnownServices.AvPhone.IceStateChanged -= AvPhone_IceStateChanged;
         }
 
@@ -300,6 +318,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             IsMediaControlEnabled = true;
             IsConversationControlEnabled = true;
             IsConversationLeaveActivityEnabled = true;
+            IsConversationTimeCounterOn = Convert.ToBoolean(Config.Get("IsConversationTimeCounterOn"));
             // Sharing stays disabled until a conference-state event or an established call enables
             // it.
             IsShareControlEnabled = false;
@@ -437,6 +456,16 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             _isPipWindowOn = false;
         }
 
+
+        private void OnRequest_ConversationTurnTimeCounter(bool isOn)
+        {
+            IsConversationTimeCounterOn = isOn;
+        }
+
+        private void OnEvent_ConversationDurationChanged(string duration)
+        {
+            ConversationDuration = duration;
+        }
 
         private void OnEvent_ConversationActiveConferenceState(bool enabled)
         {

@@ -18,6 +18,7 @@ using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Interfaces;
 using RenlaVik.ConX.Infrastructure.Requests;
 using RenlaVik.ConX.Model;
+using RenlaVik.ConX.Settings.ViewModels;
 using RenlaVik.ConX.Tests.Activities;
 using RenlaVik.ConX.Tests.TestSupport;
 using Xunit;
@@ -146,6 +147,18 @@ namespace RenlaVik.ConX.Tests.Conversation
             Services.GlobalConfig.Update("IsAllowHostToUnmuteMyself", true);
             Remote.HostMutesSelf(conference, false);
             Until(() => !mic.IsMicMuted && mic.IsMicMuteEnabled && !_call.LowLevelMediaControles.AudioInputMute);
+        }
+
+        [Fact]
+        public void The_toolbar_shows_the_calls_duration_while_the_settings_page_has_the_counter_on()
+        {
+            Services.GlobalConfig.Update("IsConversationTimeCounterOn", false);
+            OpenScreen();
+            Assert.False(_toolbar.IsConversationTimeCounterOn);
+
+            new MainSettingsViewModel { Config = Services.GlobalConfig }.TurnConversationTimeCounterCommand.Execute(true);
+            // The call's ticks replace the "(00:00:00)" its tracking starts with.
+            Until(() => _toolbar.IsConversationTimeCounterOn && System.Text.RegularExpressions.Regex.IsMatch(_toolbar.ConversationDuration ?? "", @"^\(00:00:0[1-9]\)$"));
         }
 
         [Fact]
