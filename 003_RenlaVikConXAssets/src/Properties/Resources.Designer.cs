@@ -2656,6 +2656,12 @@ namespace RenlaVik.ConX.Assets.Properties {
             }
         }
         
+        public static string StatisticShowButton_Label_Text {
+            get {
+                return ResourceManager.GetString("StatisticShowButton_Label_Text", resourceCulture);
+            }
+        }
+        
         public static string Statistic_TOTAL {
             get {
                 return ResourceManager.GetString("Statistic_TOTAL", resourceCulture);

@@ -161,6 +161,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels
         public DelegateCommand LeaveConversationCommand { get; }
         public DelegateCommand KeypadOpenCommand { get; }
         public DelegateCommand<object> HidSettingsOpenCommand { get; }
+        public DelegateCommand StatisticShowCommand { get; }
         #endregion
         /// <summary>
         /// True between DesktopPip_ShowVideo and DesktopPip_Close. It is read only when the
@@ -174,6 +175,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             LeaveConversationCommand = new DelegateCommand(OnCommand_LeaveConversation);
             KeypadOpenCommand = new DelegateCommand(OnCommand_KeypadOpen);
             HidSettingsOpenCommand = new DelegateCommand<object>(OnCommand_HidSettingsOpen);
+            StatisticShowCommand = new DelegateCommand(() => StatisticShow.PublishRequest(null));
         }
 
         ~ConversationToolbarViewModel()
