@@ -162,6 +162,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels
         public DelegateCommand KeypadOpenCommand { get; }
         public DelegateCommand<object> HidSettingsOpenCommand { get; }
         public DelegateCommand StatisticShowCommand { get; }
+        public DelegateCommand LeaveMeetingDialogOpenCommand { get; }
         #endregion
         /// <summary>
         /// True between DesktopPip_ShowVideo and DesktopPip_Close. It is read only when the
@@ -176,6 +177,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             KeypadOpenCommand = new DelegateCommand(OnCommand_KeypadOpen);
             HidSettingsOpenCommand = new DelegateCommand<object>(OnCommand_HidSettingsOpen);
             StatisticShowCommand = new DelegateCommand(() => StatisticShow.PublishRequest(null));
+            LeaveMeetingDialogOpenCommand = new DelegateCommand(() => ShowDialog.PublishRequest(new LeaveMeetingDialogOptionsEx()));
         }
 
         ~ConversationToolbarViewModel()
