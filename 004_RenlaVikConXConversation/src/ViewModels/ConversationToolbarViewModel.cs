@@ -131,6 +131,20 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             set { SetProperty(ref _isConversationLeaveActivityEnabled, value); }
         }
 
+        private bool _isConversationTimeCounterOn;
+        public bool IsConversationTimeCounterOn
+        {
+            get { return _isConversationTimeCounterOn; }
+            set { SetProperty(ref _isConversationTimeCounterOn, value); }
+        }
+
+        private string _conversationDuration;
+        public string ConversationDuration
+        {
+            get { return _conversationDuration; }
+            set { SetProperty(ref _conversationDuration, value); }
+        }
+
         private bool _isIceStateCompleted;
         public bool IsIceStateCompleted
         {
@@ -147,6 +161,8 @@ namespace RenlaVik.ConX.Conversation.ViewModels
         public DelegateCommand LeaveConversationCommand { get; }
         public DelegateCommand KeypadOpenCommand { get; }
         public DelegateCommand<object> HidSettingsOpenCommand { get; }
+        public DelegateCommand StatisticShowCommand { get; }
+        public DelegateCommand LeaveMeetingDialogOpenCommand { get; }
         #endregion
         /// <summary>
         /// True between DesktopPip_ShowVideo and DesktopPip_Close. It is read only when the
@@ -160,6 +176,8 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             LeaveConversationCommand = new DelegateCommand(OnCommand_LeaveConversation);
             KeypadOpenCommand = new DelegateCommand(OnCommand_KeypadOpen);
             HidSettingsOpenCommand = new DelegateCommand<object>(OnCommand_HidSettingsOpen);
+            StatisticShowCommand = new DelegateCommand(() => StatisticShow.PublishRequest(null));
+            LeaveMeetingDialogOpenCommand = new DelegateCommand(() => ShowDialog.PublishRequest(new LeaveMeetingDialogOptionsEx()));
         }
 
         ~ConversationToolbarViewModel()
@@ -216,6 +234,8 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             DesktopPip_ShowVideo.SubscribeTo(OnRequest_DesktopPipShowVideo, ThreadOption.UIThread);
             DesktopPip_Close.SubscribeTo(OnRequest_DesktopPipClose, ThreadOption.UIThread);
             ConversationCallEstablishedState.SubscribeTo(OnEvent_ConversationCallEstablishedState, ThreadOption.UIThread);
+            ConversationDurationChanged.SubscribeTo(OnEvent_ConversationDurationChanged, ThreadOption.UIThread);
+            Conversation_TurnTimeCounter.SubscribeTo(OnRequest_ConversationTurnTimeCounter, ThreadOption.UIThread);
             WellKnownServices.AvPhone.IceStateChanged += AvPhone_IceStateChanged;
         }
         /// <summary>
@@ -231,6 +251,8 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             DesktopPip_ShowVideo.UnsubscribeFrom(OnRequest_DesktopPipShowVideo);
             DesktopPip_Close.UnsubscribeFrom(OnRequest_DesktopPipClose);
             ConversationCallEstablishedState.UnsubscribeFrom(OnEvent_ConversationCallEstablishedState);
+            ConversationDurationChanged.UnsubscribeFrom(OnEvent_ConversationDurationChanged);
+            Conversation_TurnTimeCounter.UnsubscribeFrom(OnRequest_ConversationTurnTimeCounter);
             WellKnownServices.AvPhone.IceStateChanged -= AvPhone_IceStateChanged;
         }
 
@@ -300,6 +322,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             IsMediaControlEnabled = true;
             IsConversationControlEnabled = true;
             IsConversationLeaveActivityEnabled = true;
+            IsConversationTimeCounterOn = Convert.ToBoolean(Config.Get("IsConversationTimeCounterOn"));
             // Sharing stays disabled until a conference-state event or an established call enables
             // it.
             IsShareControlEnabled = false;
@@ -437,6 +460,16 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             _isPipWindowOn = false;
         }
 
+
+        private void OnRequest_ConversationTurnTimeCounter(bool isOn)
+        {
+            IsConversationTimeCounterOn = isOn;
+        }
+
+        private void OnEvent_ConversationDurationChanged(string duration)
+        {
+            ConversationDuration = duration;
+        }
 
         private void OnEvent_ConversationActiveConferenceState(bool enabled)
         {

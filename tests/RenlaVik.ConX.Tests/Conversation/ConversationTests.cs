@@ -14,9 +14,11 @@ using RenlaVik.ConX.Assets.Properties;
 using RenlaVik.ConX.Conversation.ViewModels;
 using RenlaVik.ConX.Infrastructure;
 using RenlaVik.ConX.Infrastructure.Activity;
+using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Interfaces;
 using RenlaVik.ConX.Infrastructure.Requests;
 using RenlaVik.ConX.Model;
+using RenlaVik.ConX.Settings.ViewModels;
 using RenlaVik.ConX.Tests.Activities;
 using RenlaVik.ConX.Tests.TestSupport;
 using Xunit;
@@ -122,6 +124,41 @@ namespace RenlaVik.ConX.Tests.Conversation
             Assert.True(_call.LowLevelMediaControles.AudioInputMute && _call.LowLevelMediaControles.AudioOutputMute);
             Assert.Equal(new[] { false, true }, micEnabled);
             Assert.Equal(new[] { false, true }, speakerEnabled);
+        }
+
+        [Fact]
+        public void The_hosts_mute_mutes_the_mic_and_its_unmute_unmutes_it_only_as_the_settings_allow()
+        {
+            OpenScreen();
+            var mic = _toolbar.MicMuteViewModel;
+            var conference = Remote.CallIntoConference(_call.LowLevelCall, "room42");
+            Until(() => mic.IsMicMuteEnabled);
+            var unmuteAsked = 0;
+            MicUnmuteParticipantByHost.SubscribeTo(o => unmuteAsked++);
+
+            Remote.HostMutesSelf(conference, true);
+            Until(() => mic.IsMicMuted && mic.IsMicMuteEnabled && _call.LowLevelMediaControles.AudioInputMute);
+
+            Services.GlobalConfig.Update("IsAllowHostToUnmuteMyself", false);
+            Remote.HostMutesSelf(conference, false);
+            Until(() => unmuteAsked == 1);
+            Assert.True(mic.IsMicMuted && mic.IsMicMuteEnabled);
+
+            Services.GlobalConfig.Update("IsAllowHostToUnmuteMyself", true);
+            Remote.HostMutesSelf(conference, false);
+            Until(() => !mic.IsMicMuted && mic.IsMicMuteEnabled && !_call.LowLevelMediaControles.AudioInputMute);
+        }
+
+        [Fact]
+        public void The_toolbar_shows_the_calls_duration_while_the_settings_page_has_the_counter_on()
+        {
+            Services.GlobalConfig.Update("IsConversationTimeCounterOn", false);
+            OpenScreen();
+            Assert.False(_toolbar.IsConversationTimeCounterOn);
+
+            new MainSettingsViewModel { Config = Services.GlobalConfig }.TurnConversationTimeCounterCommand.Execute(true);
+            // The call's ticks replace the "(00:00:00)" its tracking starts with.
+            Until(() => _toolbar.IsConversationTimeCounterOn && System.Text.RegularExpressions.Regex.IsMatch(_toolbar.ConversationDuration ?? "", @"^\(00:00:0[1-9]\)$"));
         }
 
         [Fact]
