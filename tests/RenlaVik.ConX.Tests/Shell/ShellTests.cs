@@ -172,10 +172,20 @@ namespace RenlaVik.ConX.Tests.Shell
             return shell;
         }
 
+        /// <summary>
+        /// As a view unloads: its model puts DummyView into its regions, and DummyView, whose
+        /// DataContext is that model, navigates the model to it.
+        /// </summary>
+        private static void Unload(ObservableObject model)
+        {
+            model.OnDisappearing();
+            model.OnNavigatedTo(To("DummyView"));
+        }
+
         [Fact]
         public void The_settings_panel_opens_on_the_tab_asked_for_and_closes_on_its_close_command()
         {
-            var parts = new ShellParts(typeof(ShellViewModel), typeof(HomeViewModel), typeof(SettingsViewModel));
+            var parts = new ShellParts(typeof(ShellViewModel), typeof(HomeViewModel), typeof(SettingsViewModel), typeof(RegistrationSettingsViewModel));
             var closed = parts.Listen<SettingsPanelClosed, object>();
             using (var phone = new AvPhone(parts.Services.Dispatcher, parts.Services.Logger))
             {
@@ -194,6 +204,17 @@ namespace RenlaVik.ConX.Tests.Shell
                 Assert.True(DispatcherPump.Until(() => !shell.IsSettingsPanelOpen));
                 Assert.Equal("DummyView", parts.Regions.Last("SettingsRegion").Item2);
                 Assert.Single(closed);
+                Unload(settings);
+                Assert.Equal("DummyView", parts.Regions.Last("SupportSettingsRegion").Item2);
+
+                SettingsPanel_Turn.PublishRequest("Registration");
+                Assert.True(DispatcherPump.Until(() => shell.IsSettingsPanelOpen));
+                Assert.Equal("SipManualRegistrationView", parts.Regions.Last("RegistrationDialogRegion").Item2);
+                Run(settings.SettingsCloseCommand);
+                Assert.True(DispatcherPump.Until(() => !shell.IsSettingsPanelOpen));
+                Unload(settings);
+                Unload(parts.ViewModel<RegistrationSettingsViewModel>("RegistrationSettingsViewModel"));
+                Assert.Equal("DummyView", parts.Regions.Last("RegistrationDialogRegion").Item2);
                 shell.Dispose();
             }
         }

@@ -148,7 +148,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
 
         public override void OnNavigatedTo(NavigationContext nc)
         {
-            base.ConditionalInvoke(Activate, nc);
+            base.ConditionalInvoke(Activate, nc, "DummyView");
         }
 
         public override void OnDisappearing()

@@ -109,7 +109,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
                      SelectedGroupIndex = 3;
              };
 
-            base.ConditionalInvoke(a, nc);
+            base.ConditionalInvoke(a, nc, "DummyView");
         }
 
         public override void OnDisappearing()
