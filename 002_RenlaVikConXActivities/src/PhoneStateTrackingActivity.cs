@@ -70,7 +70,7 @@ namespace RenlaVik.ConX.Activities
         void OnPhoneReady(NewConversationAllowedReasonCode code)
         {
             PhoneReady.PublishEvent(null);
-            // A new tracker is created on every Ready without disposing the previous one.
+            _registrationStateTrackingService?.Dispose();
             _registrationStateTrackingService = new RegistrationStateTrackingService(_phone);
         }
     }
