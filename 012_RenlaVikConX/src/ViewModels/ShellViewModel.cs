@@ -211,6 +211,9 @@ namespace RenlaVik.ConX.ViewModels
             Shell_Activate.SubscribeTo(OnRequest_ShellActivate, ThreadOption.UIThread);
             Shell_TurnFullScreen.SubscribeTo(OnRequest_ShellTurnFullScreen, ThreadOption.UIThread);
             Shell_TurnOnDefaultView.SubscribeTo(OnRequest_ShellTurnOnDefaultView, ThreadOption.UIThread);
+            KeyPressed_F11.SubscribeTo(OnEvent_KeyPressedF11, ThreadOption.UIThread);
+            PhoneActivationFailed.SubscribeTo(ExceptionShower.ShowException, ThreadOption.UIThread);
+            ConversationFinishedState.SubscribeTo(OnEvent_ConversationFinishedState, ThreadOption.UIThread);
             ApplicationCultureChanged.SubscribeTo(OnEvent_ApplicationCultureChanged, ThreadOption.UIThread);
         }
 
@@ -223,6 +226,9 @@ namespace RenlaVik.ConX.ViewModels
             Shell_Activate.UnsubscribeFrom(OnRequest_ShellActivate);
             Shell_TurnFullScreen.UnsubscribeFrom(OnRequest_ShellTurnFullScreen);
             Shell_TurnOnDefaultView.UnsubscribeFrom(OnRequest_ShellTurnOnDefaultView);
+            KeyPressed_F11.UnsubscribeFrom(OnEvent_KeyPressedF11);
+            PhoneActivationFailed.UnsubscribeFrom(ExceptionShower.ShowException);
+            ConversationFinishedState.UnsubscribeFrom(OnEvent_ConversationFinishedState);
             ApplicationCultureChanged.UnsubscribeFrom(OnEvent_ApplicationCultureChanged);
         }
 
@@ -328,6 +334,25 @@ namespace RenlaVik.ConX.ViewModels
         private void OnRequest_ShellTurnOnDefaultView(object o)
         {
             IsFullScreen = false;
+        }
+
+        /// <summary>
+        /// F11 in the window turns full screen on, or off to the default view.
+        /// </summary>
+        private void OnEvent_KeyPressedF11(object o)
+        {
+            if (IsFullScreen)
+                Shell_TurnOnDefaultView.PublishRequest(null);
+            else
+                Shell_TurnFullScreen.PublishRequest(true);
+        }
+
+        /// <summary>
+        /// The meeting information panel belongs to the call: it closes when the call finishes.
+        /// </summary>
+        private void OnEvent_ConversationFinishedState(Model.Causes.ICause cause)
+        {
+            CloseMeetingInformationPanel();
         }
 
         /// <summary>

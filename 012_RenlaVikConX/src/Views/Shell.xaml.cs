@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.ComponentModel.Composition;
 using System.Windows;
 using System.Windows.Input;
+using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Requests;
 using RenlaVik.ConX.Services;
 using RenlaVik.ConX.ViewModels;
@@ -76,6 +77,11 @@ namespace RenlaVik.ConX.Views
             if (e.Key == Key.Escape && _dialogService != null && _dialogService.IsDialogVisible && _dialogService.CloseDialogOnEsc)
             {
                 Dialog_Close.PublishRequest(null);
+                e.Handled = true;
+            }
+            else if (e.Key == Key.F11)
+            {
+                KeyPressed_F11.PublishEvent(null);
                 e.Handled = true;
             }
         }

@@ -288,6 +288,57 @@ namespace RenlaVik.ConX.Tests.Shell
         }
 
         /// <summary>
+        /// The registration page follows the phone's registration through what the shell's
+        /// tracking publishes: each change once, also once the phone has been Ready.
+        /// </summary>
+        [Fact]
+        public void Each_registration_change_is_published_once()
+        {
+            var parts = new ShellParts(typeof(ShellViewModel));
+            var ready = parts.Listen<PhoneReady, object>();
+            var published = parts.Listen<PhoneRegistrationStateChanged, EventArgs>();
+            StandInLicensing.GrantForTest();
+            using (var phone = new AvPhone(parts.Services.Dispatcher, parts.Services.Logger))
+            {
+                var shell = StartedShell(parts, phone);
+                phone.Activate(PhoneMode.VideoAndShare, false, string.Empty, string.Empty);
+                Assert.True(DispatcherPump.Until(() => ready.Count == 1));
+                var changes = new List<PhoneRegistrationState>();
+                phone.RegistrationStateChangedEvent += (s, e) => changes.Add(((PhoneRegistrationStateChangedEventArgs)e).State);
+                published.Clear();
+
+                phone.Register("Ann", "ann", "sip:ann@conx.example.org", "s3cret", "registrar.conx.example.org");
+                Assert.True(DispatcherPump.Until(() => changes.Contains(PhoneRegistrationState.Registered)));
+                Assert.Equal(changes, published.Select(e => ((PhoneRegistrationStateChangedEventArgs)e).State));
+                shell.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The dial page's first activation, without a licence: the shell shows the cause as the
+        /// dialing activity does (ExceptionShower). Mono cannot load the warning's dialog options
+        /// (README), so the showing ends there, on the shell's dispatcher.
+        /// </summary>
+        [Fact]
+        public void A_refused_activation_is_shown_as_a_warning()
+        {
+            var parts = new ShellParts(typeof(ShellViewModel), typeof(HomeViewModel), typeof(DialViewModel), typeof(CallDestinationViewModel));
+            using (var phone = new AvPhone(parts.Services.Dispatcher, parts.Services.Logger))
+            {
+                var shell = StartedShell(parts, phone);
+                var dial = parts.ViewModel<DialViewModel>("DialViewModel");
+                Run(dial.ActivatePhoneCommand);
+
+                var shown = Assert.ThrowsAny<Exception>(() => DispatcherPump.Until(() => false, 10000));
+                Assert.IsType<TypeLoadException>(shown.InnerException);
+                Assert.Contains("DialogOptionsEx", shown.InnerException.Message);
+                Assert.Equal(PhoneState.NotReady, phone.State);
+                dial.Dispose();
+                shell.Dispose();
+            }
+        }
+
+        /// <summary>
         /// The start: a link on the command line (App hands ArgsParser's launch parameters to the
         /// bootstrapper, which puts them in the services), the shell's first page with its dial
         /// page (whose view activates the phone when it appears), and the dial once the activation
