@@ -54,9 +54,9 @@ namespace RenlaVik.ConX.Infrastructure
       // A single argument other than "-h" is treated as a link, not as a switch.
       if (_args.Length == 1 && _args[0] != "-h") // Single attribute case
       {
-        // Only arguments naming the custom protocol get '-' turned into '_'; other single
-        // arguments pass through unchanged.
-        var uri = _args[0].Contains(_customProtocolName) ? _args[0].Replace('-', '_') : _args[0];
+        // Only the custom protocol's name gets its '-' turned into '_'; the rest of the link, and
+        // other single arguments, pass through unchanged.
+        var uri = _args[0].Contains(_customProtocolName) ? _args[0].Replace(_customProtocolName, _customProtocolName.Replace('-', '_')) : _args[0];
 
         if (!string.IsNullOrEmpty(uri))
         {

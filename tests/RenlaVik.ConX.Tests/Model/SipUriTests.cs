@@ -11,14 +11,14 @@ namespace RenlaVik.ConX.Tests.Model
         public void A_link_from_a_web_page_gives_room_pin_user_mode_and_host()
         {
             // App.OnStartup hands the link to ArgsParser with the application logger.
-            var parameters = new ArgsParser(new[] { "sydenix-conx://room42:1234@conx.example.com:5061;fromuser=Ann%20Lee;Mode=audioonly;password=9/" },
+            var parameters = new ArgsParser(new[] { "sydenix-conx://team-sync:12-34@conx-eu.example.com:5061;fromuser=Ann-Marie%20Lee;Mode=audioonly;password=9/" },
                 new ApplicationLogger()).Parse();
 
-            Assert.Equal("room42", parameters.Room);
-            Assert.Equal("1234", parameters.Pin);
-            Assert.Equal("Ann Lee", parameters.UserName);
+            Assert.Equal("team-sync", parameters.Room);
+            Assert.Equal("12-34", parameters.Pin);
+            Assert.Equal("Ann-Marie Lee", parameters.UserName);
             Assert.Equal(DialerLaunchParameters.LAUNCH_MODE_AUDIO_ONLY, parameters.Mode);
-            Assert.Equal("conx.example.com", parameters.Host);
+            Assert.Equal("conx-eu.example.com", parameters.Host);
 
             var withoutPin = new ArgsParser(new[] { "sip:room42@conx.example.com;password=99" }, new ApplicationLogger()).Parse();
             Assert.Equal("99", withoutPin.Pin);
