@@ -35,6 +35,8 @@ public static class UpdateAppHelper
             // The token prefix is added to the shared default configuration, so every API client
             // built later uses it.
             Configuration.Default.AddApiKeyPrefix("X-API-Token", X_API_TOKEN);
+            // The release server's address: the program's UpdateServerBasePath setting, if it has one.
+            Configuration.Default.BasePath = System.Configuration.ConfigurationManager.AppSettings["UpdateServerBasePath"] ?? "https://api.appcenter.ms";
             var releasesApi = new DistributeApi();
             var downladsableVersion = releasesApi.ReleasesGetLatestPublicRelease(appId) as JObject;
             // The same JSON is read through two response types: one supplies the version and

@@ -16,8 +16,8 @@ namespace RenlaVik.ConX.Tests.CustomerSupport
 {
     /// <summary>
     /// The outside servers of the customer-support jobs: the update-server stand-in, started once
-    /// on a free port of 127.0.0.1, and Azurite, which .ci/run starts (the App.config of the tests
-    /// points the feedback upload at it), where the feedback is looked for.
+    /// where the App.config of the tests points the update check, and Azurite, which .ci/run starts
+    /// (the App.config points the feedback upload at it), where the feedback is looked for.
     /// </summary>
     internal static class Servers
     {
@@ -106,10 +106,7 @@ namespace RenlaVik.ConX.Tests.CustomerSupport
         private static int StartUpdateServer()
         {
             Directory.CreateDirectory(UpdateStore);
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = new Uri(ConfigurationManager.AppSettings["UpdateServerBasePath"]).Port;
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateServer.exe");
             // Run as a program in this AppDomain, the stand-in is also its entry assembly: the
             // running program whose version the update check compares and whose product name a

@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using System.Reflection;
 using System.Text;
-using Org.OpenAPITools.Client;
 using RenlaVik.ConX.CustomerSupport;
 using Xunit;
 
@@ -15,7 +14,6 @@ namespace RenlaVik.ConX.Tests.CustomerSupport
         public UpdateCheckTests()
         {
             Servers.Start();
-            Configuration.Default.BasePath = Servers.UpdateServerUrl;
             _running = Assembly.GetEntryAssembly().GetName().Version;
         }
 

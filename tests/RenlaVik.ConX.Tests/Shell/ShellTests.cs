@@ -258,7 +258,6 @@ namespace RenlaVik.ConX.Tests.Shell
         public void The_update_check_asks_for_the_programs_app_id_and_tells_up_to_date_from_update_available()
         {
             Servers.Start();
-            Org.OpenAPITools.Client.Configuration.Default.BasePath = Servers.UpdateServerUrl;
             var parts = new ShellParts(typeof(ShellViewModel));
             parts.Services.CustomerSupport = new CustomerSupportDesktop();
             var appId = Environment.Is64BitProcess ? RenlaVik.ConX.Assets.Properties.Resources.AppID_x64 : RenlaVik.ConX.Assets.Properties.Resources.AppID_x32;
