@@ -73,7 +73,7 @@ namespace RenlaVik.ConX.Activities
         void OnPhoneReady(NewConversationAllowedReasonCode code)
         {
             PhoneReady.PublishEvent(null);
-            // A new tracker is created on every Ready without disposing the previous one.
+            _registrationStateTrackingService?.Dispose();
             _registrationStateTrackingService = new RegistrationStateTrackingService(_phone);
             // The saved background (blur, or the saved picture while it still exists) is applied on
             // every Ready through the background request, so the phone starts with it and the

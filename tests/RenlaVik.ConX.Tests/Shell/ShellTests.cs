@@ -172,10 +172,20 @@ namespace RenlaVik.ConX.Tests.Shell
             return shell;
         }
 
+        /// <summary>
+        /// As a view unloads: its model puts DummyView into its regions, and DummyView, whose
+        /// DataContext is that model, navigates the model to it.
+        /// </summary>
+        private static void Unload(ObservableObject model)
+        {
+            model.OnDisappearing();
+            model.OnNavigatedTo(To("DummyView"));
+        }
+
         [Fact]
         public void The_settings_panel_opens_on_the_tab_asked_for_and_closes_on_its_close_command()
         {
-            var parts = new ShellParts(typeof(ShellViewModel), typeof(HomeViewModel), typeof(SettingsViewModel));
+            var parts = new ShellParts(typeof(ShellViewModel), typeof(HomeViewModel), typeof(SettingsViewModel), typeof(RegistrationSettingsViewModel));
             var closed = parts.Listen<SettingsPanelClosed, object>();
             using (var phone = new AvPhone(parts.Services.Dispatcher, parts.Services.Logger))
             {
@@ -194,6 +204,17 @@ namespace RenlaVik.ConX.Tests.Shell
                 Assert.True(DispatcherPump.Until(() => !shell.IsSettingsPanelOpen));
                 Assert.Equal("DummyView", parts.Regions.Last("SettingsRegion").Item2);
                 Assert.Single(closed);
+                Unload(settings);
+                Assert.Equal("DummyView", parts.Regions.Last("SupportSettingsRegion").Item2);
+
+                SettingsPanel_Turn.PublishRequest("Registration");
+                Assert.True(DispatcherPump.Until(() => shell.IsSettingsPanelOpen));
+                Assert.Equal("SipManualRegistrationView", parts.Regions.Last("RegistrationDialogRegion").Item2);
+                Run(settings.SettingsCloseCommand);
+                Assert.True(DispatcherPump.Until(() => !shell.IsSettingsPanelOpen));
+                Unload(settings);
+                Unload(parts.ViewModel<RegistrationSettingsViewModel>("RegistrationSettingsViewModel"));
+                Assert.Equal("DummyView", parts.Regions.Last("RegistrationDialogRegion").Item2);
                 shell.Dispose();
             }
         }
@@ -237,7 +258,6 @@ namespace RenlaVik.ConX.Tests.Shell
         public void The_update_check_asks_for_the_programs_app_id_and_tells_up_to_date_from_update_available()
         {
             Servers.Start();
-            Org.OpenAPITools.Client.Configuration.Default.BasePath = Servers.UpdateServerUrl;
             var parts = new ShellParts(typeof(ShellViewModel));
             parts.Services.CustomerSupport = new CustomerSupportDesktop();
             var appId = Environment.Is64BitProcess ? RenlaVik.ConX.Assets.Properties.Resources.AppID_x64 : RenlaVik.ConX.Assets.Properties.Resources.AppID_x32;
@@ -262,6 +282,57 @@ namespace RenlaVik.ConX.Tests.Shell
                 Assert.True(DispatcherPump.Until(() => completions.Count == 2, 10000));
                 Assert.Equal(true, completions[1].Data);
                 Assert.Equal(newer, offered);
+                shell.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The registration page follows the phone's registration through what the shell's
+        /// tracking publishes: each change once, also once the phone has been Ready.
+        /// </summary>
+        [Fact]
+        public void Each_registration_change_is_published_once()
+        {
+            var parts = new ShellParts(typeof(ShellViewModel));
+            var ready = parts.Listen<PhoneReady, object>();
+            var published = parts.Listen<PhoneRegistrationStateChanged, EventArgs>();
+            StandInLicensing.GrantForTest();
+            using (var phone = new AvPhone(parts.Services.Dispatcher, parts.Services.Logger))
+            {
+                var shell = StartedShell(parts, phone);
+                phone.Activate(PhoneMode.VideoAndShare, false, string.Empty, string.Empty);
+                Assert.True(DispatcherPump.Until(() => ready.Count == 1));
+                var changes = new List<PhoneRegistrationState>();
+                phone.RegistrationStateChangedEvent += (s, e) => changes.Add(((PhoneRegistrationStateChangedEventArgs)e).State);
+                published.Clear();
+
+                phone.Register("Ann", "ann", "sip:ann@conx.example.org", "s3cret", "registrar.conx.example.org");
+                Assert.True(DispatcherPump.Until(() => changes.Contains(PhoneRegistrationState.Registered)));
+                Assert.Equal(changes, published.Select(e => ((PhoneRegistrationStateChangedEventArgs)e).State));
+                shell.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The dial page's first activation, without a licence: the shell shows the cause as the
+        /// dialing activity does (ExceptionShower). Mono cannot load the warning's dialog options
+        /// (README), so the showing ends there, on the shell's dispatcher.
+        /// </summary>
+        [Fact]
+        public void A_refused_activation_is_shown_as_a_warning()
+        {
+            var parts = new ShellParts(typeof(ShellViewModel), typeof(HomeViewModel), typeof(DialViewModel), typeof(CallDestinationViewModel));
+            using (var phone = new AvPhone(parts.Services.Dispatcher, parts.Services.Logger))
+            {
+                var shell = StartedShell(parts, phone);
+                var dial = parts.ViewModel<DialViewModel>("DialViewModel");
+                Run(dial.ActivatePhoneCommand);
+
+                var shown = Assert.ThrowsAny<Exception>(() => DispatcherPump.Until(() => false, 10000));
+                Assert.IsType<TypeLoadException>(shown.InnerException);
+                Assert.Contains("DialogOptionsEx", shown.InnerException.Message);
+                Assert.Equal(PhoneState.NotReady, phone.State);
+                dial.Dispose();
                 shell.Dispose();
             }
         }
