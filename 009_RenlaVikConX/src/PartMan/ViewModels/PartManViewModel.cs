@@ -319,6 +319,9 @@ namespace RenlaVik.ConX.PartMan.ViewModels
         private void _conversation_MuteAllChangedEvent(object sender, EventArgs e)
         {
             AllMuted = ((e as ConversationMuteAllChangedEventArgs).NewValue);
+            // The mute-all request completes before this event may arrive, so the button follows
+            // the new state here as well.
+            IsMuteAllControlEnabled = GetIsMuteAllControlEnabled(AllMuted, _conversation);
         }
 
         private void _conversation_LockChangedEvent(object sender, EventArgs e)
