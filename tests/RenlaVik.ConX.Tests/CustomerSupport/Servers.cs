@@ -3,7 +3,6 @@ using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using Microsoft.Azure.Cosmos.Table;
@@ -25,18 +24,13 @@ namespace RenlaVik.ConX.Tests.CustomerSupport
 
         public static readonly string UpdateStore = Path.Combine(Path.GetTempPath(), "conx-update-store-" + Guid.NewGuid().ToString("N"));
 
-        public static string UpdateServerUrl
-        {
-            get { return "http://127.0.0.1:" + _updateServerPort.Value; }
-        }
-
         /// <summary>
         /// Starts the update server stand-in once; from then on it is this AppDomain's entry
         /// assembly, as the program is when it runs (see StartUpdateServer).
         /// </summary>
         public static void Start()
         {
-            Assert.NotNull(UpdateServerUrl);
+            Assert.NotEqual(0, _updateServerPort.Value);
         }
 
         /// <summary>
