@@ -40,7 +40,8 @@ namespace MediaEngineStandIn
             foreach (var device in new[] { _camera, _microphone, _speaker })
             {
                 _preferred[device.Type] = device;
-                _simulated[device.Type] = new StandInDevice(this, "simulated-" + device.UniqueId, "Simulated " + device.UniqueId, device.Type);
+                // The engine's simulated devices are of no device type.
+                _simulated[device.Type] = new StandInDevice(this, "simulated-" + device.UniqueId, "Simulated " + device.UniqueId, DVDeviceType.DVDT_Unknown);
             }
             _ringing = _speaker;
         }

@@ -370,17 +370,10 @@ namespace RenlaVik.ConX.ViewModels
 
         /// <summary>
         /// Rings and asks the user (IncomingCallDialogViewModel answers or rejects); the ringing
-        /// stops when the dialog closes. With incoming calls turned off the call is declined.
+        /// stops when the dialog closes. The phone raises the event only with incoming calls turned on.
         /// </summary>
         private void OnPhone_IncomingCall(object sender, EventArgs e)
         {
-            var conversation = (e as IncomingCallEventArgs)?.Conversation;
-            if (!WellKnownServices.AvPhone.IsIncomingCallsEnabled)
-            {
-                conversation?.Reject(ConversationStatusCode.Decline);
-                return;
-            }
-
             RingingRequest.PublishRequest(true);
             ShowDialog.PublishRequest(new IncomingCallDialogOptions(() => RingingRequest.PublishRequest(false)));
         }

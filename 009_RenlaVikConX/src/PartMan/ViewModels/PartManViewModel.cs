@@ -340,7 +340,7 @@ namespace RenlaVik.ConX.PartMan.ViewModels
             Exception error = e.Exception;
             if (error != null)
             {
-                ShowWarning(error.Message);
+                ExceptionShower.ShowException(error);
                 return;
             }
         }
@@ -352,18 +352,9 @@ namespace RenlaVik.ConX.PartMan.ViewModels
             Exception error = e.Exception;
             if (error != null)
             {
-                ShowWarning(error.Message);
+                ExceptionShower.ShowException(error);
                 return;
             }
-        }
-
-        /// <summary>
-        /// Kept apart from the completion handlers, so the dialog's type is loaded only when a
-        /// dialog is shown.
-        /// </summary>
-        private static void ShowWarning(string message)
-        {
-            ShowDialog.PublishRequest(new WarningDialogOptionsEx(message, null, true));
         }
 
         private void OnEvent_ConversationActiveConferenceState(object o)

@@ -5,7 +5,6 @@ using System.ComponentModel.Composition;
 using System.Threading;
 using System.Threading.Tasks;
 using RenlaVik.ConX.Infrastructure;
-using RenlaVik.ConX.Settings.Utils;
 using RenlaVik.ConX.Infrastructure.Activity;
 using RenlaVik.ConX.Infrastructure.DialogOptions;
 using RenlaVik.ConX.Infrastructure.Events;
@@ -675,7 +674,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             var ex = e.Exception;
             if (ex != null)
             {
-                WarningDialog.Show(ex.Message);
+                ExceptionShower.ShowException(ex);
                 return;
             }
 
@@ -695,7 +694,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             var ex = e.Exception;
             if (ex != null)
             {
-                WarningDialog.Show(ex.Message);
+                ExceptionShower.ShowException(ex);
                 return;
             }
 
@@ -719,7 +718,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             var ex = e.Exception;
             if (ex != null)
             {
-                WarningDialog.Show(ex.Message);
+                ExceptionShower.ShowException(ex);
                 return;
             }
 
@@ -737,7 +736,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             var ex = e.Exception;
             if (ex != null)
             {
-                WarningDialog.Show(ex.Message);
+                ExceptionShower.ShowException(ex);
                 // On failure the field is left unchanged and PropertyChanged is raised, so the
                 // bound toggle reads the old value again and flips back.
                 OnPropertyChanged(new PropertyChangedEventArgs("IsMicrophoneAutoControlOn"));
@@ -757,7 +756,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             var ex = e.Exception;
             if (ex != null)
             {
-                WarningDialog.Show(ex.Message);
+                ExceptionShower.ShowException(ex);
                 OnPropertyChanged(new PropertyChangedEventArgs("IsEchoCancelationOn"));
                 return;
             }
@@ -773,7 +772,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             var ex = e.Exception;
             if (ex != null)
             {
-                WarningDialog.Show(ex.Message);
+                ExceptionShower.ShowException(ex);
                 OnPropertyChanged(new PropertyChangedEventArgs("IsTestingSound"));
                 return;
             }
@@ -791,7 +790,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             var ex = e.Exception;
             if (ex != null)
             {
-                WarningDialog.Show(ex.Message);
+                ExceptionShower.ShowException(ex);
                 OnPropertyChanged(new PropertyChangedEventArgs("AudioInputVolume"));
                 return;
             }
@@ -807,7 +806,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             var ex = e.Exception;
             if (ex != null)
             {
-                WarningDialog.Show(ex.Message);
+                ExceptionShower.ShowException(ex);
                 OnPropertyChanged(new PropertyChangedEventArgs("AudioOutputVolume"));
                 return;
             }

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Input;
 using System.ComponentModel.Composition;
 using RenlaVik.ConX.Infrastructure;
-using RenlaVik.ConX.Settings.Utils;
 using RenlaVik.ConX.Infrastructure.Requests;
 using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Infrastructure.Activity;
@@ -249,7 +248,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
 				{
 					// The setter throws before SetProperty runs, so the shown path stays as it was
 					// and only the warning appears.
-					WarningDialog.Show(ex.Message);
+					ExceptionShower.ShowException(ex);
 				}
 			}
 		}
@@ -314,7 +313,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
 				}
 				catch (Exception ex)
 				{
-					WarningDialog.Show(ex.Message);
+					ExceptionShower.ShowException(ex);
 				}
 			}
 		}
@@ -580,7 +579,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
 			}
 			else
 			{
-				WarningDialog.Show(exception.Message);
+				ExceptionShower.ShowException(exception);
 			}
 		}
 		void OnActivity_TurnBestEffortsComplite(ICompliteParams e)
@@ -592,7 +591,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             }
 			else
             {
-				WarningDialog.Show(exception.Message);
+				ExceptionShower.ShowException(exception);
                 // The value is left as it was. Raising the notification makes a bound toggle read
                 // it again and snap back to the unchanged state.
                 OnPropertyChanged(new PropertyChangedEventArgs(nameof(IsBestEffortsOn)));
@@ -610,7 +609,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             }
             else
             {
-                WarningDialog.Show(exception.Message);
+                ExceptionShower.ShowException(exception);
             }
         }
 		
@@ -625,7 +624,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             }
             else
             {
-                WarningDialog.Show(exception.Message);
+                ExceptionShower.ShowException(exception);
             }
         }
 
@@ -651,7 +650,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
 			var exception = e.Exception;
 			if (exception != null)
 			{
-				WarningDialog.Show(exception.Message);
+				ExceptionShower.ShowException(exception);
 			}
 			else
 			{

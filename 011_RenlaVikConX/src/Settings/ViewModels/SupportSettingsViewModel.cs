@@ -10,7 +10,6 @@ using System.Windows.Input;
 using RenlaVik.ConX.Activities;
 using RenlaVik.ConX.Assets.Helpers;
 using RenlaVik.ConX.Infrastructure;
-using RenlaVik.ConX.Settings.Utils;
 using RenlaVik.ConX.Infrastructure.Activity;
 using RenlaVik.ConX.Infrastructure.DialogOptions;
 using RenlaVik.ConX.Infrastructure.Events;
@@ -441,7 +440,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
                 {
                     // A failure affects only this file; the loop goes on with the remaining
                     // selections.
-                    WarningDialog.Show(exc.Message);
+                    ExceptionShower.ShowException(exc);
                 }
             }
         }
