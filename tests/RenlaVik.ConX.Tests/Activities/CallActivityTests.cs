@@ -63,18 +63,5 @@ namespace RenlaVik.ConX.Tests.Activities
             Assert.Same(accepted, Conversation);
             ConversationFinishedState.UnsubscribeFrom(onFinished);
         }
-
-        /// <summary>
-        /// The conversation screen's tests (Conversation) take the in-call controls from their
-        /// buttons; the self view's request, which the video sink publishes, is followed here to
-        /// its completion.
-        /// </summary>
-        [Fact]
-        public void The_self_view_turned_off_in_a_call_completes_as_off()
-        {
-            Activate();
-            Dial();
-            Assert.Equal(false, Request<TurnSelfViewRequest, TurnSelfViewComplite>(false).Data);
-        }
     }
 }

@@ -194,6 +194,8 @@ namespace RenlaVik.ConX.Tests.Conversation
             var selfViews = Record<TurnSelfView, bool>();
             var pipViews = Record<TurnPipView, bool>();
             var selfViewRequests = RecordActivity<TurnSelfViewRequest>();
+            var selfViewsDone = new List<ICompliteParams>();
+            ActivityRequestBase<TurnSelfViewComplite, ICompliteParams>.SubscribeTo(selfViewsDone.Add);
 
             selfPip.TurnSelfViewCommand.Execute(false);
             selfPip.TurnPipViewCommand.Execute(false);
@@ -201,12 +203,13 @@ namespace RenlaVik.ConX.Tests.Conversation
 
             // The video sink, navigated to, announces itself; nothing is shared, so the PiP
             // view is turned off and the self view as the user left it, which the sink asks
-            // of the engine.
+            // of the engine; the request completes as off.
             Get<VideoSinkViewModel>("VideoSinkViewModel").OnNavigatedTo(null);
-            Until(() => selfViews.Count == 2 && pipViews.Count == 2 && selfViewRequests.Count == 1);
+            Until(() => selfViews.Count == 2 && pipViews.Count == 2 && selfViewRequests.Count == 1 && selfViewsDone.Count == 1);
             Assert.Equal(new[] { false, false }, selfViews);
             Assert.Equal(new[] { false, false }, pipViews);
             Assert.Equal(false, selfViewRequests[0]);
+            Assert.Equal(false, selfViewsDone[0].Data);
         }
 
         [Fact]

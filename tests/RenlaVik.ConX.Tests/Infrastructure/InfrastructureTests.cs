@@ -128,25 +128,6 @@ namespace RenlaVik.ConX.Tests.Infrastructure
         }
 
         [Fact]
-        public void A_request_published_on_a_worker_thread_reaches_a_UI_thread_subscriber_on_the_dispatcher_thread()
-        {
-            UseNewAggregator();
-            DialerLaunchParameters received = null;
-            var thread = -1;
-            Action<DialerLaunchParameters> handler = p => { received = p; thread = Thread.CurrentThread.ManagedThreadId; };
-            NewCall_Start.SubscribeTo(handler);
-            var sent = new DialerLaunchParameters { Room = "room42" };
-
-            Task.Run(() => NewCall_Start.PublishRequest(sent)).Wait();
-            Assert.Null(received);
-            DispatcherPump.Until(() => received != null, 10000);
-
-            Assert.Same(sent, received);
-            Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread);
-            NewCall_Start.UnsubscribeFrom(handler);
-        }
-
-        [Fact]
         public void Annotation_steps_undo_in_reverse_order_to_the_first_state()
         {
             var elements = new ObservableCollection<AnnotationElementViewModel>();

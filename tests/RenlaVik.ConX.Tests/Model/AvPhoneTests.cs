@@ -90,20 +90,5 @@ namespace RenlaVik.ConX.Tests.Model
                 Assert.True(DispatcherPump.Until(() => received == "hi"));
             }
         }
-
-        [Fact]
-        public void The_preferred_camera_is_set_and_read_back()
-        {
-            using (var phone = ActivatedPhone())
-            {
-                // Audio only, the engine's camera gives way to a simulated one.
-                phone.AudioOnly = true;
-                var camera = phone.VideoInputDevices.Single();
-                Assert.NotEqual(camera, phone.GetPreferredDevice(DeviceType.VideoInput));
-
-                phone.SetPreferredDevice(camera);
-                Assert.Equal(camera, phone.GetPreferredDevice(DeviceType.VideoInput));
-            }
-        }
     }
 }

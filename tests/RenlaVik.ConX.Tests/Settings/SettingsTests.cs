@@ -146,9 +146,13 @@ namespace RenlaVik.ConX.Tests.Settings
         [Fact]
         public void The_preferred_camera_microphone_and_speaker_are_set_on_the_phone()
         {
+            // Audio only, the engine's camera gives way to a simulated one, so choosing the camera
+            // changes the phone's preferred camera.
+            Services.AvPhone.AudioOnly = true;
             var page = Page<DeviceSettingsViewModel>("DeviceSettingsView");
-            // The stand-in has one device of each kind: each choice is that device again, and its
-            // completion opens the choice again.
+            Assert.NotEqual(page.VideoInputDevices.Single(), Services.AvPhone.GetPreferredDevice(DeviceType.VideoInput));
+            // The stand-in has one device of each kind; each choice's completion opens the choice
+            // again.
             foreach (var choice in new[] { Tuple.Create(page.SetPreferredVideoInputDeviceCommand, page.VideoInputDevices.Single(), DeviceType.VideoInput),
                 Tuple.Create(page.SetPreferredAudioInputDeviceCommand, page.AudioInputDevices.Single(), DeviceType.AudioInput),
                 Tuple.Create(page.SetPreferredAudioOutputDeviceCommand, page.AudioOutputDevices.Single(), DeviceType.AudioOutput) })
