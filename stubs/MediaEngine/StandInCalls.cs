@@ -130,9 +130,11 @@ namespace MediaEngineStandIn
         private readonly List<DTMFDigit> _tones = new List<DTMFDigit>();
         private DVCallState _state;
         private DVCallMode _mode = DVCallMode.DVCM_IDLE;
-        private bool _offerVideo = true, _acceptVideo = true, _offerText = true, _hasVideo;
+        private bool _offerVideo = true, _acceptVideo = true, _offerText = true;
         private readonly bool _remoteOffersVideo;
         private DVMediaMode _allowedVideoMode = DVMediaMode.DVMM_SENDRECV;
+        // The video the last offer and answer agreed on; AllowedVideoMode only counts from the next one.
+        private DVMediaMode _videoMode = DVMediaMode.DVMM_INACTIVE;
         private IVideoTarget _videoTarget;
         private DateTime _establishedAt;
 
@@ -179,8 +181,8 @@ namespace MediaEngineStandIn
 
         public string CallID { get; private set; }
         public DVCallState State { get { lock (_engine.Sync) return _state; } }
-        public bool HasVideo { get { lock (_engine.Sync) return _hasVideo; } }
-        public DVMediaMode VideoMode { get { lock (_engine.Sync) return _hasVideo ? _allowedVideoMode : DVMediaMode.DVMM_INACTIVE; } }
+        public bool HasVideo { get { lock (_engine.Sync) return _videoMode != DVMediaMode.DVMM_INACTIVE; } }
+        public DVMediaMode VideoMode { get { lock (_engine.Sync) return _videoMode; } }
         public DVMediaMode TextMode { get { lock (_engine.Sync) return _offerText ? DVMediaMode.DVMM_SENDRECV : DVMediaMode.DVMM_INACTIVE; } }
         public DVRemotePeerType RemotePeerType { get { lock (_engine.Sync) return Conference != null ? DVRemotePeerType.DV_REMOTE_PEER_C3C_CONFERENCE : DVRemotePeerType.DV_REMOTE_PEER_UNKNOWN; } }
         public SIPSubType SubType { get { return SIPSubType.SIP_STANDARD; } }
@@ -202,7 +204,7 @@ namespace MediaEngineStandIn
                 _engine.StandInEndpoint.RaiseOutgoingCall(this);
                 Move(DVCallState.DVCS_CALL_PREPARING, DVCallMode.DVCM_IDLE, DVCallMode.DVCM_ACTIVE, 0);
                 Move(DVCallState.DVCS_CALL_INVITING, DVCallMode.DVCM_IDLE, DVCallMode.DVCM_ACTIVE, 0);
-                Establish(_offerVideo && AllowsVideo);
+                Establish(_offerVideo);
             }
         }
 
@@ -212,7 +214,7 @@ namespace MediaEngineStandIn
             {
                 Expect(IsIncoming && _state == DVCallState.DVCS_RECV_RINGING);
                 Move(DVCallState.DVCS_RECV_ACCEPTING, DVCallMode.DVCM_IDLE, DVCallMode.DVCM_ACTIVE, 0);
-                Establish(_remoteOffersVideo && _acceptVideo && AllowsVideo);
+                Establish(_remoteOffersVideo && _acceptVideo);
             }
         }
 
@@ -253,15 +255,20 @@ namespace MediaEngineStandIn
             }
         }
 
-        /// <summary>Offers the media again, as set now (OfferVideo: escalation to video).</summary>
+        /// <summary>
+        /// Offers the media again, as set now (OfferVideo: escalation to video). The new media
+        /// comes with the answer: it takes effect on the engine's thread after the offer's
+        /// notification has been delivered and before the answer's.
+        /// </summary>
         public void Reinvite()
         {
             lock (_engine.Sync)
             {
                 Expect(IsEstablished);
                 var mode = _mode;
+                var video = Negotiated(_offerVideo);
                 Move(DVCallState.DVCS_MODE_OFFERING, mode, mode, 0);
-                _hasVideo = _offerVideo && AllowsVideo;
+                _engine.Events.Post(() => { lock (_engine.Sync) if (_state != DVCallState.DVCS_FINISHED) _videoMode = video; });
                 Move(DVCallState.DVCS_ESTABLISHED, mode, mode, 200);
                 _onUpdatedInfo.Raise(h => h(this, Info));
             }
@@ -305,9 +312,14 @@ namespace MediaEngineStandIn
             }
         }
 
+        private DVMediaMode Negotiated(bool video)
+        {
+            return video && AllowsVideo ? _allowedVideoMode : DVMediaMode.DVMM_INACTIVE;
+        }
+
         private void Establish(bool video)
         {
-            _hasVideo = video;
+            _videoMode = Negotiated(video);
             _establishedAt = DateTime.Now;
             Move(DVCallState.DVCS_ESTABLISHED, DVCallMode.DVCM_ACTIVE, DVCallMode.DVCM_ACTIVE, 200);
         }
@@ -338,7 +350,7 @@ namespace MediaEngineStandIn
             Outgoing.End();
             _state = DVCallState.DVCS_FINISHED;
             _mode = DVCallMode.DVCM_IDLE;
-            _hasVideo = false;
+            _videoMode = DVMediaMode.DVMM_INACTIVE;
             Report(reason, sipCode);
             if (Conference != null)
             {

@@ -55,8 +55,11 @@ namespace RenlaVik.ConX.Tests.Activities
 
         public void Dispose()
         {
-            // Every worker thread is then the service's, and ends with it.
-            Until(() => _threadsReported == _threadsStarted);
+            // Every worker thread is then the service's, and ends with it; what the activities
+            // queued on the dispatcher runs before their services go.
+            var drained = false;
+            Services.Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => drained = true));
+            Until(() => drained && _threadsReported == _threadsStarted);
             ((IDisposable)Services.ActivityService).Dispose();
             Services.DeviceService.Dispose();
             Services.DisposeDialingActivity();
@@ -88,7 +91,7 @@ namespace RenlaVik.ConX.Tests.Activities
 
         /// <summary>
         /// Runs an activity as the dial page does, until its machine has finished: dialing enabled
-        /// again, or the call it placed connected.
+        /// again, or the call it placed connected. As in the program, it is disposed only at the end.
         /// </summary>
         protected void Finish(IAsyncActivity activity)
         {
@@ -99,7 +102,6 @@ namespace RenlaVik.ConX.Tests.Activities
             Services.DialingTask = activity.Execute();
             Until(() => Services.DialingTask.IsCompleted && (enabled || Conversation?.State == ConversationState.Established));
             PhoneDialingEnabled.UnsubscribeFrom(dialingEnabled);
-            Services.DisposeDialingActivity();
         }
 
         protected IAvConversation Dial()

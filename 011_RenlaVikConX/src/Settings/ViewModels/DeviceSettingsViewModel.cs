@@ -571,12 +571,12 @@ namespace RenlaVik.ConX.Settings.ViewModels
                         return;
                     }
 
-                    RingingRequest.PublishRequest(false);
                     // This runs on a thread-pool thread, so the PropertyChanged event raised here
-                    // is not on the UI thread. It sets the flag to true after publishing the stop;
+                    // is not on the UI thread. It sets the flag to true before publishing the stop;
                     // OnActivity_RingingComplite flips the flag on each successful completion, so
                     // a successful stop leaves it false.
                     IsTestingSound = true;
+                    RingingRequest.PublishRequest(false);
                 }, _cancellationSource.Token);
             }
 

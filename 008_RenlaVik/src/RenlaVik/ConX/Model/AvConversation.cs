@@ -711,12 +711,16 @@ namespace RenlaVik.ConX.Model
         private void Call_OnCallState(Call pCall, DVCallState nState, DVCallMode nMode, DVCallMode nNextMode, DVCallReasonCode reasonCode, int sipResultCode)
         {
             _logger.Trace($"AvConversation.OnCallState() - State = {nState}, Mode = {nMode}, Reason = {reasonCode}, SIP = {sipResultCode}");
-            _disp.BeginInvoke(() => OnCallState(nState, nMode, reasonCode, sipResultCode));
+            // The media are read here, in the engine's order: a re-offer's new media come with its
+            // answer, whenever the dispatcher gets to the offer.
+            DVMediaMode video = pCall.VideoMode, text = pCall.TextMode;
+            _disp.BeginInvoke(() => OnCallState(nState, nMode, reasonCode, sipResultCode, video, text));
         }
 
         private void Call_OnUpdatedInfo(Call pCall, CallInfo info)
         {
-            _disp.BeginInvoke(() => OnUpdatedInfo(info));
+            DVMediaMode video = pCall.VideoMode, text = pCall.TextMode;
+            _disp.BeginInvoke(() => OnUpdatedInfo(info, video, text));
         }
 
         private void Call_OnIncomingPresentationState(Call pCall, DVPresentationState state, DVPresentationReasonCode code)
@@ -927,7 +931,7 @@ namespace RenlaVik.ConX.Model
 
         #region State (dispatcher thread)
 
-        private void OnCallState(DVCallState nState, DVCallMode nMode, DVCallReasonCode reasonCode, int sipResultCode)
+        private void OnCallState(DVCallState nState, DVCallMode nMode, DVCallReasonCode reasonCode, int sipResultCode, DVMediaMode video, DVMediaMode text)
         {
             if (_released)
             {
@@ -999,7 +1003,7 @@ namespace RenlaVik.ConX.Model
             }
 
             UpdateStateEx();
-            UpdateMediaStates();
+            UpdateMediaStates(video, text);
 
             if (_state == ConversationState.Finished)
             {
@@ -1071,19 +1075,19 @@ namespace RenlaVik.ConX.Model
         }
 
         /// <summary>
-        /// Raises the video and text events for what changed since the last look at the call.
+        /// Raises the video and text events for what changed since the media last reported.
         /// </summary>
-        private void UpdateMediaStates()
+        private void UpdateMediaStates(DVMediaMode video, DVMediaMode text)
         {
             if (_state == ConversationState.Finished)
             {
                 return;
             }
 
-            var hasInVideo = HasInVideo;
-            var hasOutVideo = HasOutVideo;
-            var hasInText = HasInText;
-            var hasOutText = HasOutText;
+            var hasInVideo = HasMode(video, DVMediaMode.DVMM_RECVONLY);
+            var hasOutVideo = HasMode(video, DVMediaMode.DVMM_SENDONLY);
+            var hasInText = HasMode(text, DVMediaMode.DVMM_RECVONLY);
+            var hasOutText = HasMode(text, DVMediaMode.DVMM_SENDONLY);
 
             if (hasInVideo != _hasInVideo)
             {
@@ -1107,7 +1111,7 @@ namespace RenlaVik.ConX.Model
             }
         }
 
-        private void OnUpdatedInfo(CallInfo info)
+        private void OnUpdatedInfo(CallInfo info, DVMediaMode video, DVMediaMode text)
         {
             if (_released || info == null)
             {
@@ -1120,7 +1124,7 @@ namespace RenlaVik.ConX.Model
                 _cameraStatus = status;
                 CameraStatusChangedEvent?.Invoke(this, new CameraStatusChangedEventArgs { Status = status });
             }
-            UpdateMediaStates();
+            UpdateMediaStates(video, text);
         }
 
         private void OnParticipantConnected(Participant participant)
