@@ -37,7 +37,8 @@ namespace RenlaVik.ConX.Activities
         public override Task Execute(object param, Action<Exception, object> onComplete = null)
         {
             _onComplete= onComplete;
-            _conversation.OutgoingDataSharingStateChangedEvent += _conversation_DataSharingStateChangedEvent;
+            if (_conversation != null)
+                _conversation.OutgoingDataSharingStateChangedEvent += _conversation_DataSharingStateChangedEvent;
             return Task.Run(() =>
             {
                 try
@@ -85,7 +86,8 @@ namespace RenlaVik.ConX.Activities
 
         protected override void DoComplitActivityOnConversationFinished()
         {
-            _conversation.OutgoingDataSharingStateChangedEvent -= _conversation_DataSharingStateChangedEvent;
+            if (_conversation != null)
+                _conversation.OutgoingDataSharingStateChangedEvent -= _conversation_DataSharingStateChangedEvent;
             CompletionEventSetWithParams(DataSharingStopEventKey, null, null);
         }
     }
