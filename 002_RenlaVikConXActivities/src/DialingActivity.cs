@@ -50,6 +50,8 @@ namespace RenlaVik.ConX.Activities
                         _fsm.Dispose();
                         _fsm = null;
                     }
+                    _completionEvent?.Set();
+                    _completionEvent = null;
 
                     base.Dispose(disposing);
                 }
@@ -73,6 +75,7 @@ namespace RenlaVik.ConX.Activities
             _fsm = new DialingFSM(_services.Dispatcher, _services.Logger, _services.AvPhone, _isAudioOnly, _isMicMute, _userName, _destinationAddr, _isVideoMute);
             _fsm.StateChangedEvent += _fsm_StateChangedEvent;
             _completionEvent = new ManualResetEvent(false);
+            var completionEvent = _completionEvent;
 
             return Task.Run(() =>
             {
@@ -83,9 +86,10 @@ namespace RenlaVik.ConX.Activities
                     _fsm.TransitionTo("DialingState", null);
                 }
 
-                // The task finishes only when OnFinishedState sets this event; if FinishedState is
-                // never reached, the task never completes.
-                _completionEvent.WaitOne();
+                // The task finishes only when OnFinishedState or Dispose sets this event; otherwise
+                // the task never completes.
+                completionEvent.WaitOne();
+                completionEvent.Dispose();
             });
         }
 
@@ -146,9 +150,9 @@ namespace RenlaVik.ConX.Activities
 
             _fsm.StateChangedEvent -= _fsm_StateChangedEvent;
             _fsm.Dispose();
-            // Set before Dispose releases the waiting Execute task.
+            // Releases the waiting Execute task, which disposes the event after its wait.
             _completionEvent.Set();
-            _completionEvent.Dispose();
+            _completionEvent = null;
         }
 
         /// <summary>
