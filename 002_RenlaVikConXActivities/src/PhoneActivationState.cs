@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Threading.Tasks;
 using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Model;
@@ -51,7 +52,7 @@ namespace RenlaVik.ConX.Activities
 
                 // Activation completes only when a registration or phone-state handler sets this
                 // event.
-                _completionEvent.WaitOne();
+                WaitHandle.WaitAny(new WaitHandle[] { _completionEvent, TokenSource.Token.WaitHandle });
                 if (TokenSource.Token.IsCancellationRequested)
                     TokenSource.Token.ThrowIfCancellationRequested();
             }, TokenSource.Token);
@@ -59,6 +60,7 @@ namespace RenlaVik.ConX.Activities
 
         public override void Exit()
         {
+            TokenSource?.Cancel();
             _completionEvent?.Dispose();
             // Clearing the field lets later callers see the event is gone, using the
             // null-conditional dispose.
