@@ -141,6 +141,8 @@ namespace RenlaVik.ConX.Activities
                     _fsm.StateChangedEvent -= _fsm_StateChangedEvent;
                     _fsm.Dispose();
                     _fsm = null;
+                    _completionEvent?.Set();
+                    _completionEvent = null;
                     base.Dispose(disposing);
                 }
             }
@@ -151,9 +153,10 @@ namespace RenlaVik.ConX.Activities
             PhoneInintialisationProgress.PublishEvent(true);
             PhoneDialingEnabled.PublishEvent(false);
             _fsm.StateChangedEvent += _fsm_StateChangedEvent;
-            // Created per Execute call and set only in OnFinishedState, so the returned task stays
-            // unfinished until the machine reaches FinishedState.
+            // Created per Execute call and set only in OnFinishedState or Dispose, so the returned task
+            // stays unfinished until the machine reaches FinishedState or the activity is disposed.
             _completionEvent = new ManualResetEvent(false);
+            ManualResetEvent completionEvent = _completionEvent;
 
             // Start the state machine and execute the first state - so all work is done in a managed state model.
             return System.Threading.Tasks.Task.Run(() =>
@@ -164,9 +167,10 @@ namespace RenlaVik.ConX.Activities
                     {
                         _fsm.TransitionTo("PhoneReconfiguringState");
                     }
-                    // Blocks a pool thread until OnFinishedState sets the event; if FinishedState
-                    // never arrives, the task never completes.
-                    _completionEvent.WaitOne();
+                    // Blocks a pool thread until OnFinishedState or Dispose sets the event; otherwise
+                    // the task never completes.
+                    completionEvent.WaitOne();
+                    completionEvent.Dispose();
                 }
             );
         }
@@ -219,9 +223,9 @@ namespace RenlaVik.ConX.Activities
             }
             _fsm.StateChangedEvent -= _fsm_StateChangedEvent;
             _fsm.Dispose();
-            // Set must come before Dispose, otherwise the waiting task would never be released.
+            // The waiting task disposes the event once it is released.
             _completionEvent.Set();
-            _completionEvent.Dispose();
+            _completionEvent = null;
         }
     }
 }
