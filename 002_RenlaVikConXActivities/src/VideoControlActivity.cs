@@ -82,7 +82,10 @@ namespace RenlaVik.ConX.Activities
 
         protected override void DoComplitActivityOnConversationFinished()
         {
-            _conversation.OutVideoStateChangedEvent -= _conversation_OutVideoStateChangedEvent;
+            if ( _conversation != null )
+            {
+                _conversation.OutVideoStateChangedEvent -= _conversation_OutVideoStateChangedEvent;
+            }
             CompletionEventSetWithParams(OutVideoStateChangedEventKey, null, false);
         }
 
