@@ -34,20 +34,42 @@ namespace RenlaVik.ConX.Activities
 
             // The switch runs on the UI dispatcher, so layout code can touch views.
             var dispatcher = new Dispatcher(_services.Dispatcher);
+            var completion = new TaskCompletionSource<object>();
             dispatcher.BeginInvoke<VideoLayoutInfo>((layoutInfo2) =>
             {
-                if (!layoutInfo2.IsTurnedOn)
+                Exception error = null;
+                object result = null;
+                try
                 {
-                    TurnOFF(layoutInfo2);
+                    if (!layoutInfo2.IsTurnedOn)
+                    {
+                        result = TurnOFF(layoutInfo2);
+                    }
+                    else
+                    {
+                        result = TurnON(layoutInfo2);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+                if (error != null)
+                {
+                    completion.SetException(error);
                 }
                 else
                 {
-                    TurnON(layoutInfo2);
+                    completion.SetResult(result);
+                }
+                if (onComplete != null)
+                {
+                    onComplete(error, result);
                 }
             }, layoutInfo);
 
-            // Returns null rather than a Task; callers cannot await the layout change.
-            return null;
+            // The returned Task completes when the layout change has run on the dispatcher.
+            return completion.Task;
         }
 
         protected virtual bool TurnON(VideoLayoutInfo layoutInfo)
