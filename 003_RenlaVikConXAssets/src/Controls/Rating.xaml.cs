@@ -200,7 +200,8 @@ namespace RenlaVik.ConX.Assets.Controls
             {
                 var star = new Star
                 {
-                    Tag = new StarTag(i + 1, i < StarMemos.Length ? StarMemos[i] : string.Empty)
+                    Tag = new StarTag(i + 1, i < StarMemos.Length ? StarMemos[i] : string.Empty),
+                    State = i + 1 <= Value ? StarState.On : StarState.Off
                 };
                 star.Click += OnStarClick;
                 star.MouseEnter += OnStarMouseEnter;
@@ -208,7 +209,9 @@ namespace RenlaVik.ConX.Assets.Controls
                 stackPanelStars.Children.Insert(i, star);
             }
 
-            selectedStarMemo.Content = Properties.Resources.RatingControl_NoRating_Text;
+            selectedStarMemo.Content = Value <= 0
+                ? Properties.Resources.RatingControl_NoRating_Text
+                : Value < StarMemos.Length ? StarMemos[Value] : string.Empty;
         }
 
         private void OnRatingChanged()
