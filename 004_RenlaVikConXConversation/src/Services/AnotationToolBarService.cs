@@ -64,8 +64,9 @@ namespace RenlaVik.ConX.Conversation.Services
 				toolBarViewModel.Activate();
 
 			WindowInteropHelper sharingToolbarInteropHelper = new WindowInteropHelper(_toolbarWindow);
-			// Zero width and height are passed, so the window is only positioned here.
-			WinAPI.MoveWindow(sharingToolbarInteropHelper.EnsureHandle(), toolbarLeft, toolbarTop, 0, 0, true);
+			// The current width and height are passed, so the window is only positioned here.
+			WinAPI.RECT toolbarRect = Dwm.GetWindowRect(sharingToolbarInteropHelper.EnsureHandle());
+			WinAPI.MoveWindow(sharingToolbarInteropHelper.EnsureHandle(), toolbarLeft, toolbarTop, toolbarRect.Width, toolbarRect.Height, true);
 
 			_toolbarWindow.Show();
 		}
