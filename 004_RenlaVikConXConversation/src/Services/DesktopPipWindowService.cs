@@ -86,11 +86,12 @@ namespace RenlaVik.ConX.Conversation.Services
 
 			// Left
 			DpiHelper dpiHelper = new DpiHelper();
-			// Positions are scaled by the DPI factors before they are assigned to the window.
-			double l = pipOriginX != null ? (double)pipOriginX * dpiHelper.HorizontalFactor : (screenRect.Width - w - PIP_WINDOW_OFFSET_LEFT) * dpiHelper.HorizontalFactor;
+			// Default positions are scaled by the DPI factors before they are assigned to the window;
+			// saved positions are already in window units.
+			double l = pipOriginX != null ? (double)pipOriginX : (screenRect.Width - w - PIP_WINDOW_OFFSET_LEFT) * dpiHelper.HorizontalFactor;
 
 			// Top
-			double t = pipOriginY != null ? (double)pipOriginY * dpiHelper.VerticalFactor : PIP_WINDOW_OFFSET_TOP * dpiHelper.VerticalFactor;
+			double t = pipOriginY != null ? (double)pipOriginY : PIP_WINDOW_OFFSET_TOP * dpiHelper.VerticalFactor;
 
 			double wmodif = w * dpiHelper.HorizontalFactor;
 
