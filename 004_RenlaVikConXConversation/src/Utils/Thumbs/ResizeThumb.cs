@@ -127,7 +127,7 @@ namespace RenlaVik.ConX.Conversation.Utils.Thumbs
 				switch (this.HorizontalAlignment)
 				{
 					case HorizontalAlignment.Right:
-						if ((e.HorizontalChange < 0) && (e.HorizontalChange < (Double)(-1) * textControl.Width))
+						if ((e.HorizontalChange < 0) && (textControl.Width + e.HorizontalChange < textControl.MinWidth))
 						{
 							textControl.Width = textControl.MinWidth;
 						}
