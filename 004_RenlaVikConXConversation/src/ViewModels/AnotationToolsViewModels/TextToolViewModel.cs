@@ -55,8 +55,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels.AnotationToolsViewModels
         public TextToolViewModel()
             : base()
         {
-            // The colour selector may resolve to null; SubscribeSelf and DownOnText dereference it
-            // without a check.
+            // The colour selector may resolve to null; DownOnText dereferences it without a check.
             _colorSelector = ServiceLocator.Current.GetInstance<INavigationAware>("ColorSelectorViewModel") as ColorSelectorViewModel;
             _selectedSize = 12.0;
 
@@ -200,12 +199,14 @@ namespace RenlaVik.ConX.Conversation.ViewModels.AnotationToolsViewModels
 
         public virtual void SubscribeSelf()
         {
-            _colorSelector.PropertyChanged += ColorSelector_PropertyChanged;
+            if (_colorSelector != null)
+                _colorSelector.PropertyChanged += ColorSelector_PropertyChanged;
         }
 
         public virtual void UnsubscribeSelf()
         {
-            _colorSelector.PropertyChanged -= ColorSelector_PropertyChanged;
+            if (_colorSelector != null)
+                _colorSelector.PropertyChanged -= ColorSelector_PropertyChanged;
         }
 
         #endregion
