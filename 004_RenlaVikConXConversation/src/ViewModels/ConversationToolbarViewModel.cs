@@ -283,6 +283,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             TurnChatViewModel?.CleanUp();
             ManageBackgroundViewModel?.CleanUp();
             ShareScreenViewModel?.CleanUp();
+            TurnAnotationViewModel?.CleanUp();
             TurnRecordingViewModel?.CleanUp();
             TurnSelfPipViewModel?.CleanUp();
 
@@ -293,6 +294,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels
             ManageParticipantsViewModel = null;
             ManageBackgroundViewModel = null;
             ShareScreenViewModel = null;
+            TurnAnotationViewModel = null;
             TurnRecordingViewModel = null;
             TurnSelfPipViewModel = null;
 
