@@ -368,12 +368,12 @@ namespace RenlaVik.ConX.Conversation.ViewModels
         {
             // The callback re-raises the holder's property change so that bindings pick up the new
             // texture inside the same holder instance.
-            MainVideoSourceHolder.SetTexture(v, () => RaisePropertyChanged(nameof(MainVideoSourceHolder)));
+            MainVideoSourceHolder?.SetTexture(v, () => RaisePropertyChanged(nameof(MainVideoSourceHolder)));
         }
 
         private void OnEvent_DataSharingVideoSourceReady(IAvD3DTexture v)
         {
-            DataSharingVideoSourceHolder.SetTexture(v, () => RaisePropertyChanged(nameof(DataSharingVideoSourceHolder)));
+            DataSharingVideoSourceHolder?.SetTexture(v, () => RaisePropertyChanged(nameof(DataSharingVideoSourceHolder)));
         }
 
         /// <summary>
