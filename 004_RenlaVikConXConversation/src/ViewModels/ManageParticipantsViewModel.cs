@@ -84,12 +84,14 @@ namespace RenlaVik.ConX.Conversation.ViewModels
     public void Initialize()
     {
       _participantsCount = -1;
-      // _conversation must be set before CleanUp and SubscribeSelf, because both attach to or
-      // detach from this conversation's events.
-      _conversation = WellKnownServices.AvPhone.ActiveConversation;
       // Unsubscribing first means a repeated Initialize does not attach each handler a second
-      // time.
-      CleanUp();
+      // time. CleanUp runs before _conversation is replaced, so it detaches from the previous
+      // conversation's events, and SubscribeSelf then attaches to the new one.
+      if (_conversation != null)
+      {
+        CleanUp();
+      }
+      _conversation = WellKnownServices.AvPhone.ActiveConversation;
       SubscribeSelf();
       // Until a count arrives, the caption is shown without a number.
       ParticipantsCountString = Resources.ParticipantsPanelCaption_Text;
