@@ -167,6 +167,7 @@ namespace RenlaVik.ConX.Conversation.ViewModels
         /// </summary>
         private void Initialize(IAvRecordingSession session)
         {
+            UnsubscribeSelf();
             SubscribeSelf();
             _session = session;
             IsActive = _session.IsActive;
