@@ -78,13 +78,14 @@ namespace RenlaVik.ConX.Conversation.Views
             // add a newline if ctrl is pressed
             if (ctrlPressed)
             {
-                // The caret moves forward by one character. Because Environment.NewLine is two
-                // characters, it ends up between them.
+                // The caret moves forward past the whole of Environment.NewLine, so it ends up
+                // after the inserted line break.
                 int i = textBox.CaretIndex;
-                // This branch does not set Handled, so the TextBox may also handle the Return key
+                // This branch sets Handled, so the TextBox does not also handle the Return key
                 // itself.
                 textBox.Text = textBox.Text.Insert(i, Environment.NewLine);
-                textBox.CaretIndex = i + 1;
+                textBox.CaretIndex = i + Environment.NewLine.Length;
+                e.Handled = true;
             }
         }
         private void SelectMessageText()
