@@ -66,6 +66,10 @@ namespace RenlaVik.ConX.Conversation.Views
                // The outliner window is closed only on explicit disposal, not from the finalizer.
                CloseOutliner();
             }
+            else
+            {
+               _sessionOutliner = null;
+            }
 
             _eventProc = null;
 
