@@ -119,7 +119,6 @@ namespace RenlaVik.ConX.CustomerSupport
                 foreach (var t in asyncOps.Where(t => t.IsFaulted))
                     Console.WriteLine(t.Exception?.Message);
                 Console.WriteLine(ex.Message);
-                throw;
             }
         }
         /// <summary>
@@ -159,7 +158,6 @@ namespace RenlaVik.ConX.CustomerSupport
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
-                throw;
             }
         }
         private static async void OnUploadCompleted(FeedbackData feedback)
@@ -218,7 +216,6 @@ namespace RenlaVik.ConX.CustomerSupport
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
-                throw;
             }
         }
     }
