@@ -64,6 +64,12 @@ namespace RenlaVik.ConX.Infrastructure.Annotation
             _newLeft = newLeft;
             _oldWidth = oldWidth;
             _newWidth = newWidth;
+            _oldTop = _newTop = element.Top;
+            _oldHeight = _newHeight = element.Height;
+            if (_element is PencilElementViewModel e)
+            {
+                _oldPoints = _newPoints = e.Points;
+            }
         }
 
         /// <summary>
