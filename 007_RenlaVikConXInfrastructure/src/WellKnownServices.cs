@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.Threading.Tasks;
@@ -50,13 +51,16 @@ namespace RenlaVik.ConX.Infrastructure
     {
       if (DialingTask != null)
       {
-        // Task.Dispose throws unless the task has completed, so the bounded wait below lowers but
-        // does not remove that risk.
+        // Task.Dispose throws unless the task has completed, so it is only called once the
+        // bounded wait below sees the task complete.
         if (!DialingTask.IsCompleted)
         {
-          DialingTask.Wait(1000);
+          try { DialingTask.Wait(1000); } catch (AggregateException) { }
         }
-        DialingTask.Dispose();
+        if (DialingTask.IsCompleted)
+        {
+          DialingTask.Dispose();
+        }
         // Both references are cleared so a second call does nothing.
         DialingTask = null;
       }
