@@ -224,7 +224,13 @@ namespace RenlaVik.ConX.Model
         private void VideoSource_IsFrontBufferAvailableChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             if (this.VideoSource.IsFrontBufferAvailable)
+            {
+                // The image drops its back buffer when the device is lost, so set it again.
+                if (_prevHandle != 0)
+                    SetBackBuffer(new IntPtr(_prevHandle));
+
                 CompositionTarget.Rendering += D3DTexture_Rendering;
+            }
             else
                 CompositionTarget.Rendering -= D3DTexture_Rendering;
         }
