@@ -55,8 +55,11 @@ namespace RenlaVik.ConX.Model
                     if (Marshal.IsComObject(_mediaEngine))
                         Marshal.ReleaseComObject(_mediaEngine);
                     _mediaEngine = null;
-                    GC.Collect();
-                    GC.WaitForPendingFinalizers();
+                    if (disposing)
+                    {
+                        GC.Collect();
+                        GC.WaitForPendingFinalizers();
+                    }
                 }
 
                 Disposed = true;
@@ -264,7 +267,7 @@ namespace RenlaVik.ConX.Model
             {
                 if (value != null)
                 {
-                    byte[] bytes = Encoding.Default.GetBytes(value);
+                    byte[] bytes = Encoding.UTF8.GetBytes(value);
                     string NEW_text = Encoding.UTF8.GetString(bytes);
                     _mediaControls.EnablePersonifyBackground(NEW_text);
                 }
@@ -1428,7 +1431,7 @@ namespace RenlaVik.ConX.Model
             {
                 result = PhoneSipTransport.Udp;
             }
-            else if(transport == DVSIPTransport.DVSIPT_None && secure == DVSIPSecureTransport.DVSIPST_Disabled)
+            else if((transport == DVSIPTransport.DVSIPT_None || transport == DVSIPTransport.DVSIPT_Both) && secure == DVSIPSecureTransport.DVSIPST_Disabled)
             {
                 result = PhoneSipTransport.Both;
             }
