@@ -394,8 +394,8 @@ namespace RenlaVik.ConX.Model.DataSharing
 
             do
             {
-                // Empty class and title strings are passed as filters, not null.
-                hChild = WinAPI.FindWindowEx(desktopWnd, hChild, string.Empty, string.Empty);
+                // Null class and title are passed, so every child window is matched.
+                hChild = WinAPI.FindWindowEx(desktopWnd, hChild, null, null);
                 if (!WinAPI.IsWindow(hChild)) break;
 
                 if (!proc(hChild, ref lparam))
