@@ -107,10 +107,11 @@ namespace RenlaVik.ConX.Model.FSM
                     // Если состояние ассинхронное, то обрабатываем окончание команды.
                     if (t != null)
                     {
-                        // The continuation reads State when it runs, not when it is created; if
-                        // another transition happens first, OnComplete is called on that later
-                        // state.
-                        t.ContinueWith((Task t1, Object m) => { State.OnComplete(t1, m); }, this);
+                        // The entered state is captured when the continuation is created, so
+                        // OnComplete is called on the state that started the task even if another
+                        // transition happens first.
+                        IAsyncState entered = State;
+                        t.ContinueWith((Task t1, Object m) => { entered.OnComplete(t1, m); }, this);
                     }
                 }
                 else
