@@ -236,6 +236,8 @@ namespace RenlaVik.ConX.PartMan.ViewModels
                 _conversation.ParticipantConnectedToConferenceEvent -= _conversation_ParticipantConnectedToConferenceEvent;
                 _conversation.ParticipantLeaveConferenceEvent -= _conversation_ParticipantLeaveConferenceEvent;
                 _conversation.ActiveSpeakerChangedEvent -= _conversation_ActiveSpeakerChangedEvent;
+                _conversation.MuteAllChangedEvent -= _conversation_MuteAllChangedEvent;
+                _conversation.LockChangedEvent -= _conversation_LockChangedEvent;
             }
 
             if (Participants != null)
