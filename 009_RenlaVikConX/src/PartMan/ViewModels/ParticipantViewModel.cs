@@ -246,11 +246,6 @@ namespace RenlaVik.ConX.PartMan.ViewModels
 
         private void OnActivity_ParticipantMuteComplite(Infrastructure.Interfaces.ICompliteParams e)
         {
-            if (e.Exception != null)
-            {
-                return;
-            }
-
             var args = e.Data as ParticipantMuteActivityParams;
 
             if (args == null)
@@ -266,6 +261,12 @@ namespace RenlaVik.ConX.PartMan.ViewModels
             }
 
             IsMuteUnmuteInProgres = false;
+
+            if (e.Exception != null)
+            {
+                IsMuted = _participant.IsMuted;
+                return;
+            }
 
             if (_participant.IsMuted)
             {
