@@ -225,6 +225,17 @@ namespace RenlaVik.ConX.Tests.Settings
             Until(() => page.IsTestingSound && Ringing);
             Run(page.TestSoundCommand);
             Until(() => !page.IsTestingSound && !Ringing);
+
+            // A volume change from the headset's slider, with no call, plays it too; the flag
+            // follows the ring once its completion has come, so pressing again stops it.
+            var completions = 0;
+            RingingComplite.SubscribeTo(p => completions++);
+            page.IsSoundVolumeChangedFromHID = true;
+            Run(page.SetAudioOutputVolumeCommand, (page.AudioOutputVolume + 40) % 100);
+            Until(() => completions == 1);
+            Assert.True(page.IsTestingSound && Ringing);
+            Run(page.TestSoundCommand);
+            Until(() => !page.IsTestingSound && !Ringing);
         }
 
         [Fact]

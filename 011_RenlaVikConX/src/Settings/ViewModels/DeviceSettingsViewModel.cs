@@ -219,7 +219,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             private set
             {
                 // The same device returns early, so metering is not detached and reattached.
-                if (value.Equals(_activeVideoInputDevice))
+                if (Equals(value, _activeVideoInputDevice))
                 {
                     return;
                 }
@@ -247,7 +247,20 @@ namespace RenlaVik.ConX.Settings.ViewModels
         {
             get { return _activeAudioInputDevice; }
 
-            private set { SetProperty(ref _activeAudioInputDevice, value); }
+            private set
+            {
+                if (IsAudioMetteringEnabled)
+                {
+                    DisableMetteringForAudioDevice(_activeAudioInputDevice);
+                }
+
+                SetProperty(ref _activeAudioInputDevice, value);
+
+                if (IsAudioMetteringEnabled)
+                {
+                    EnableMetteringForAudioDevice(_activeAudioInputDevice);
+                }
+            }
         }
 
         /// <summary>
@@ -556,6 +569,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
             {
                 // Create new cancellation source
                 _cancellationSource = new CancellationTokenSource();
+                var token = _cancellationSource.Token;
 
                 // The token only keeps the task from starting if it is cancelled before it is
                 // scheduled. Once the task is running, only the check after the delay honours
@@ -566,7 +580,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
                     await Task.Delay(TimeSpan.FromSeconds(4));
 
                     // Turn off the Ringing if the icon is not pressed and audio output volume was not changed
-                    if (_cancellationSource.IsCancellationRequested)
+                    if (token.IsCancellationRequested)
                     {
                         return;
                     }
@@ -577,7 +591,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
                     // a successful stop leaves it false.
                     IsTestingSound = true;
                     RingingRequest.PublishRequest(false);
-                }, _cancellationSource.Token);
+                }, token);
             }
 
             // Reached only when a new ring was started; the stop path returns before this line, so
@@ -629,10 +643,11 @@ namespace RenlaVik.ConX.Settings.ViewModels
             try
             {
                 // A missing value yields the default 1, so acceleration counts as on. If the key
-                // itself is missing, GetValue returns null and the int cast throws; a non-DWORD
-                // value also fails the cast. Both cases are logged and read as off. Any stored
+                // itself is missing, GetValue returns null, which is read like a missing value; a
+                // non-DWORD value fails the cast, is logged and read as off. Any stored
                 // number other than 1, for example 2, also means off.
-                var val = (int)Registry.GetValue(CONX_REGISTRY_PATH, DECODING_KEY, 1);
+                var raw = Registry.GetValue(CONX_REGISTRY_PATH, DECODING_KEY, 1);
+                var val = raw == null ? 1 : (int)raw;
                 return val == 1;
             }
             catch (Exception ex)
@@ -817,10 +832,9 @@ namespace RenlaVik.ConX.Settings.ViewModels
             // ring so the user hears the new level.
             if (IsSoundVolumeChangedFromHID && WellKnownServices.AvPhone.ActiveConversation == null)
             {
+                // The flag is left as it is; the ringing completion for the request just published
+                // flips it.
                 OnCommand_TestSound(new object());
-                // Forces the flag on at once, before any ringing completion for the request just
-                // published arrives.
-                IsTestingSound = true;
             }
         }
         #endregion // Activity implementation
