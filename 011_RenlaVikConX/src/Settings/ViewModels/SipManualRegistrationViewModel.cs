@@ -211,7 +211,7 @@ namespace RenlaVik.ConX.Settings.ViewModels
                 // A trailing ':' is accepted only as the end of a 'sip:' or 'sips:' scheme,
                 // compared case-insensitively. For example, "SIP:" is taken, but "proxy.host:" is
                 // dropped and the previous value stays.
-                if (value.EndsWith(":") && !value.EndsWith(sip, true, CultureInfo.InvariantCulture)
+                if (value != null && value.EndsWith(":") && !value.EndsWith(sip, true, CultureInfo.InvariantCulture)
                     && !value.EndsWith(SipsPrefix, true, CultureInfo.InvariantCulture))
                 {
                     return;    // /// скипаем ввод ':' пока не введен протокол /////////////
