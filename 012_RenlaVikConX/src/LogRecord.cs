@@ -59,9 +59,10 @@ namespace RenlaVik.ConX
             if (priorityIndex != -1)
             {
                 start = fromString.IndexOf(_priority) + _priority.Length;
-                // Priority is the text after "Priority:" up to "Timestamp:". The trailing "." is
-                // removed below.
-                Priority = fromString.Substring(start, fromString.IndexOf(_timestamp) - start);
+                // Priority is the text after "Priority:" up to "Timestamp:", or up to the end of
+                // the line when there is none. The trailing "." is removed below.
+                var priorityEnd = fromString.IndexOf(_timestamp);
+                Priority = fromString.Substring(start, (priorityEnd != -1 ? priorityEnd : fromString.Length) - start);
             }
             else
                 Priority = string.Empty;
