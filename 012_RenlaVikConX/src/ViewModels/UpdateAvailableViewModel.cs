@@ -199,7 +199,7 @@ namespace RenlaVik.ConX.ViewModels
 
             Process cmd = new Process();
             cmd.StartInfo.FileName = "msiexec";
-            cmd.StartInfo.WorkingDirectory = "%TEMP%";
+            cmd.StartInfo.WorkingDirectory = Path.GetTempPath();
             cmd.StartInfo.Arguments = silent ? $"/quiet /i {quotedUrl}" : $"/i {quotedUrl}";
             cmd.Start();
             Application.Current.Shutdown();
