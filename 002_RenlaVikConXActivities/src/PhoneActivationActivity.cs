@@ -28,6 +28,8 @@ namespace RenlaVik.ConX.Activities
                 _fsm.StateChangedEvent -= _fsm_StateChangedEvent;
                 _fsm.Dispose();
                 _fsm = null;
+                _completionEvent?.Set();
+                _completionEvent = null;
 
                 base.Dispose(disposing);
             }
@@ -42,12 +44,14 @@ namespace RenlaVik.ConX.Activities
             // handler twice.
             _fsm.StateChangedEvent += _fsm_StateChangedEvent;
             _completionEvent = new ManualResetEvent(false);
+            var completionEvent = _completionEvent;
 
             return Task.Run(() =>
             {
                 _fsm.TransitionTo("PhoneActivationState", null);
 
-                _completionEvent.WaitOne();
+                completionEvent.WaitOne();
+                completionEvent.Dispose();
             });
         }
 
@@ -78,7 +82,7 @@ namespace RenlaVik.ConX.Activities
                 _fsm.StateChangedEvent -= _fsm_StateChangedEvent;
                 _fsm.Dispose();
                 _completionEvent.Set();
-                _completionEvent.Dispose();
+                _completionEvent = null;
             }
         }
 

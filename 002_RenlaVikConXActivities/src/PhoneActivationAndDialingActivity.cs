@@ -49,6 +49,8 @@ namespace RenlaVik.ConX.Activities
                     _fsm.StateChangedEvent -= _fsm_StateChangedEvent;
                     _fsm.Dispose();
                     _fsm = null;
+                    _completionEvent?.Set();
+                    _completionEvent = null;
 
                     base.Dispose(disposing);
                 }
@@ -62,6 +64,7 @@ namespace RenlaVik.ConX.Activities
 
             _fsm.StateChangedEvent += _fsm_StateChangedEvent;
             _completionEvent = new ManualResetEvent(false);
+            var completionEvent = _completionEvent;
 
             return Task.Run(() =>
             {
@@ -70,7 +73,8 @@ namespace RenlaVik.ConX.Activities
                     _fsm.TransitionTo("PhoneActivationState", null);
                 }
 
-                _completionEvent.WaitOne();
+                completionEvent.WaitOne();
+                completionEvent.Dispose();
             });
         }
 
@@ -128,7 +132,7 @@ namespace RenlaVik.ConX.Activities
             _fsm.StateChangedEvent -= _fsm_StateChangedEvent;
             _fsm.Dispose();
             _completionEvent.Set();
-            _completionEvent.Dispose();
+            _completionEvent = null;
         }
 
         private IAsyncStateMachine _fsm;
