@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Threading.Tasks;
 using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Model;
@@ -50,6 +51,7 @@ namespace RenlaVik.ConX.Activities
 
         public override void Exit()
         {
+            TokenSource?.Cancel();
             _completionEvent?.Dispose();
             if (_conversation != null)
             {
@@ -134,7 +136,7 @@ namespace RenlaVik.ConX.Activities
             _conversation.Initialize();
             // This blocks the worker thread until an established or finished conversation state
             // sets the event.
-            _completionEvent.WaitOne();
+            WaitHandle.WaitAny(new WaitHandle[] { _completionEvent, TokenSource.Token.WaitHandle });
             if (TokenSource.Token.IsCancellationRequested)
                 TokenSource.Token.ThrowIfCancellationRequested();
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Threading.Tasks;
 using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Model;
@@ -23,6 +24,7 @@ namespace RenlaVik.ConX.Activities
 
         public override void Exit()
         {
+            TokenSource?.Cancel();
             _completionEvent?.Dispose();
             EventHandlers_Cleanup();
         }
@@ -165,7 +167,7 @@ namespace RenlaVik.ConX.Activities
             }
 
             // This blocks until a handler sets the event; nothing here times out.
-            _completionEvent.WaitOne();
+            WaitHandle.WaitAny(new WaitHandle[] { _completionEvent, TokenSource.Token.WaitHandle });
             if (TokenSource.Token.IsCancellationRequested)
                 TokenSource.Token.ThrowIfCancellationRequested();
 

@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Threading.Tasks;
 using RenlaVik.ConX.Infrastructure.Events;
 using RenlaVik.ConX.Model;
@@ -34,7 +35,7 @@ namespace RenlaVik.ConX.Activities
                     _phone.PhoneSettings == null || !_phone.PhoneSettings.IsSIPRegistrationEnabled)
                     return;
 
-                _completionEvent.WaitOne();
+                WaitHandle.WaitAny(new WaitHandle[] { _completionEvent, TokenSource.Token.WaitHandle });
                 if (TokenSource.Token.IsCancellationRequested)
                     TokenSource.Token.ThrowIfCancellationRequested();
             }, TokenSource.Token);
@@ -42,6 +43,7 @@ namespace RenlaVik.ConX.Activities
 
         public override void Exit()
         {
+            TokenSource?.Cancel();
             _completionEvent?.Dispose();
             _completionEvent = null;
             EventHandlers_Cleanup();
