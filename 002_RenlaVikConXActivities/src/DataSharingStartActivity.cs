@@ -43,15 +43,17 @@ namespace RenlaVik.ConX.Activities
             }
         }
         /// <summary>
-        /// Subscribing happens on the caller's thread before the task starts and assumes
-        /// _conversation is not null. Either an active-state event or a target-changed event
-        /// completes the wait.
+        /// Subscribing happens on the caller's thread before the task starts. Either an
+        /// active-state event or a target-changed event completes the wait.
         /// </summary>
         public override Task Execute(object param, Action<Exception, object> onComplete = null)
         {
             var target = param as ITarget;
-            _conversation.OutgoingDataSharingStateChangedEvent += _conversation_OutgoingDataSharingStateChangedEvent;
-            _conversation.DataSharingTargetChangedEvent += _conversation_DataSharingTargetChangedEvent;
+            if (_conversation != null)
+            {
+                _conversation.OutgoingDataSharingStateChangedEvent += _conversation_OutgoingDataSharingStateChangedEvent;
+                _conversation.DataSharingTargetChangedEvent += _conversation_DataSharingTargetChangedEvent;
+            }
             return Task.Run(() =>
             {
                 try
@@ -137,8 +139,11 @@ namespace RenlaVik.ConX.Activities
         /// </summary>
         protected override void DoComplitActivityOnConversationFinished()
         {
-            _conversation.OutgoingDataSharingStateChangedEvent -= _conversation_OutgoingDataSharingStateChangedEvent;
-            _conversation.DataSharingTargetChangedEvent -= _conversation_DataSharingTargetChangedEvent;
+            if (_conversation != null)
+            {
+                _conversation.OutgoingDataSharingStateChangedEvent -= _conversation_OutgoingDataSharingStateChangedEvent;
+                _conversation.DataSharingTargetChangedEvent -= _conversation_DataSharingTargetChangedEvent;
+            }
             CompletionEventSetWithLogError(DataSharingStartEventKey, null, null);
         }
     }
