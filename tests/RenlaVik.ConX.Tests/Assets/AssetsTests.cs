@@ -13,7 +13,7 @@ namespace RenlaVik.ConX.Tests.Assets
 {
     public class ResourcesTests
     {
-        // Every key that the parts' code and XAML name, read from the checkout's sources.
+        // Every key that the parts' code and XAML name, read from their project folders' sources.
         private static string[] UsedKeys()
         {
             var declared = typeof(Resources).GetProperties(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
@@ -21,7 +21,7 @@ namespace RenlaVik.ConX.Tests.Assets
             var root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!File.Exists(Path.Combine(root.FullName, "ConX.sln")))
                 root = root.Parent;
-            var words = new HashSet<string>(root.EnumerateDirectories("0*")
+            var words = new HashSet<string>(root.EnumerateDirectories().Where(d => d.EnumerateFiles("*.csproj").Any())
                 .SelectMany(d => d.EnumerateFiles("*.cs", SearchOption.AllDirectories).Concat(d.EnumerateFiles("*.xaml", SearchOption.AllDirectories)))
                 .Where(f => !f.Name.EndsWith(".Designer.cs") && !f.FullName.Contains("/obj/") && !f.FullName.Contains("\\obj\\"))
                 .SelectMany(f => Regex.Matches(File.ReadAllText(f.FullName), @"\w+").Cast<Match>().Select(m => m.Value)));
