@@ -185,11 +185,11 @@ namespace RenlaVik.ConX.Activities
 
         private void _conversation_UnmuteParticipantMicrophoneEvent(object sender, EventArgs e)
         {
-            EventBase<MicUnmuteParticipantByHost, object>.PublishEvent((object)null);
+            EventBase<MicUnmuteParticipantByHost, object>.PublishEvent(null);
         }
         private void _conversation_MicMuteParticipantByHostEvent(object sender, EventArgs e)
         {
-            EventBase<MicMuteParticipantByHost, object>.PublishEvent((object)null);
+            EventBase<MicMuteParticipantByHost, object>.PublishEvent(null);
         }
 
         /// <summary>
@@ -245,7 +245,7 @@ namespace RenlaVik.ConX.Activities
                 RequestBase<DTMFKeypad_Turn, object>.PublishRequest(false);
             }
             else
-                RequestBase<Dialog_Close, object>.PublishRequest((object)null);
+                RequestBase<Dialog_Close, object>.PublishRequest(null);
         }
 
         private void _conversation_EditMsgEvent(object sender, EventArgs e)
@@ -298,7 +298,7 @@ namespace RenlaVik.ConX.Activities
         private void OnConversationFinishedState(IAvConversation conf, ConversationStateChangedEventArgs e)
         {
             if (!this._services.AvPhone.HasActiveConversation())
-                RequestBase<Conversation_CleanupVideoSink, object>.PublishRequest((object)null);
+                RequestBase<Conversation_CleanupVideoSink, object>.PublishRequest(null);
             // A non-zero reason code shows a warning, unless the machine was suspended and the
             // code is NoConnection. Each dialog publishes ConversationFinishedState from its close
             // callback, so that event is sent exactly once on every branch.
@@ -371,12 +371,12 @@ namespace RenlaVik.ConX.Activities
 
         private void OnOutgoingDataSharingStoppingState(DataSharingStateChangedEventArgs e)
         {
-            EventBase<OutgoingDataSharingStopping, object>.PublishEvent((object)null);
+            EventBase<OutgoingDataSharingStopping, object>.PublishEvent(null);
         }
 
         private void OnOutgoingDataSharingStartingState(DataSharingStateChangedEventArgs e)
         {
-            EventBase<OutgoingDataSharingStarting, object>.PublishEvent((object)null);
+            EventBase<OutgoingDataSharingStarting, object>.PublishEvent(null);
         }
 
         private void OnOutgoingDataSharingInactiveState(DataSharingStateChangedEventArgs e)
@@ -393,7 +393,7 @@ namespace RenlaVik.ConX.Activities
 
         private void OnIncomingDataSharingInactiveState(DataSharingStateChangedEventArgs e)
         {
-            EventBase<IncomingDataSharingStopped, object>.PublishEvent((object)null);
+            EventBase<IncomingDataSharingStopped, object>.PublishEvent(null);
         }
 
         private void OnIncomingDataSharingActiveState(DataSharingStateChangedEventArgs e)
@@ -408,7 +408,7 @@ namespace RenlaVik.ConX.Activities
 
         private void OnIncomingDataSharingStoppingState(DataSharingStateChangedEventArgs e)
         {
-            EventBase<IncomingDataSharingStopping, object>.PublishEvent((object)null);
+            EventBase<IncomingDataSharingStopping, object>.PublishEvent(null);
         }
 
         private void _conversation_PresenterChangedEvent(object sender, EventArgs e)
@@ -436,7 +436,7 @@ namespace RenlaVik.ConX.Activities
             {
                 IList<IAvParticipant> list = (sender as IAvConversation)?.ConnectedParticipants;
                 if (list != null && list.Count == 0)
-                    EventBase<MeetingEnded, object>.PublishEvent((object)null);
+                    EventBase<MeetingEnded, object>.PublishEvent(null);
             }
         }
     }

@@ -27,7 +27,7 @@ namespace RenlaVik.ConX.Activities
         {
             // The states are referred to by their names as strings, so this name has to match the
             // registered state.
-            this.TransitionTo("PendingState", (object)null);
+            this.TransitionTo("PendingState", null);
         }
     }
 }

@@ -58,9 +58,9 @@ namespace RenlaVik.ConX.Activities
                         }
                     }
 
-                    // Blocks this worker for at most 30000 ms, that is 30 seconds, waiting for the
-                    // video state result.
-                    DoCompletionOnEvent(OutVideoStateChangedEventKey, onComplete, 30000);
+                    // Blocks this worker for at most DEFAULT_ACTIVITY_TIMEOUT, that is 30 seconds,
+                    // waiting for the video state result.
+                    DoCompletionOnEvent(OutVideoStateChangedEventKey, onComplete, DEFAULT_ACTIVITY_TIMEOUT);
                 }
                 catch ( Exception x )
                 {
