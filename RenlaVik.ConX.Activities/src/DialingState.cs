@@ -135,7 +135,7 @@ namespace RenlaVik.ConX.Activities
             _conversation.StateChangedEvent += _conversation_StateChangedEvent;
             _conversation.Initialize();
             // This blocks the worker thread until an established or finished conversation state
-            // sets the event.
+            // sets the event, or Exit cancels the state's token.
             WaitHandle.WaitAny(new WaitHandle[] { _completionEvent, TokenSource.Token.WaitHandle });
             if (TokenSource.Token.IsCancellationRequested)
                 TokenSource.Token.ThrowIfCancellationRequested();

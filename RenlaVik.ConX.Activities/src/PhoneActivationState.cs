@@ -51,7 +51,7 @@ namespace RenlaVik.ConX.Activities
                 _phone.Activate(_phoneActivationMode, false, string.Empty, licenseString);
 
                 // Activation completes only when a registration or phone-state handler sets this
-                // event.
+                // event; Exit cancels the state's token, which ends the wait too.
                 WaitHandle.WaitAny(new WaitHandle[] { _completionEvent, TokenSource.Token.WaitHandle });
                 if (TokenSource.Token.IsCancellationRequested)
                     TokenSource.Token.ThrowIfCancellationRequested();

@@ -166,7 +166,8 @@ namespace RenlaVik.ConX.Activities
                 _phone.RegistrationStateChangedEvent += _phone_RegistrationStateChangedEvent;
             }
 
-            // This blocks until a handler sets the event; nothing here times out.
+            // This blocks until a handler sets the event or Exit cancels the state's token; nothing
+            // here times out.
             WaitHandle.WaitAny(new WaitHandle[] { _completionEvent, TokenSource.Token.WaitHandle });
             if (TokenSource.Token.IsCancellationRequested)
                 TokenSource.Token.ThrowIfCancellationRequested();
