@@ -167,9 +167,11 @@ namespace RenlaVik.ConX.Activities
         {
             if (code == NewConversationAllowedReasonCode.Success)
             {
-                // With no settings, or with SIP registration turned off, the ready state alone
-                // finishes activation; otherwise it waits for OnRegistered.
-                if (_phone.PhoneSettings == null || !_phone.PhoneSettings.IsSIPRegistrationEnabled)
+                // With no settings, with SIP registration turned off, or registered while the phone
+                // was not yet ready, the ready state alone finishes activation; otherwise it waits
+                // for OnRegistered.
+                if (_phone.PhoneSettings == null || !_phone.PhoneSettings.IsSIPRegistrationEnabled ||
+                    _phone.RegistrationState == PhoneRegistrationState.Registered)
                 {
                     EventHandlers_Cleanup();
                     _completionEvent.Set();

@@ -122,8 +122,10 @@ namespace RenlaVik.ConX.Activities
         {
             if (code == NewConversationAllowedReasonCode.Success)
             {
-                // Unlike activation, PhoneSettings is read here without a null check.
-                if (_isRegistrationDisabled || !_phone.PhoneSettings.IsSIPRegistrationEnabled)
+                // As in activation, no settings or registration off means ready is enough; a
+                // registration that finished before the phone was ready is not waited for again.
+                if (_isRegistrationDisabled || _phone.PhoneSettings == null || !_phone.PhoneSettings.IsSIPRegistrationEnabled ||
+                    _phone.RegistrationState == PhoneRegistrationState.Registered)
                 {
                     EventHandlers_Cleanup();
                     _completionEvent.Set();
@@ -153,7 +155,7 @@ namespace RenlaVik.ConX.Activities
 
             // If the phone is already registered and ready there is nothing to wait for, so the
             // method returns early without blocking.
-            if (!_isRegistrationDisabled && _phone.PhoneSettings.IsSIPRegistrationEnabled &&
+            if (!_isRegistrationDisabled && _phone.PhoneSettings != null && _phone.PhoneSettings.IsSIPRegistrationEnabled &&
                 _phone.RegistrationState == PhoneRegistrationState.Registered && _phone.IsReady())
             {
                 _logger.Debug("PhoneReconfiguringState.Enter() - End");
