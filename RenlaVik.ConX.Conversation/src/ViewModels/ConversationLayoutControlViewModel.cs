@@ -201,16 +201,15 @@ namespace RenlaVik.ConX.Conversation.ViewModels
 			IsConversationHasDualVideo = false;
 			IsMainVideoLayoutControlsEnabled = false;
 
-			// Written to fields directly, bypassing the setters, so no change notification is
-			// raised here; Initialize sets the visible flags through the properties afterwards.
-			_isAutoMainVideoLayout = false;
-			_isOnePartyMainVideoLayout = false;
-			_isPipLayout = false;
-			_isSideBySideLayout = false;
-			_isFourPartyMainVideoLayout = false;
-			_isBroadcastMainVideoLayout = false;
-			_isSixPartyMainVideoLayout = false;
-			_isMainVideoPanelSwapped = false;
+			// Through the setters, so that the view hears each toggle that was on go off.
+			IsAutoMainVideoLayout = false;
+			IsOnePartyMainVideoLayout = false;
+			IsPipLayout = false;
+			IsSideBySideLayout = false;
+			IsFourPartyMainVideoLayout = false;
+			IsBroadcastMainVideoLayout = false;
+			IsSixPartyMainVideoLayout = false;
+			IsMainVideoPanelSwapped = false;
 		}
 
 		private void Initialize()
@@ -231,6 +230,8 @@ namespace RenlaVik.ConX.Conversation.ViewModels
 			IsFourPartyMainVideoLayout = false;
 			IsBroadcastMainVideoLayout = false;
 			IsSixPartyMainVideoLayout = false;
+			IsTurnSpeakerViewMainVideoLayout = false;
+			IsGalleryViewMainVideoLayout = false;
 			IsMainVideoLayoutControlsEnabled = false;
 			IsMainVideoPanelSwapped = false;
 		}

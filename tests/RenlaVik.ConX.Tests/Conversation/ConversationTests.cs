@@ -235,6 +235,15 @@ namespace RenlaVik.ConX.Tests.Conversation
             Assert.Equal(ConversationVideoLayouts.Grid, info.Layout);
             Assert.True(info.IsConference);
             Assert.True(_layout.IsGalleryViewMainVideoLayout);
+
+            // The next call's screen starts with no toggle on, and its view hears the ones that
+            // were: the gallery lit here and the swap pressed (its button sets the flag).
+            _layout.IsMainVideoPanelSwapped = true;
+            var swapped = Changes(_layout, nameof(_layout.IsMainVideoPanelSwapped), () => _layout.IsMainVideoPanelSwapped);
+            _layout.OnDisappearing();
+            _layout.OnNavigatedTo(null);
+            Assert.False(_layout.IsGalleryViewMainVideoLayout);
+            Assert.Equal(new[] { false }, swapped);
         }
 
         [Fact]
