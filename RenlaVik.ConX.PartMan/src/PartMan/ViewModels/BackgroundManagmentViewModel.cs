@@ -288,7 +288,7 @@ namespace RenlaVik.ConX.PartMan.ViewModels
             ActivityRequestBase<SetBlurBackgroundRequest, object>.PublishRequest(
                 new PersonifyParams(
                     style,
-                    SelectedImage.ImagePath));
+                    SelectedImage?.ImagePath));
         }
 
         private void OnActivity_SetBlurBackgroundRequest(object param)
