@@ -171,7 +171,7 @@ namespace RenlaVik.ConX.Activities
                 // was not yet ready, the ready state alone finishes activation; otherwise it waits
                 // for OnRegistered.
                 if (_phone.PhoneSettings == null || !_phone.PhoneSettings.IsSIPRegistrationEnabled ||
-                    _phone.RegistrationState == PhoneRegistrationState.Registered)
+                    _phone.IsRegistered())
                 {
                     EventHandlers_Cleanup();
                     _completionEvent.Set();

@@ -125,7 +125,7 @@ namespace RenlaVik.ConX.Activities
                 // As in activation, no settings or registration off means ready is enough; a
                 // registration that finished before the phone was ready is not waited for again.
                 if (_isRegistrationDisabled || _phone.PhoneSettings == null || !_phone.PhoneSettings.IsSIPRegistrationEnabled ||
-                    _phone.RegistrationState == PhoneRegistrationState.Registered)
+                    _phone.IsRegistered())
                 {
                     EventHandlers_Cleanup();
                     _completionEvent.Set();
